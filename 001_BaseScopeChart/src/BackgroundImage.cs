@@ -1,0 +1,36 @@
+using LogView.Logger;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+
+namespace BaseScopeChart
+{
+    /// <summary>
+    /// 按钮背景图片class
+    /// </summary>
+    public partial class BackgroundImage : Image
+    {
+        private static readonly ICommonLogger _logger = null;
+
+        /// <summary>状态依赖属性</summary>
+        public static readonly DependencyProperty StateProperty =
+                     DependencyProperty.Register("State",
+                                                typeof(int),
+                                                typeof(BackgroundImage),
+                                                new PropertyMetadata(0, changeImageCallback));
+
+        /// <summary>状态On时背景图片依赖属性</summary>
+        public static readonly DependencyProperty TrueImageSourceProperty =
+                     DependencyProperty.Register("TrueImageSource",
+                                                typeof(ImageSource),
+                                                typeof(BackgroundImage),
+                                                new PropertyMetadata(changeImageCallback));
+
+        /// <summary>状态Off时背景图片依赖属性</summary>
+        public static readonly DependencyProperty FalseImageSourceProperty =
+                     DependencyProperty.Register("FalseImageSource",
+                                                typeof(ImageSource),
+                                                typeof(BackgroundImage),
+                                                new PropertyMetadata(changeImageCallback));
+    }
+}

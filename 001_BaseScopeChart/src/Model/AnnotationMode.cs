@@ -1,0 +1,9 @@
+namespace BaseScopeChart.Model
+{
+    public enum AnnotationMode
+    {
+        None = 0,   
+        Single = 1,   
+        Double = 2   
+    }
+}

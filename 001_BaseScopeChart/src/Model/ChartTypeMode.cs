@@ -1,0 +1,8 @@
+namespace BaseScopeChart.Model
+{
+    public enum ChartTypeMode
+    {   
+        None = 0,
+        WaveformComparison = 1,
+    }
+}

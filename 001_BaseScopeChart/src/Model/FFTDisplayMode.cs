@@ -1,0 +1,8 @@
+namespace BaseScopeChart.Model
+{
+    public enum FFTDisplayMode
+    {
+        Linear = 0,   // 线性显示模式
+        Logarithm = 1  // 对数显示模式
+    }
+}

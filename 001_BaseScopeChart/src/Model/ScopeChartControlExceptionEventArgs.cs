@@ -1,0 +1,10 @@
+using System;
+
+namespace BaseScopeChart.Model
+{
+    public class ScopeChartControlExceptionEventArgs : EventArgs
+    {
+        private string exceptionMessage;
+        private Exception exception;
+    }
+}

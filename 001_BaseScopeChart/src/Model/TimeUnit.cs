@@ -1,0 +1,9 @@
+namespace BaseScopeChart.Model
+{
+    public enum TimeUnit
+    {
+        s,  //秒
+        ms, //毫秒
+        us  //微秒
+    }
+}

@@ -1,0 +1,51 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace ScopeChartControl
+{
+    internal partial class BackgroundImage : Image
+    {
+        #region DependencyProperty
+
+        public static readonly DependencyProperty StateProperty =
+            DependencyProperty.Register("State", typeof(bool?), typeof(BackgroundImage), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.None,
+                new PropertyChangedCallback((d, e) =>
+                {
+                    var image = (BackgroundImage)d;
+                    var state = (bool?)e.NewValue;
+                    if (state == true)
+                    {
+                        image.Source = image.TrueImageSource;
+                    }
+                    else if (state == false)
+                    {
+                        image.Source = image.FalseImageSource;
+                    }
+                })));
+
+        public static readonly DependencyProperty TrueImageSourceProperty =
+            DependencyProperty.Register("TrueImageSource", typeof(string), typeof(BackgroundImage), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.None,
+                new PropertyChangedCallback((d, e) =>
+                {
+                    var image = (BackgroundImage)d;
+                    var state = image.State;
+                    if (state == true)
+                    {
+                        image.Source = image.TrueImageSource;
+                    }
+                })));
+
+        public static readonly DependencyProperty FalseImageSourceProperty =
+            DependencyProperty.Register("FalseImageSource", typeof(string), typeof(BackgroundImage), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.None,
+                new PropertyChangedCallback((d, e) =>
+                {
+                    var image = (BackgroundImage)d;
+                    var state = image.State;
+                    if (state == false)
+                    {
+                        image.Source = image.FalseImageSource;
+                    }
+                })));
+        #endregion
+    }
+}

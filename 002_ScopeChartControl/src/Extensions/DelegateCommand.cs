@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Input;
+
+namespace ScopeChartControl.Extensions
+{
+    public partial class DelegateCommand : ICommand
+    {
+        Action<object> _action;
+        bool _canExecute = true;
+
+        private event EventHandler CanExecuteChangedInternal;
+
+        public event EventHandler CanExecuteChanged
+        {
+            add { CommandManager.RequerySuggested += value; CanExecuteChangedInternal += value; }
+            remove { CommandManager.RequerySuggested -= value; CanExecuteChangedInternal -= value; }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace ScopeChartControl.Model.DT18E
+{
+    public class ChannelSelectionParam : ViewModelBase
+    {
+        private EventHandler IsSelectChanged;
+
+        private bool _isSelect;
+        private string _curveColor;
+        private string _code;
+        private string _longLabel;
+        private string _bitLength;
+        private string _logicalAddress;
+        private string _fraction;
+    }
+}

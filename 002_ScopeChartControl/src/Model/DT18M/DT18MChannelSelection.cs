@@ -1,0 +1,28 @@
+using LogView.Logger;
+using OxyPlot;
+using OxyPlot.Series;
+using ScopeChartControl.ValueConverters;
+using System.Windows;
+
+namespace ScopeChartControl.Model.DT18M
+{
+    public class DT18MChannelSelection : ViewModelBase
+    {
+        private DT18MChannelSelectionParam channelSelection;
+
+        private bool _isSelect;
+
+        private string _curveColor;
+    }
+
+    public class DT18MChannelSelectionParam : ChannelSelectionBase
+    {
+        private string address;
+        private string name;
+        private string dataType;
+        private int? minValue;
+        private long? maxValue;
+        private string unit;
+        private int? friction;
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace ScopeChartControl.Model.DT18M
+{
+    public class DT18MFigureConfig : FigureConfigBase, ICloneable
+    {
+        private ushort _sampleRate;
+
+        private ushort _triggerPosSettingt;
+        private ushort _currentTriggerCondition;
+        private string triggerA;
+        private string triggerB;
+    }
+}

@@ -1,0 +1,9 @@
+using System.ComponentModel;
+
+namespace ScopeChartControl.Model
+{
+    public class ViewModelBase : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+    }
+}

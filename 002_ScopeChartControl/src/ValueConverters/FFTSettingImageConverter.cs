@@ -1,0 +1,14 @@
+using System.Windows.Data;
+using System.Windows.Media;
+
+namespace ScopeChartControl.ValueConverters
+{
+    /// <summary>
+    /// 从Bool值得转换成对应的图片资源
+    /// </summary>
+    public class FFTSettingImageConverter : IValueConverter
+    {
+        public static ImageSource FFTSettingImg;
+        public static ImageSource FFTSettingSelectedImg;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace ScopeChartControl.ValueConverters
+{
+    public class ResourceDics
+    {
+        static ResourceDictionary itemsRes = null;
+    }
+}

@@ -1,0 +1,24 @@
+using MaterialDesignThemes.Wpf;
+using Microsoft.EntityFrameworkCore;
+using Motion18E.Model._18P;
+using Newtonsoft.Json.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+namespace Motion18E.Dialog
+{
+    /// <summary>
+    /// NewProjectDialogViewOf18P.xaml 的交互逻辑
+    /// </summary>
+    public partial class NewProjectDialogViewOf18P : UserControl
+    {
+        public NewProjectDialogViewOf18P()
+        {
+            InitializeComponent();
+        }
+
+        private NewProjectDialogViewModelOf18P viewModel = null;
+
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Motion18E.Model
+{
+    public enum AnnotationMode
+    {
+        None,
+        Single,
+        Double
+    }
+}

@@ -1,0 +1,16 @@
+using LogView.Logger;
+using Motion18E.Common.Constants;
+using Motion18E.Common.Utils;
+using Prism.Mvvm;
+
+namespace Motion18E.Model
+{
+    public class CodeIllustration : BindableBase
+    {
+        private string code;
+        private string description;
+        private string cause;
+        private string correctives;
+        private string additionalInfo;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Motion18E.Model
+{
+    public enum FFTDisplayMode
+    {
+        Linear,
+        Logarithm
+    }
+}

@@ -1,0 +1,8 @@
+namespace Motion18E.Model
+{
+    public enum Language
+    {
+        English,
+        Chinese
+    }
+}

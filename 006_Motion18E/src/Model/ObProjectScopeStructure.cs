@@ -1,0 +1,12 @@
+using Motion18E.Model._18E;
+using System.Collections.Generic;
+
+namespace Motion18E.Model
+{
+    public class ObProjectScopeStructure
+    {
+        private string[] triggerList;
+        private Dictionary<string, string> visualizationSettingParam;
+        private string scopeStructJson;
+    }
+}

@@ -1,0 +1,12 @@
+using Prism.Mvvm;
+
+namespace Motion18E.Model
+{
+    public class ObProjectStructure : BindableBase
+    {
+        private ObProjectInfo projectInfo;
+        private string ObProjectData18EJson;
+        private string faultParamJson;
+        private string requestParamCacheJson;
+    }
+}

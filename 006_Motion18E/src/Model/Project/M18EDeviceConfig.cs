@@ -1,0 +1,11 @@
+using ProjectManager.Models;
+
+namespace Motion18E.Model.Project
+{
+    public class M18EDeviceConfig : DeviceConfigBase
+    {
+        private string name;
+        private string reference;
+        private string firmVersion;
+    }
+}

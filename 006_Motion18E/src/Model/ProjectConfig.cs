@@ -1,0 +1,7 @@
+namespace Motion18E.Model
+{
+    public class ProjectConfig
+    {
+        private string config;
+    }
+}

@@ -1,0 +1,22 @@
+using Motion18E.Model;
+using Motion18E.Model._18E;
+using Prism.Mvvm;
+using System.Collections.Generic;
+
+namespace Motion18E.Model
+{
+    public class ProjectData18P : BindableBase
+    {
+
+        private string firmwaveVersion;
+        private string firmwaraVersionSuffix;
+
+        private string driveReference;
+        private string motorReference;
+        private Dictionary<string, string> parameterList;
+        private string[] extendParamSectionName;
+        private string[] extendParamSectionContent;
+        private ProjectScopeStructure scopeStructure;
+
+    }
+}

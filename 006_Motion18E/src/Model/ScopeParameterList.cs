@@ -1,0 +1,15 @@
+using Prism.Mvvm;
+
+namespace Motion18E.Model
+{
+    public class ScopeParameterList : ViewModelBase
+    {
+        private bool _isSelect;
+        private string _curveColor;
+        private string _code;
+        private string _longLabel;
+        private string _bitLength;
+        private string _logicalAddress;
+        private string _fraction;
+    }
+}

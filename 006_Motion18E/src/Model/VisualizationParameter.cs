@@ -1,0 +1,9 @@
+using Motion18E.ScopeControl;
+
+namespace Motion18E.Model
+{
+    public class VisualizationParameter : ChannelSelectionParam
+    {
+        private string currentValue;
+    }
+}

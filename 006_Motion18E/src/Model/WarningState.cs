@@ -1,0 +1,16 @@
+namespace Motion18E.Model
+{
+    public enum WarningState
+    {
+        Halt,
+        Init,
+        NotReady,
+        Disabled,
+        Rdy,
+        ServoOn,
+        Run,
+        Stop,
+        Faulted,
+        NoWarning
+    }
+}

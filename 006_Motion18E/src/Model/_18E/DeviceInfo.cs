@@ -1,0 +1,14 @@
+using Motion18E.Common.Constants;
+using Motion18E.Common.Utils;
+using Prism.Mvvm;
+using System.Collections.Generic;
+
+namespace Motion18E.Model._18E
+{
+    public class DeviceInfo : BaseDeviceInfo
+    {
+        private string suffixFirmwareVersion;
+        private KeyValuePair<string, List<UpgradeVersionParameter>> deviceFrimVersionSelectedItem;
+        private Dictionary<string, List<UpgradeVersionParameter>> deviceFirmwareVersionList;
+    }
+}

@@ -1,0 +1,24 @@
+using BaseScopeChart.Model;
+using System;
+
+namespace Motion18E.ScopeControl
+{
+    public class ChannelSelectionParam : ViewModelBase
+    {
+        private EventHandler selectionChanged;
+
+        private bool _isSelect;
+
+        private string _curveColor;
+
+        private string _code;
+
+        private string _longLabel;
+
+        private string _bitLength;
+
+        private string _logicalAddress;
+
+        private string _fraction;
+    }
+}

@@ -1,0 +1,17 @@
+using LogView.Logger;
+using Motion18E.Model._18E.MotorParams;
+using System;
+
+namespace Motion18E.Services.MotorParams
+{
+    /// <summary>
+    /// Device paramters service
+    /// </summary>
+    internal class MotorParamsService : IDisposable
+    {
+        private static readonly ICommonLogger _logger = LoggerFactory.Create(nameof(DeviceOperationService));
+        private readonly DeviceOperationService _deviceOperationService;
+        private const string PREFIX = "S:";
+        private static readonly ushort[] _initialDataUShortArray = new ushort[150];
+    }
+}

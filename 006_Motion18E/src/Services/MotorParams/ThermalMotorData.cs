@@ -1,0 +1,48 @@
+using Motion18E.Model._18E.MotorParams;
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace Motion18E.Services.MotorParams
+{
+    [StructLayout(LayoutKind.Sequential, Pack = 4)]
+    internal struct ThermalMotorData
+    {
+        public ushort DataFieldIdentification;
+        public ushort DataFieldVersion;
+        public ushort DataFieldSize;
+        /// <summary>
+        /// Thermal constant
+        /// </summary>
+        public ushort ThermalConstant;
+        /// <summary>
+        /// Maximum temperature
+        /// </summary>
+        public ushort MaxMotorTemperature;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
+        public uint[] TemperatureSensorCharact;
+        /// <summary>
+        /// thermostatTCS220NE
+        /// </summary>
+        public ushort TemperatureSensorType;
+        /// <summary>
+        /// Temperature model C2 Maxton model  
+        /// </summary>
+        public uint ModelC2;
+        public ushort ModelC1;
+        public ushort ModelA12;
+        public ushort ModelA2;
+        public ushort ModelBeta;
+        public short ModelDeltaA;
+        public short ModelDeltaB;
+        public ushort TempThreshold;
+    }
+
+    internal class ThermalMotorDataReaderWriter : StructureReaderWriterBase<ThermalMotorData>
+    {
+        private const string ThermalConstant = "uiThermalConstant";
+        private static readonly Dictionary<string, Action<ThermalMotorDataReaderWriter, ulong>> _fieldWriteMap = new()
+        {
+        };
+    }
+}

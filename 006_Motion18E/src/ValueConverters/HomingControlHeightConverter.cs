@@ -1,0 +1,14 @@
+using LogView.Logger;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+
+namespace Motion18E.ValueConverters
+{
+    internal class HomingControlHeightConverter : IValueConverter
+    {
+        private static readonly ICommonLogger _logger = LoggerFactory.Create("HomingControlHeightConverter");
+
+        private string[] homingMethodIndexArray;
+    }
+}

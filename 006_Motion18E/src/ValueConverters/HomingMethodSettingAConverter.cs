@@ -1,0 +1,13 @@
+using LogView.Logger;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+
+namespace Motion18E.ValueConverters
+{
+    internal class HomingMethodSettingAConverter : IMultiValueConverter
+    {
+        private ComboBox cbox;
+        private static readonly ICommonLogger _logger;
+    }
+}

@@ -1,0 +1,14 @@
+using LogView.Logger;
+using MotorType.Global.BaseData;
+using ProjectManager.ViewModels;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+
+namespace Motion18E.ValueConverters
+{
+    internal class SettingDControlConverter : IValueConverter
+    {
+        private static readonly ICommonLogger _logger = LoggerFactory.Create("SettingDConverter");
+    }
+}

@@ -1,0 +1,13 @@
+using LogView.Logger;
+using MotorType.Global.BaseData;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+
+namespace Motion18E.ValueConverters
+{
+    public class TransitionValueLevelConverter : IValueConverter
+    {
+        private static readonly ICommonLogger _logger = LoggerFactory.Create("TransitionValueLevelConverter");
+    }
+}

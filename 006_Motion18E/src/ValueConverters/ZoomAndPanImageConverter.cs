@@ -1,0 +1,15 @@
+using LogView.Logger;
+using Zalrotor.BaseScopeChart.ViewModels;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Media;
+
+namespace Motion18E.ValueConverters
+{
+    public class ZoomAndPanImageConverter : IValueConverter
+    {
+        public static ImageSource ZoomAndPanImg;
+        public static ImageSource ZoomAndPanSelectedImg;
+    }
+}

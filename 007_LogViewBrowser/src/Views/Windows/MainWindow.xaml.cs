@@ -1,0 +1,18 @@
+using LogView.Browser.Controls;
+
+namespace LogView.Browser.Views.Windows
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : ViewerWindow
+    {
+        public MainWindow()
+        {
+            InitializeComponent();
+            // Turns off the zoom reset on mouse down, so clicking in the view keeps the current
+            // zoom level.
+            this.Zoombox.MouseDownResetZoom = false;
+        }
+    }
+}
