@@ -1,5 +1,7 @@
 using LogView.Logger;
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.IO.Ports;
 
 namespace SerialPorts
@@ -30,12 +32,119 @@ namespace SerialPorts
         private const int DEFAULT_WRITE_TIMEOUT = 1000;
 
         /// <summary>
+        /// 串口设置在连接前确定，连接后不再改变
+        /// </summary>
+        public SerialPortOperator(string portName, int baudRate = 9600, Parity parity = Parity.None, int dataBits = 8, StopBits stopBits = StopBits.One)
+        {
+            _portName = portName;
+            _buffer = new byte[4096];
+            _spCtor = () => new SerialPort(portName, baudRate, parity, dataBits, stopBits)
+            {
+                ReadTimeout = DEFAULT_READ_TIMEOUT,
+                WriteTimeout = DEFAULT_WRITE_TIMEOUT
+            };
+        }
+
+        public bool IsConnected => _serialPort?.IsOpen == true;
+
+        public bool Connect()
+        {
+            if (IsConnected)
+                return true;
+            try
+            {
+                _serialPort = _spCtor();
+                _serialPort.Open();
+                return true;
+            }
+            catch (Exception e) when (e is IOException or UnauthorizedAccessException or ArgumentException or InvalidOperationException)
+            {
+                Disconnect();
+                return false;
+            }
+        }
+
+        public void ClearReadBuffer()
+        {
+            if (IsConnected)
+                _serialPort.DiscardInBuffer();
+        }
+
+        public bool Send(byte[] data, int timeout = DEFAULT_WRITE_TIMEOUT)
+        {
+            if (!IsConnected)
+                return false;
+            using (new TimeoutHelper(t => _serialPort.WriteTimeout = t, timeout, DEFAULT_WRITE_TIMEOUT))
+            {
+                try
+                {
+                    _serialPort.Write(data, 0, data.Length);
+                    return true;
+                }
+                catch (Exception e) when (e is TimeoutException or IOException or InvalidOperationException)
+                {
+                    return false;
+                }
+            }
+        }
+
+        public bool Send(string text, int timeout = DEFAULT_WRITE_TIMEOUT)
+            => Send(_serialPort?.Encoding.GetBytes(text) ?? [], timeout);
+
+        public bool Send(ReadOnlySpan<byte> data, int timeout = DEFAULT_WRITE_TIMEOUT)
+            => Send(data.ToArray(), timeout);
+
+        public (bool, byte[]) TryReceive(int minRecvLen, int timeout = DEFAULT_READ_TIMEOUT)
+        {
+            var received = new List<byte>();
+            if (!IsConnected)
+                return (false, received.ToArray());
+            var watch = Stopwatch.StartNew();
+            using (new TimeoutHelper(t => _serialPort.ReadTimeout = t, timeout, DEFAULT_READ_TIMEOUT))
+            {
+                try
+                {
+                    while (received.Count < minRecvLen)
+                    {
+                        var left = timeout - (int)watch.ElapsedMilliseconds;
+                        if (left <= 0)
+                            break;
+                        _serialPort.ReadTimeout = left;
+                        var count = _serialPort.Read(_buffer, 0, _buffer.Length);
+                        received.AddRange(_buffer.AsSpan(0, count));
+                    }
+                }
+                catch (Exception e) when (e is TimeoutException or IOException or InvalidOperationException)
+                {
+                }
+            }
+            return (received.Count >= minRecvLen, received.ToArray());
+        }
+
+        public void Disconnect()
+        {
+            _serialPort?.Dispose();
+            _serialPort = null;
+        }
+
+        public void Dispose() => Disconnect();
+
+        /// <summary>
         /// 超时设置器（在一个gallery中使用，目的是为了方便设置和自动恢复）
         /// </summary>
         private partial class TimeoutHelper : IDisposable
         {
             private readonly Action<int> _timeoutSetter = null;
             private readonly int _defaultTimeout = 0;
+
+            public TimeoutHelper(Action<int> timeoutSetter, int timeout, int defaultTimeout)
+            {
+                _timeoutSetter = timeoutSetter;
+                _defaultTimeout = defaultTimeout;
+                _timeoutSetter(timeout);
+            }
+
+            public void Dispose() => _timeoutSetter(_defaultTimeout);
         }
     }
 }

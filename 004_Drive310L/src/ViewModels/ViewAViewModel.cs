@@ -1,6 +1,5 @@
 using Drive310L.Model;
 using LogView.Logger;
-using MessageDialog;
 using Microsoft.EntityFrameworkCore;
 using Prism.Commands;
 using Prism.Mvvm;

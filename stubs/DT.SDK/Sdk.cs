@@ -1,0 +1,51 @@
+// Stand-in for the device SDK (DT.*), which we cannot have here: the types ScopeChart's
+// dependency properties name, and the SDK's logger lookup.
+using LogView.Logger;
+
+namespace DT.SDK
+{
+    /// <summary>One upload of scope samples from a device.</summary>
+    public class ScopeData
+    {
+    }
+
+    /// <summary>The value type of a scope channel.</summary>
+    public enum ValueType
+    {
+    }
+}
+
+namespace DT.SDK.Model
+{
+    public class ScopeRefTrigger
+    {
+    }
+
+    public class ChannelSelectionReadModel
+    {
+    }
+
+    public class SampleChannelConfigReadModel
+    {
+    }
+
+    public class CalFuncRuntimeConfig
+    {
+    }
+
+    public enum TriggerModeType
+    {
+    }
+
+    public enum ChartType
+    {
+    }
+}
+
+namespace DT.Common.Utils
+{
+    public static class LoggerUtil
+    {
+        public static ICommonLogger GetLogger(string name) => LogManager.GetLogger(name);
+    }
+}
