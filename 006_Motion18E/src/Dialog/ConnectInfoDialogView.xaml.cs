@@ -1,4 +1,3 @@
-using Motion18E.Common.Constants;
 using Motion18E.Extensions;
 using Motion18E.Model;
 using System.Windows;

@@ -1,5 +1,4 @@
 using LogView.Logger;
-using Motion18E.Common.Constants;
 using Motion18E.Extensions;
 using Motion18E.Model;
 using Motion18E.Model._18E;

@@ -1,13 +1,9 @@
-using LogView.Logger.DialogLogger;
 using LogView.Logger;
-using Motion18E.Common.Constants;
-using Motion18E.Common.Utils;
 using Motion18E.Extensions;
 using Motion18E.Model;
 using Motion18E.Repositories.IRepository;
 using Motion18E.Services;
 using Motion18E.ViewModels;
-using MessageDialog;
 using Prism.Events;
 using Prism.Mvvm;
 using Prism.Services;

@@ -1,5 +1,4 @@
 using LogView.Logger;
-using LogView.Logger.DialogLogger;
 using Prism.Ioc;
 using System;
 

@@ -1,6 +1,4 @@
 using LogView.Logger;
-using Motion18E.Common.Constants;
-using Motion18E.Common.Utils;
 using Prism.Mvvm;
 
 namespace Motion18E.Model

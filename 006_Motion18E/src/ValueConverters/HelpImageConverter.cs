@@ -1,7 +1,6 @@
 using LogView.Logger;
 using Motion18E.Services;
 using MotorType;
-using Zalrotor.BaseScopeChart.ViewModels;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;

@@ -1,5 +1,4 @@
 using LogView.Logger;
-using MotorType.Global.BaseData;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;

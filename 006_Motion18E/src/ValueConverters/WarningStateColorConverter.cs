@@ -1,4 +1,3 @@
-using ProjectManager.ViewModels;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;

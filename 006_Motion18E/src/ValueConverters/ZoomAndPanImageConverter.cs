@@ -1,5 +1,4 @@
 using LogView.Logger;
-using Zalrotor.BaseScopeChart.ViewModels;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;

@@ -1,5 +1,4 @@
 using LogView.Logger;
-using Motion18E.Common.Enums;
 using Motion18E.Model;
 using Motion18E.Model._18E;
 using Motion18E.Model.Project;

@@ -1,15 +1,7 @@
-using DevExpress.Mvvm.Native;
 using LogView.Logger;
 using MaterialDesignThemes.Wpf;
 using Microsoft.EntityFrameworkCore.Metadata.Conventions;
-using MotionDataBaseHelper;
-using Motion18E.Base;
-using Motion18E.MyControl.Dialog;
-using Motion18E.MyControl.Drag;
-using Motion18E.Parameter;
-using Motion18E.Parameters;
 using Motion18E.ScopeControl;
-using Motion18E.Views.UserControls;
 using ProjectManager;
 using Prism.Commands;
 using Prism.Events;
@@ -25,11 +17,6 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Input;
 using Motion18E.Model;
-using Motion18E.RTMotion;
-using Motion18E.MyControl.DMessageBox;
-using Motion18E.Observer;
-using Motion18E.Service;
-using Motion18E.Prism;
 
 namespace Motion18E.Views
 {

@@ -1,6 +1,4 @@
 using LogView.Logger;
-using Motion18E.Dto;
-using Motion18E.Utils;
 using Motion18E.ViewModels;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;

@@ -1,5 +1,3 @@
-using Motion18E.Common.Constants;
-using Motion18E.Common.Utils;
 using Prism.Mvvm;
 
 namespace Motion18E.Model._18E

@@ -1,5 +1,3 @@
-using Motion18E.Common.Constants;
-using Motion18E.Common.Utils;
 using Prism.Mvvm;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore.Metadata.Conventions;
-using Motion18E.Model._18E.MotorParams;
 using System.Linq;
 using System.Runtime.InteropServices;
 

@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
-using Motion18E.Model._18E.MotorParams;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -1,5 +1,4 @@
 using LogView.Logger;
-using Motion18E.Model._18E.MotorParams;
 using System;
 
 namespace Motion18E.Services.MotorParams

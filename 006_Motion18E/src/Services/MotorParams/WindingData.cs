@@ -1,4 +1,3 @@
-using Motion18E.Model._18E.MotorParams;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
