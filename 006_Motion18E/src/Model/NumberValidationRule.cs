@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows.Controls;
 
 namespace Motion18E.Model
@@ -7,5 +8,13 @@ namespace Motion18E.Model
         private string message;
         private double upperLimit=0;
         private double lowerLimit=0;
+
+        public override ValidationResult Validate(object value, CultureInfo cultureInfo)
+        {
+            if (double.TryParse(Convert.ToString(value, cultureInfo), NumberStyles.Float, cultureInfo, out double number)
+                && number >= lowerLimit && number <= upperLimit)
+                return ValidationResult.ValidResult;
+            return new ValidationResult(false, message);
+        }
     }
 }

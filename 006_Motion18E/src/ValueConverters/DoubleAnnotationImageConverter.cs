@@ -1,4 +1,5 @@
 using LogView.Logger;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -10,5 +11,15 @@ namespace Motion18E.ValueConverters
     {
         public static ImageSource DoubleAnnotationsCollaspedImg;
         public static ImageSource DoubleAnnotationVisibleImg;
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return value is true ? DoubleAnnotationVisibleImg : DoubleAnnotationsCollaspedImg;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -1,6 +1,6 @@
 using LogView.Logger;
 using Motion18E.Services;
-using MotorType;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -12,5 +12,15 @@ namespace Motion18E.ValueConverters
     {
         public static ImageSource HelpImg;
         public static ImageSource HelpSelectedImg;
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return value is true ? HelpSelectedImg : HelpImg;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -1,4 +1,5 @@
 using LogView.Logger;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -10,5 +11,17 @@ namespace Motion18E.ValueConverters
         private static readonly ICommonLogger _logger = LoggerFactory.Create("HomingControlHeightConverter");
 
         private string[] homingMethodIndexArray;
+
+        // 选中的回零方式序号在参数所列序号(逗号分隔)中时高度自动, 否则为 0
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            homingMethodIndexArray = parameter.ToString().Split(',');
+            return homingMethodIndexArray.Contains(value?.ToString()) ? double.NaN : 0d;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

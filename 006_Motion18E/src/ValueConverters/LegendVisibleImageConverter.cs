@@ -1,4 +1,5 @@
 using LogView.Logger;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -10,5 +11,15 @@ namespace Motion18E.ValueConverters
     {
         public static ImageSource LegendCollaspedImg;
         public static ImageSource LegendVisibleImg;
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return value is true ? LegendVisibleImg : LegendCollaspedImg;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

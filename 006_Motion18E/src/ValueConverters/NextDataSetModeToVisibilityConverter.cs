@@ -1,4 +1,6 @@
 using LogView.Logger;
+using Motion18E.Model._18P;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -8,5 +10,16 @@ namespace Motion18E.ValueConverters
     public class NextDataSetModeToVisibilityConverter : IValueConverter
     {
         private static readonly ICommonLogger _logger = LoggerFactory.Create("NextDataSetModeToVisibilityConverter");
+
+        // 转换模式不为 0 时(指定后续数据集)可见
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return value is int mode && mode != 0 ? Visibility.Visible : Visibility.Collapsed;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -1,4 +1,6 @@
 using LogView.Logger;
+using Motion18E.Model._18P;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -8,5 +10,16 @@ namespace Motion18E.ValueConverters
     internal class SettingAControlConverter : IValueConverter
     {
         private static readonly ICommonLogger _logger = LoggerFactory.Create("SettingAConverter");
+
+        // 数据集类型不为 None 时 Setting A 的控件可见
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return value is DataSet.DataSetTypeEnum type && type != DataSet.DataSetTypeEnum.None ? Visibility.Visible : Visibility.Collapsed;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

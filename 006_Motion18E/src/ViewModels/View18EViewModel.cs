@@ -121,6 +121,26 @@ namespace Motion18E.ViewModels
 
         private M18EDeviceInfo _deviceInfo;
         #endregion
+
+        public override void InitDigitalInputOutput()
+        {
+            digitalInputs = new ObservableCollection<DigitalInputOutput>();
+            digitalOutputs = new ObservableCollection<DigitalInputOutput>();
+            _isDiSelected = new ObservableCollection<bool>();
+            _isDiForceSelected = new ObservableCollection<bool>();
+            _forceDiContent = new ObservableCollection<string>();
+            _isDqSelected = new ObservableCollection<bool>();
+            _isDqForceSelected = new ObservableCollection<bool>();
+            _forceDqContent = new ObservableCollection<string>();
+        }
+
+        protected override void InitVisualizationAndSettingCol()
+        {
+            visualizationParameters = new ObservableCollection<VisualizationParameter>();
+            selectedVisualizationParas = new ObservableCollection<VisualizationParameter>();
+            visualizationSettingParameters = new ObservableCollection<VisualizationSettingParameter>();
+            selectedVisualizationSettingParas = new ObservableCollection<VisualizationSettingParameter>();
+        }
         #region group parameters by category
         private sealed class ParameterGroup
         {

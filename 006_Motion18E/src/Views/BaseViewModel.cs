@@ -923,19 +923,19 @@ namespace Motion18E.Views
         /// <summary>
         /// visual 自定义功能 可选参数列表
         /// </summary>
-        private ObservableCollection<VisualizationParameter> visualizationParameters;
+        protected ObservableCollection<VisualizationParameter> visualizationParameters;
         /// <summary>
         /// visual 自定义功能 选中参数列表
         /// </summary>
-        private ObservableCollection<VisualizationParameter> selectedVisualizationParas;
+        protected ObservableCollection<VisualizationParameter> selectedVisualizationParas;
         /// <summary>
         /// visual 自定义功能 可选setting列表
         /// </summary>
-        private ObservableCollection<VisualizationSettingParameter> visualizationSettingParameters;
+        protected ObservableCollection<VisualizationSettingParameter> visualizationSettingParameters;
         /// <summary>
         /// visual 自定义功能 选中setting列表
         /// </summary>
-        private ObservableCollection<VisualizationSettingParameter> selectedVisualizationSettingParas;
+        protected ObservableCollection<VisualizationSettingParameter> selectedVisualizationSettingParas;
 
         //Visualization界面读变量按钮 命令
         private DelegateCommand readVisualCommand;
@@ -953,14 +953,14 @@ namespace Motion18E.Views
         #region DigitalIO
         //DI监控 DI是否被选中 用于写和读 写和读均不更新界面数据
         public bool[] IsDiSelectedLastWrited;
-        ObservableCollection<bool> _isDiSelected;
-        ObservableCollection<bool> _isDiForceSelected;
-        ObservableCollection<string> _forceDiContent;
+        protected ObservableCollection<bool> _isDiSelected;
+        protected ObservableCollection<bool> _isDiForceSelected;
+        protected ObservableCollection<string> _forceDiContent;
 
         //DO监控 DO是否被选中 用于写和读 写和读均不更新界面数据
-        ObservableCollection<bool> _isDqSelected;
-        ObservableCollection<bool> _isDqForceSelected;
-        ObservableCollection<string> _forceDqContent;
+        protected ObservableCollection<bool> _isDqSelected;
+        protected ObservableCollection<bool> _isDqForceSelected;
+        protected ObservableCollection<string> _forceDqContent;
 
         //Actual状态显示 60FD的 3 11 19是否被选中
         ObservableCollection<string> _actualDiStatus;
@@ -975,8 +975,8 @@ namespace Motion18E.Views
         private bool digitalIOEnable;//取消触发器开启时对数字IO的监控 但仍要可对DI DO进行强制
 
         //IO界面模型
-        private ObservableCollection<Motion18E.Model.DigitalInputOutput> digitalInputs;
-        private ObservableCollection<DigitalInputOutput> digitalOutputs;
+        protected ObservableCollection<Motion18E.Model.DigitalInputOutput> digitalInputs;
+        protected ObservableCollection<DigitalInputOutput> digitalOutputs;
         #endregion
         #region Errors and Warnings
         /// <summary>
