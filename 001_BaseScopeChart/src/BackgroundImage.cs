@@ -32,5 +32,33 @@ namespace BaseScopeChart
                                                 typeof(ImageSource),
                                                 typeof(BackgroundImage),
                                                 new PropertyMetadata(changeImageCallback));
+
+        /// <summary>状态：非0为On</summary>
+        public int State
+        {
+            get => (int)GetValue(StateProperty);
+            set => SetValue(StateProperty, value);
+        }
+
+        /// <summary>状态On时背景图片</summary>
+        public ImageSource TrueImageSource
+        {
+            get => (ImageSource)GetValue(TrueImageSourceProperty);
+            set => SetValue(TrueImageSourceProperty, value);
+        }
+
+        /// <summary>状态Off时背景图片</summary>
+        public ImageSource FalseImageSource
+        {
+            get => (ImageSource)GetValue(FalseImageSourceProperty);
+            set => SetValue(FalseImageSourceProperty, value);
+        }
+
+        /// <summary>状态或图片改变时按状态显示对应图片</summary>
+        private static void changeImageCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var image = (BackgroundImage)d;
+            image.Source = image.State != 0 ? image.TrueImageSource : image.FalseImageSource;
+        }
     }
 }

@@ -7,10 +7,12 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using OxyPlot.Wpf.Shared;
 using Microsoft.Win32;
 using OxyPlot.Series;
 using System.Windows.Input;
+using System.Windows.Markup;
+using System.Runtime.CompilerServices;
+using OxyPlot.Legends;
 using System.IO.Packaging;
 using System.Diagnostics.CodeAnalysis;
 using BaseScopeChart.Model;
@@ -280,6 +282,115 @@ namespace BaseScopeChart
             ScopeLegendVisiable = isCurrentLog;
             Initialize();
         }
+
+        #region 属性
+        public BaseExtendButtonVisibility BaseExtendButtons
+        {
+            get => (BaseExtendButtonVisibility)GetValue(BaseExtendButtonsProperty);
+            set => SetValue(BaseExtendButtonsProperty, value);
+        }
+
+        public ObservableCollection<Button> CustomButtons
+        {
+            get => (ObservableCollection<Button>)GetValue(CustomButtonsProperty);
+            set => SetValue(CustomButtonsProperty, value);
+        }
+
+        public string ScopeInfo
+        {
+            get => (string)GetValue(ScopeInfoProperty);
+            set => SetValue(ScopeInfoProperty, value);
+        }
+
+        public string CultureName
+        {
+            get => (string)GetValue(CultureNameProperty);
+            set => SetValue(CultureNameProperty, value);
+        }
+
+        public ObservableCollection<Model.AxisDto> AxesDtos
+        {
+            get => axesDtos;
+            set { axesDtos = value; OnPropertyChanged(); }
+        }
+
+        public ObservableCollection<Model.SeriesDto> SeriesDtos
+        {
+            get => seriesDtos;
+            set { seriesDtos = value; OnPropertyChanged(); }
+        }
+
+        /// <summary>
+        /// 图例是否显示
+        /// </summary>
+        public bool ScopeLegendVisiable
+        {
+            get => scopeLegendVisiable;
+            set
+            {
+                scopeLegendVisiable = value;
+                chartPlotModel?.IsLegendVisible = value;
+                chartPlotModel?.InvalidatePlot(false);
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// 派生示波器使用的Plot模型
+        /// </summary>
+        protected PlotModel ChartPlotModel => chartPlotModel;
+        #endregion
+
+        /// <summary>
+        /// 按轴数据和系列数据重建Plot模型，并按额外按键设置导入导出按键
+        /// </summary>
+        public void Initialize()
+        {
+            chartPlotModel = new PlotModel { Subtitle = ScopeInfo, IsLegendVisible = scopeLegendVisiable };
+            chartPlotModel.Legends.Add(new Legend());
+            foreach (var axisDto in AxesDtos ?? [])
+            {
+                chartPlotModel.Axes.Add(new LinearAxis
+                {
+                    Key = axisDto.Key,
+                    Title = axisDto.Title,
+                    TextColor = axisDto.TextColor,
+                    IsPanEnabled = axisDto.IsPanEnable,
+                    IsZoomEnabled = axisDto.IsZoomEnabled,
+                    MajorGridlineStyle = axisDto.ShowMajorGridLines ? defaultGridlineStyle : LineStyle.None,
+                    MajorGridlineThickness = axisDto.MajorGridlineThickness
+                });
+            }
+            foreach (var seriesDto in SeriesDtos ?? [])
+            {
+                chartPlotModel.Series.Add(new LineSeries { Title = seriesDto.Title, Color = seriesDto.SeriesColor, IsVisible = seriesDto.IsVisible });
+            }
+            ChartPlotView.Model = chartPlotModel;
+
+            (importConfigBtnEnable, importConfigBtnVisibility) = extendButton(BaseExtendButtonVisibility.ImportConfig);
+            (exportConfigBtnEnable, exportConfigBtnVisibility) = extendButton(BaseExtendButtonVisibility.ExportConfig);
+            (importFigureDataBtnEnable, importFigureDataBtnVisibility) = extendButton(BaseExtendButtonVisibility.ImportFigureData);
+            (exportFigureDataBtnEnable, exportFigureDataBtnVisibility) = extendButton(BaseExtendButtonVisibility.ExportFigureData);
+
+            (bool, Visibility) extendButton(BaseExtendButtonVisibility button)
+                => BaseExtendButtons.HasFlag(button) ? (true, Visibility.Visible) : (false, Visibility.Collapsed);
+        }
+
+        private static void initializeControlCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
+            => ((BaseScopeChartNew)d).Initialize();
+
+        private static void changeScopeInfoCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var chart = (BaseScopeChartNew)d;
+            chart.chartPlotModel?.Subtitle = (string)e.NewValue;
+            chart.chartPlotModel?.InvalidatePlot(false);
+        }
+
+        private static void changeCultureCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
+            => ((BaseScopeChartNew)d).Language = XmlLanguage.GetLanguage((string)e.NewValue ?? string.Empty);
+
+        private void OnPropertyChanged([CallerMemberName] string propertyName = null)
+            => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 
         protected abstract bool ExportConfig(string filePath);
         protected abstract bool ImportConfig(string filePath);

@@ -5,7 +5,6 @@ using OxyPlot;
 using OxyPlot.Axes;
 using OxyPlot.Series;
 using OxyPlot.Wpf;
-using OxyPlot.Wpf.Shared;
 using Prism.Commands;
 using System;
 using System.Collections.Generic;

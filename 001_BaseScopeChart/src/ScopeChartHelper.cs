@@ -3,9 +3,7 @@ using OxyPlot;
 using OxyPlot.Axes;
 using OxyPlot.Series;
 using OxyPlot.Wpf;
-using OxyPlot.Wpf.Shared;
 using System.Windows;
-using static BaseScopeChart.Model.DtoConst;
 using BaseScopeChart.Model;
 
 

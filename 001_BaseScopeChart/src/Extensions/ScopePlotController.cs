@@ -1,7 +1,4 @@
-using BaseScopeChart.Events;
-using BaseScopeChart.Helper;
 using BaseScopeChart.Model;
-using Location.Model;
 using OxyPlot;
 
 namespace BaseScopeChart.Extensions

@@ -4,6 +4,7 @@ namespace BaseScopeChart.Model
     {
         s,  //秒
         ms, //毫秒
-        us  //微秒
+        us, //微秒
+        Auto //自动
     }
 }

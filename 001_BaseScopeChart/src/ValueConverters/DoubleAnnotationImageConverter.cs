@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Media;
@@ -8,5 +9,11 @@ namespace BaseScopeChart.ValueConverters
     {
         public static ImageSource DoubleAnnotationsCollaspedImg;
         public static ImageSource DoubleAnnotationVisibleImg;
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+            => value is true ? DoubleAnnotationVisibleImg : DoubleAnnotationsCollaspedImg;
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+            => throw new NotSupportedException();
     }
 }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Media;
@@ -8,5 +9,11 @@ namespace BaseScopeChart.ValueConverters
     {
         public static ImageSource LegendCollaspedImg;
         public static ImageSource LegendVisibleImg;
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+            => value is true ? LegendVisibleImg : LegendCollaspedImg;
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+            => throw new NotSupportedException();
     }
 }

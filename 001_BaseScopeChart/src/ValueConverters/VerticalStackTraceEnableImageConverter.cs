@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Media;
@@ -8,5 +9,11 @@ namespace BaseScopeChart.ValueConverters
     {
         public static ImageSource CommonTraceImg;
         public static ImageSource VerticalStackTraceImg;
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+            => value is true ? VerticalStackTraceImg : CommonTraceImg;
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+            => throw new NotSupportedException();
     }
 }
