@@ -10,13 +10,9 @@ namespace Motion18E.Model
         private static readonly ICommonLogger _logger;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return value is true ? Visibility.Visible : Visibility.Collapsed;
-        }
+            => value is true ? Visibility.Visible : Visibility.Collapsed;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
+            => throw new NotSupportedException();
     }
 }

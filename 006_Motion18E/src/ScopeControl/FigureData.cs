@@ -15,5 +15,10 @@ namespace Motion18E.ScopeControl
         private FigureConfig config;
 
         private static readonly ICommonLogger _logger;
+
+        public string Name { get => name; set => name = value; }
+        public List<FigureSeries> SeriesList { get => seriesList; set => seriesList = value; }
+        public TimeUnit TimeUnit { get => timeUnit; set => timeUnit = value; }
+        public FigureConfig Config { get => config; set => config = value; }
     }
 }

@@ -14,5 +14,10 @@ namespace Motion18E.ScopeControl
         private List<DataPoint> points;
 
         private string color;
+
+        public Guid Id { get => id; set => id = value; }
+        public string Name { get => name; set => name = value; }
+        public List<DataPoint> Points { get => points; set => points = value; }
+        public string Color { get => color; set => color = value; }
     }
 }

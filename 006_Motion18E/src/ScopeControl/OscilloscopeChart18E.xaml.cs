@@ -1,7 +1,10 @@
 using BaseScopeChart;
+using BaseScopeChart.Model;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
+using System.Globalization;
 using LogView.Logger;
+using OxyPlot;
 
 namespace Motion18E.ScopeControl
 {
@@ -14,5 +17,155 @@ namespace Motion18E.ScopeControl
         private ScopeTriggerParam? selectScopeTrigger;
         private FigureConfig configFile;
         private FigureData figureData;
+
+        protected override bool ExportConfig(string filePath)
+        {
+            try
+            {
+                File.WriteAllLines(filePath, ConfigLines(configFile));
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        protected override bool ImportConfig(string filePath)
+        {
+            try
+            {
+                configFile = ReadConfig(File.ReadAllLines(filePath).Select(SplitLine).ToDictionary());
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        protected override bool ExportFigureData(string filePath)
+        {
+            try
+            {
+                var lines = new List<string> { $"Name={figureData.Name}", $"TimeUnit={figureData.TimeUnit}" };
+                lines.AddRange(ConfigLines(figureData.Config));
+                foreach (var series in figureData.SeriesList)
+                {
+                    lines.Add($"Series={series.Id};{series.Color};{series.Name}");
+                    lines.AddRange(series.Points.Select(point => FormattableString.Invariant($"Point={point.X};{point.Y}")));
+                }
+                File.WriteAllLines(filePath, lines);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        protected override bool ImportFigureData(string filePath)
+        {
+            try
+            {
+                var values = new Dictionary<string, string>();
+                var seriesList = new List<FigureSeries>();
+                foreach (var (key, value) in File.ReadAllLines(filePath).Select(SplitLine))
+                {
+                    if (key == "Series")
+                    {
+                        string[] parts = value.Split(';', 3);
+                        seriesList.Add(new FigureSeries { Id = Guid.Parse(parts[0]), Color = parts[1], Name = parts[2], Points = new List<DataPoint>() });
+                    }
+                    else if (key == "Point")
+                    {
+                        string[] xy = value.Split(';');
+                        seriesList[^1].Points.Add(new DataPoint(ParseDouble(xy[0]), ParseDouble(xy[1])));
+                    }
+                    else
+                    {
+                        values[key] = value;
+                    }
+                }
+                figureData = new FigureData { Name = values["Name"], TimeUnit = Enum.Parse<TimeUnit>(values["TimeUnit"]), Config = ReadConfig(values), SeriesList = seriesList };
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 采样率文本为数字加时间单位 s、ms 或 us (如 "62.5us"), 无单位时按秒
+        /// </summary>
+        protected override double GetSampleRateInSeconds()
+        {
+            string sampleRate = configFile.SampleRate.Trim();
+            double scale = sampleRate.EndsWith("us") ? 1e-6 : sampleRate.EndsWith("ms") ? 1e-3 : 1;
+            return ParseDouble(sampleRate.TrimEnd('u', 'm', 's', ' ')) * scale;
+        }
+
+        /// <summary>
+        /// 给出的轴或曲线替换Plot模型上现有的, 为null的保持不变
+        /// </summary>
+        protected override void UpdateAxesAndSeries(OxyPlot.Axes.Axis[] axes = null, OxyPlot.Series.Series[] series = null)
+        {
+            lock (scopePlotModelAxeslock)
+            {
+                if (axes != null)
+                {
+                    ChartPlotModel.Axes.Clear();
+                    foreach (var axis in axes)
+                        ChartPlotModel.Axes.Add(axis);
+                }
+                if (series != null)
+                {
+                    ChartPlotModel.Series.Clear();
+                    foreach (var item in series)
+                        ChartPlotModel.Series.Add(item);
+                }
+            }
+            ChartPlotModel.InvalidatePlot(true);
+        }
+
+        // 配置文件与曲线数据文件的文本格式: 每行 键=值, 数字按不变区域性书写
+        private static IEnumerable<string> ConfigLines(FigureConfig config) => new[]
+        {
+            $"SampleRate={config.SampleRate}",
+            $"Mode={config.Mode}",
+            $"Delay={config.Delay}",
+            $"TriggerDelay={config.TriggerDelay}",
+            $"Filter={config.Filter}",
+            $"TriggerType={config.TriggerType}",
+            $"TriggerAddress={config.TriggerAddress}",
+            FormattableString.Invariant($"LevelH={config.LevelH}"),
+            FormattableString.Invariant($"LevelL={config.LevelL}"),
+            $"Trigger={config.Trigger}",
+            $"Channels={config.Channels}"
+        };
+
+        private static FigureConfig ReadConfig(Dictionary<string, string> values) => new FigureConfig
+        {
+            SampleRate = values["SampleRate"],
+            Mode = int.Parse(values["Mode"], CultureInfo.InvariantCulture),
+            Delay = int.Parse(values["Delay"], CultureInfo.InvariantCulture),
+            TriggerDelay = values["TriggerDelay"],
+            Filter = values["Filter"],
+            TriggerType = int.Parse(values["TriggerType"], CultureInfo.InvariantCulture),
+            TriggerAddress = values["TriggerAddress"],
+            LevelH = ParseDouble(values["LevelH"]),
+            LevelL = ParseDouble(values["LevelL"]),
+            Trigger = values["Trigger"],
+            Channels = values["Channels"]
+        };
+
+        private static (string Key, string Value) SplitLine(string line)
+        {
+            string[] parts = line.Split('=', 2);
+            return (parts[0], parts[1]);
+        }
+
+        private static double ParseDouble(string text) => double.Parse(text, CultureInfo.InvariantCulture);
     }
 }

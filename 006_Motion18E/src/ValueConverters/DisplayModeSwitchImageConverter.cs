@@ -13,13 +13,9 @@ namespace Motion18E.ValueConverters
         public static ImageSource DisplayModeSwitchSelectedImg;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return value is true ? DisplayModeSwitchSelectedImg : DisplayModeSwitchImg;
-        }
+            => value is true ? DisplayModeSwitchSelectedImg : DisplayModeSwitchImg;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
+            => throw new NotSupportedException();
     }
 }

@@ -14,13 +14,9 @@ namespace Motion18E.ValueConverters
         public static ImageSource HelpSelectedImg;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return value is true ? HelpSelectedImg : HelpImg;
-        }
+            => value is true ? HelpSelectedImg : HelpImg;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
+            => throw new NotSupportedException();
     }
 }

@@ -14,9 +14,7 @@ namespace Motion18E.ValueConverters
 
         // 枚举值 → 它在枚举中的序号
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return Array.IndexOf(Enum.GetValues(value.GetType()), value);
-        }
+            => Array.IndexOf(Enum.GetValues(value.GetType()), value);
 
         // 序号 → 参数所指枚举类型(完整类型名)的值
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -13,13 +13,9 @@ namespace Motion18E.ValueConverters
         public static ImageSource LegendVisibleImg;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return value is true ? LegendVisibleImg : LegendCollaspedImg;
-        }
+            => value is true ? LegendVisibleImg : LegendCollaspedImg;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
+            => throw new NotSupportedException();
     }
 }

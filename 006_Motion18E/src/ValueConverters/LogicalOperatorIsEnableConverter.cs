@@ -13,13 +13,9 @@ namespace Motion18E.ValueConverters
 
         // 转换条件 1 不是无条件继续时逻辑运算符可用
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return value is DataSet.TransitionCondition1Enum condition && condition != DataSet.TransitionCondition1Enum.ContinueWithoutCondition;
-        }
+            => value is DataSet.TransitionCondition1Enum condition && condition != DataSet.TransitionCondition1Enum.ContinueWithoutCondition;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
+            => throw new NotSupportedException();
     }
 }

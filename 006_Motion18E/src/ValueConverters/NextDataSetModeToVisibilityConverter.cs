@@ -1,5 +1,4 @@
 using LogView.Logger;
-using Motion18E.Model._18P;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
@@ -13,13 +12,9 @@ namespace Motion18E.ValueConverters
 
         // 转换模式不为 0 时(指定后续数据集)可见
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return value is int mode && mode != 0 ? Visibility.Visible : Visibility.Collapsed;
-        }
+            => value is int mode && mode != 0 ? Visibility.Visible : Visibility.Collapsed;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
+            => throw new NotSupportedException();
     }
 }

@@ -1,5 +1,4 @@
 using LogView.Logger;
-using Motion18E.Model._18P;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
@@ -13,13 +12,9 @@ namespace Motion18E.ValueConverters
 
         // 值: 选中的数据集号与复制的数据集号; 两者不同时可粘贴
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
-        {
-            return values.Length == 2 && !Equals(values[0], values[1]);
-        }
+            => values.Length == 2 && !Equals(values[0], values[1]);
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
+            => throw new NotSupportedException();
     }
 }

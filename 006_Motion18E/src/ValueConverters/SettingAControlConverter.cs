@@ -13,13 +13,9 @@ namespace Motion18E.ValueConverters
 
         // 数据集类型不为 None 时 Setting A 的控件可见
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return value is DataSet.DataSetTypeEnum type && type != DataSet.DataSetTypeEnum.None ? Visibility.Visible : Visibility.Collapsed;
-        }
+            => value is DataSet.DataSetTypeEnum type && type != DataSet.DataSetTypeEnum.None ? Visibility.Visible : Visibility.Collapsed;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
+            => throw new NotSupportedException();
     }
 }

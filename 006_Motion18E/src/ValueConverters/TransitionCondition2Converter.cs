@@ -13,13 +13,9 @@ namespace Motion18E.ValueConverters
 
         // 逻辑运算符不为 None 时转换条件 2 可见
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return value is DataSet.LogicalOperatorEnum op && op != DataSet.LogicalOperatorEnum.None ? Visibility.Visible : Visibility.Collapsed;
-        }
+            => value is DataSet.LogicalOperatorEnum op && op != DataSet.LogicalOperatorEnum.None ? Visibility.Visible : Visibility.Collapsed;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
+            => throw new NotSupportedException();
     }
 }

@@ -13,14 +13,10 @@ namespace Motion18E.ValueConverters
 
         // 值: 转换条件 1 与逻辑运算符; 条件 1 不是无条件继续且运算符不为 None 时可用
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
-        {
-            return values.OfType<DataSet.TransitionCondition1Enum>().FirstOrDefault() != DataSet.TransitionCondition1Enum.ContinueWithoutCondition
+            => values.OfType<DataSet.TransitionCondition1Enum>().FirstOrDefault() != DataSet.TransitionCondition1Enum.ContinueWithoutCondition
                 && values.OfType<DataSet.LogicalOperatorEnum>().FirstOrDefault() != DataSet.LogicalOperatorEnum.None;
-        }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
+            => throw new NotSupportedException();
     }
 }

@@ -13,14 +13,10 @@ namespace Motion18E.ValueConverters
 
         // 值: 逻辑运算符与转换条件 2; 运算符不为 None 且条件 2 不是无条件继续时可用
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
-        {
-            return values.OfType<DataSet.LogicalOperatorEnum>().FirstOrDefault() != DataSet.LogicalOperatorEnum.None
+            => values.OfType<DataSet.LogicalOperatorEnum>().FirstOrDefault() != DataSet.LogicalOperatorEnum.None
                 && values.OfType<DataSet.TransitionCondition1Enum>().FirstOrDefault() != DataSet.TransitionCondition1Enum.ContinueWithoutCondition;
-        }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
+            => throw new NotSupportedException();
     }
 }

@@ -13,13 +13,9 @@ namespace Motion18E.ValueConverters
 
         // 转换条件为 StartRequestLevel 时电平值可见
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return value is DataSet.TransitionCondition1Enum.StartRequestLevel ? Visibility.Visible : Visibility.Collapsed;
-        }
+            => value is DataSet.TransitionCondition1Enum.StartRequestLevel ? Visibility.Visible : Visibility.Collapsed;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
+            => throw new NotSupportedException();
     }
 }

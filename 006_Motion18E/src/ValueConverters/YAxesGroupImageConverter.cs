@@ -13,13 +13,9 @@ namespace Motion18E.ValueConverters
         public static ImageSource YAxesGroupByUnitsImg;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return value is true ? YAxesGroupByUnitsImg : YAxesNotGroupedImg;
-        }
+            => value is true ? YAxesGroupByUnitsImg : YAxesNotGroupedImg;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
+            => throw new NotSupportedException();
     }
 }
