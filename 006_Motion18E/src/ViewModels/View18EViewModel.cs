@@ -122,25 +122,9 @@ namespace Motion18E.ViewModels
         private M18EDeviceInfo _deviceInfo;
         #endregion
 
-        public override void InitDigitalInputOutput()
-        {
-            digitalInputs = new ObservableCollection<DigitalInputOutput>();
-            digitalOutputs = new ObservableCollection<DigitalInputOutput>();
-            _isDiSelected = new ObservableCollection<bool>();
-            _isDiForceSelected = new ObservableCollection<bool>();
-            _forceDiContent = new ObservableCollection<string>();
-            _isDqSelected = new ObservableCollection<bool>();
-            _isDqForceSelected = new ObservableCollection<bool>();
-            _forceDqContent = new ObservableCollection<string>();
-        }
+        public override void InitDigitalInputOutput() => CreateDigitalInputOutputCollections();
 
-        protected override void InitVisualizationAndSettingCol()
-        {
-            visualizationParameters = new ObservableCollection<VisualizationParameter>();
-            selectedVisualizationParas = new ObservableCollection<VisualizationParameter>();
-            visualizationSettingParameters = new ObservableCollection<VisualizationSettingParameter>();
-            selectedVisualizationSettingParas = new ObservableCollection<VisualizationSettingParameter>();
-        }
+        protected override void InitVisualizationAndSettingCol() => CreateVisualizationAndSettingCollections();
         #region group parameters by category
         private sealed class ParameterGroup
         {

@@ -923,19 +923,19 @@ namespace Motion18E.Views
         /// <summary>
         /// visual 自定义功能 可选参数列表
         /// </summary>
-        protected ObservableCollection<VisualizationParameter> visualizationParameters;
+        private ObservableCollection<VisualizationParameter> visualizationParameters;
         /// <summary>
         /// visual 自定义功能 选中参数列表
         /// </summary>
-        protected ObservableCollection<VisualizationParameter> selectedVisualizationParas;
+        private ObservableCollection<VisualizationParameter> selectedVisualizationParas;
         /// <summary>
         /// visual 自定义功能 可选setting列表
         /// </summary>
-        protected ObservableCollection<VisualizationSettingParameter> visualizationSettingParameters;
+        private ObservableCollection<VisualizationSettingParameter> visualizationSettingParameters;
         /// <summary>
         /// visual 自定义功能 选中setting列表
         /// </summary>
-        protected ObservableCollection<VisualizationSettingParameter> selectedVisualizationSettingParas;
+        private ObservableCollection<VisualizationSettingParameter> selectedVisualizationSettingParas;
 
         //Visualization界面读变量按钮 命令
         private DelegateCommand readVisualCommand;
@@ -953,14 +953,14 @@ namespace Motion18E.Views
         #region DigitalIO
         //DI监控 DI是否被选中 用于写和读 写和读均不更新界面数据
         public bool[] IsDiSelectedLastWrited;
-        protected ObservableCollection<bool> _isDiSelected;
-        protected ObservableCollection<bool> _isDiForceSelected;
-        protected ObservableCollection<string> _forceDiContent;
+        ObservableCollection<bool> _isDiSelected;
+        ObservableCollection<bool> _isDiForceSelected;
+        ObservableCollection<string> _forceDiContent;
 
         //DO监控 DO是否被选中 用于写和读 写和读均不更新界面数据
-        protected ObservableCollection<bool> _isDqSelected;
-        protected ObservableCollection<bool> _isDqForceSelected;
-        protected ObservableCollection<string> _forceDqContent;
+        ObservableCollection<bool> _isDqSelected;
+        ObservableCollection<bool> _isDqForceSelected;
+        ObservableCollection<string> _forceDqContent;
 
         //Actual状态显示 60FD的 3 11 19是否被选中
         ObservableCollection<string> _actualDiStatus;
@@ -975,8 +975,8 @@ namespace Motion18E.Views
         private bool digitalIOEnable;//取消触发器开启时对数字IO的监控 但仍要可对DI DO进行强制
 
         //IO界面模型
-        protected ObservableCollection<Motion18E.Model.DigitalInputOutput> digitalInputs;
-        protected ObservableCollection<DigitalInputOutput> digitalOutputs;
+        private ObservableCollection<Motion18E.Model.DigitalInputOutput> digitalInputs;
+        private ObservableCollection<DigitalInputOutput> digitalOutputs;
         #endregion
         #region Errors and Warnings
         /// <summary>
@@ -1146,6 +1146,32 @@ namespace Motion18E.Views
         public abstract void InitDigitalInputOutput();
 
         protected abstract void InitVisualizationAndSettingCol();
+
+        /// <summary>
+        /// 创建数字输入输出及其选择、强制列表
+        /// </summary>
+        protected void CreateDigitalInputOutputCollections()
+        {
+            digitalInputs = new ObservableCollection<DigitalInputOutput>();
+            digitalOutputs = new ObservableCollection<DigitalInputOutput>();
+            _isDiSelected = new ObservableCollection<bool>();
+            _isDiForceSelected = new ObservableCollection<bool>();
+            _forceDiContent = new ObservableCollection<string>();
+            _isDqSelected = new ObservableCollection<bool>();
+            _isDqForceSelected = new ObservableCollection<bool>();
+            _forceDqContent = new ObservableCollection<string>();
+        }
+
+        /// <summary>
+        /// 创建visual自定义功能的可选、选中参数列表和setting列表
+        /// </summary>
+        protected void CreateVisualizationAndSettingCollections()
+        {
+            visualizationParameters = new ObservableCollection<VisualizationParameter>();
+            selectedVisualizationParas = new ObservableCollection<VisualizationParameter>();
+            visualizationSettingParameters = new ObservableCollection<VisualizationSettingParameter>();
+            selectedVisualizationSettingParas = new ObservableCollection<VisualizationSettingParameter>();
+        }
 
         public enum TuningStateEnum
         {
