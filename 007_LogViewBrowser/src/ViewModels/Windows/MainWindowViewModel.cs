@@ -1,26 +1,21 @@
 using Enums;
 using LogItemParser;
-using LogView.Browser.Events;
 using LogView.Browser.Infrastructure.Localization;
-using LogView.Browser.Models;
 using LogView.Browser.ViewModels.Displays;
 using LogView.Browser.ViewModels.LogFilters;
-using LogView.Browser.ViewModels.Messages;
 using Microsoft.Win32;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Ioc;
 using System.Collections;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.IO;
 using System.Text;
 using System.Windows;
 using System.Windows.Input;
-using LogView.Browser.Views.Displays;
 using LogView.Browser.Properties;
-using LogView.Browser.Infrastructure.Helpers;
 using LogView.Browser.Views.Windows;
-using LogView.Browser.Controls.Extensions;
 using LogView.Browser.Controls;
 
 namespace LogView.Browser.ViewModels.Windows
@@ -61,11 +56,56 @@ namespace LogView.Browser.ViewModels.Windows
         private ICommand? _removedSelectedFilterCommand;
         private ICommand? _clearDisplayItemsCommand;
         private ICommand? _exportCurrentLanguageStringInfoCommand;
+        private ICommand? _showLogDetailsCommand;
+        private ICommand? _showLogSettingCommand;
+        private ICommand? _showSuperFiltersSettingCommand;
 
         #endregion
 
 
         #region Constructors ==============================================
+
+        public MainWindowViewModel(IContainerProvider container)
+        {
+            _container = container;
+            _logFilters = new List<LogFilterBaseViewModel>();
+            _allLogItems = new List<LogItem>();
+            _displayLogItems = new ObservableCollection<LogItem>();
+            _logFilePath = string.Empty;
+            SuperUserMachinNames = new HashSet<string>();
+        }
+
+        #endregion
+
+
+        #region Properties ================================================
+
+        public ObservableCollection<LogItem> DisplayLogItems
+        {
+            get => _displayLogItems;
+            set => SetProperty(ref _displayLogItems, value);
+        }
+
+        public bool IsLoadingFile
+        {
+            get => _isLoadingFile;
+            set => SetProperty(ref _isLoadingFile, value);
+        }
+
+        /// <summary>
+        /// Path of the loaded file, which the view hands to ExportCurrentLanguageStringInfoCommand.
+        /// </summary>
+        public string LogFilePath
+        {
+            get => _logFilePath;
+            private set => SetProperty(ref _logFilePath, value);
+        }
+
+        /// <summary>
+        /// The filters as the view lists them; FilterDisplayItems renews the list when it changed.
+        /// </summary>
+        public IReadOnlyList<LogFilterBaseViewModel> LogFilters { get; private set; } = new LogFilterBaseViewModel[0];
+
         #endregion
 
 
@@ -142,17 +182,31 @@ namespace LogView.Browser.ViewModels.Windows
         {
             App.Current.Dispatcher.Invoke(new Action(() =>
             {
+                // A changed filter list is handed to the view, and editing a filter applies it.
+                if (!_logFilters.SequenceEqual(LogFilters))
+                {
+                    LogFilters = _logFilters.ToArray();
+                    RaisePropertyChanged(nameof(LogFilters));
+                    foreach (var filter in LogFilters)
+                    {
+                        filter.PropertyChanged -= this.OnLogFilterChanged;
+                        filter.PropertyChanged += this.OnLogFilterChanged;
+                    }
+                }
+
                 IEnumerable<LogItem> result;
                 if (_nonUserInfoVisible)
                     result = _allLogItems;
                 else result = this._allLogItems.Where(a => _userLogTypes.Contains(a.LogType));
 
-                result = result.Where(a => _logFilters.Where(a => a.IsInclude).All(a.Evalute));
-                result = result.Where(a => !_logFilters.Where(a => !a.IsInclude).Any(a.Evalute));
+                result = result.Where(a => _logFilters.Where(a => a.IsInclude).All(f => f.Evalute(a)));
+                result = result.Where(a => !_logFilters.Where(a => !a.IsInclude).Any(f => f.Evalute(a)));
 
                 this.LoadDisplayItems(result.ToList());
             }));
         }
+
+        private void OnLogFilterChanged(object? sender, PropertyChangedEventArgs e) => this.FilterDisplayItems();
 
         /// <summary>
         /// Merges into DisplayLogItems instead of replacing it. Missing items are added, then items
@@ -216,7 +270,7 @@ namespace LogView.Browser.ViewModels.Windows
 
                 if (openFileDialog.ShowDialog() == true)
                 {
-                    this._logFilePath = openFileDialog.FileName;
+                    this.LogFilePath = openFileDialog.FileName;
                     LoadFile(_logFilePath);
                 }
             });
@@ -359,6 +413,32 @@ namespace LogView.Browser.ViewModels.Windows
                         }
                     }
                 }
+            });
+
+        /// <summary>
+        /// Opens the details of the item the view passes; nothing happens when none is selected.
+        /// </summary>
+        public ICommand ShowLogDetailsCommand => _showLogDetailsCommand ??= new DelegateCommand<LogItem?>(
+            item =>
+            {
+                if (item != null)
+                    new LogDetailsWindow(new LogItemViewModel(item)).Show();
+            });
+
+        public ICommand ShowLogSettingCommand => _showLogSettingCommand ??= new DelegateCommand(
+            () => new LogSettingDialog().ShowDialog());
+
+        /// <summary>
+        /// The window edits a copy of the filters, which replaces them when it closes and is
+        /// applied at once.
+        /// </summary>
+        public ICommand ShowSuperFiltersSettingCommand => _showSuperFiltersSettingCommand ??= new DelegateCommand(
+            () =>
+            {
+                var viewModel = new SuperFiltersSettingWindowViewModel(_container, _logFilters);
+                new SuperFiltersSettingWindow { DataContext = viewModel }.ShowDialog();
+                _logFilters = viewModel.Filters.ToList();
+                this.FilterDisplayItems();
             });
         #endregion
 

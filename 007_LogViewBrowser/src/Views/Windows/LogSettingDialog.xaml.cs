@@ -1,6 +1,4 @@
 using LogView.Browser.Controls;
-using LogView.Browser.Controls.Extensions;
-using LogView.Browser.Events;
 using LogView.Browser.Infrastructure.Localization;
 using LogView.Browser.Properties;
 using LogView.Browser.ViewModels.Displays;
@@ -19,7 +17,7 @@ namespace LogView.Browser.Views.Windows
         /// The title comes from localized resources, so it follows the current UI culture. The
         /// dialog body in the XAML is an empty grid.
         /// </summary>
-        public LogSettingDialog() : base(Resources.Dialog_LogSetting_Title)
+        public LogSettingDialog() : base(Properties.Resources.Dialog_LogSetting_Title)
         {
             InitializeComponent();
         }

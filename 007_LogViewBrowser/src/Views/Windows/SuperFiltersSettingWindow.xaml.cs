@@ -1,5 +1,4 @@
 using LogView.Browser.Controls;
-using LogView.Browser.Controls.Extensions;
 using LogView.Browser.ViewModels.Windows;
 
 namespace LogView.Browser.Views.Windows
