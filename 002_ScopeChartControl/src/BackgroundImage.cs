@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
 
 namespace ScopeChartControl
 {
@@ -47,5 +48,32 @@ namespace ScopeChartControl
                     }
                 })));
         #endregion
+
+        public bool? State
+        {
+            get { return (bool?)GetValue(StateProperty); }
+            set { SetValue(StateProperty, value); }
+        }
+
+        /// <summary>
+        /// 依赖属性中保存图片的URI文本
+        /// </summary>
+        public ImageSource TrueImageSource
+        {
+            get { return ToImageSource(TrueImageSourceProperty); }
+            set { SetValue(TrueImageSourceProperty, value?.ToString()); }
+        }
+
+        public ImageSource FalseImageSource
+        {
+            get { return ToImageSource(FalseImageSourceProperty); }
+            set { SetValue(FalseImageSourceProperty, value?.ToString()); }
+        }
+
+        private ImageSource ToImageSource(DependencyProperty property)
+        {
+            var uri = (string)GetValue(property);
+            return uri == null ? null : (ImageSource)new ImageSourceConverter().ConvertFromString(uri);
+        }
     }
 }

@@ -1,5 +1,3 @@
-using DT.Common.Extensions;
-using DT.Data.DataOperate;
 using DT.SDK;
 using DT.SDK.Model;
 using LogView.Logger;
@@ -11,9 +9,10 @@ using OxyPlot.Annotations;
 using OxyPlot.Axes;
 using OxyPlot.Series;
 using OxyPlot.Wpf;
-using ScopeChartControl.Config;
 using ScopeChartControl.Extensions;
 using ScopeChartControl.Model;
+using ScopeChartControl.Model.DT18E;
+using ScopeChartControl.Model.DT18M;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -210,6 +209,31 @@ namespace ScopeChartControl
 
         #endregion
 
-       
+        public ScopeChart()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 按设备类型创建一次PlotViewModel, 把FigurePointSource的采样值画到ChartPlotView
+        /// </summary>
+        private void InitChartData()
+        {
+            if (_model == null)
+            {
+                var deviceType = (DeviceType)GetValue(DeviceTypeProperty);
+                _model = deviceType switch
+                {
+                    DeviceType.DT18E => new DT18EPlotViewModel(),
+                    DeviceType.DT18M => new DT18MPlotViewModel(),
+                    _ => throw new NotSupportedException(deviceType.ToString())
+                };
+                _model.Init(deviceType.ToString(), string.Empty);
+                ChartPlotView.Model = _model.ChartPlotModel;
+            }
+
+            var scopeData = (ScopeData)GetValue(FigurePointSourceProperty);
+            _model.InitFigureData(Array.ConvertAll(scopeData.Datas, value => (double)value));
+        }
     }
 }

@@ -7,6 +7,8 @@ namespace DT.SDK
     /// <summary>One upload of scope samples from a device.</summary>
     public class ScopeData
     {
+        /// <summary>The raw samples: one of each selected channel in turn.</summary>
+        public int[] Datas { get; set; } = [];
     }
 
     /// <summary>The value type of a scope channel.</summary>

@@ -15,5 +15,21 @@ namespace ScopeChartControl.Extensions
             add { CommandManager.RequerySuggested += value; CanExecuteChangedInternal += value; }
             remove { CommandManager.RequerySuggested -= value; CanExecuteChangedInternal -= value; }
         }
+
+        public DelegateCommand(Action<object> action, bool canExecute = true)
+        {
+            _action = action;
+            _canExecute = canExecute;
+        }
+
+        public bool CanExecute(object parameter)
+        {
+            return _canExecute;
+        }
+
+        public void Execute(object parameter)
+        {
+            _action(parameter);
+        }
     }
 }

@@ -7,7 +7,10 @@ using OxyPlot.Wpf;
 using ScopeChartControl.Extensions;
 using ScopeChartControl.ValueConverters;
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows;
@@ -83,6 +86,60 @@ namespace ScopeChartControl.Model
 
         #endregion 绑定
 
+        protected const string FigureDataFilter = "Scope data (*.txt)|*.txt";
+        protected const string ConfigFilter = "Scope config (*.cfg)|*.cfg";
+
+        protected PlotViewModel()
+        {
+            _axes = new Axis[0];
+            _series = new Series[0];
+        }
+
+        public PlotModel ChartPlotModel
+        {
+            get { return _chartPlotModel; }
+            protected set { _chartPlotModel = value; }
+        }
+
+        public TimeUnit TimeUnit
+        {
+            get { return _timeUnit; }
+            set { _timeUnit = value; }
+        }
+
+        public short FFTStartPoint
+        {
+            get { return _fftStartPoint; }
+            set { _fftStartPoint = value; }
+        }
+
+        public short FFTPointCount
+        {
+            get { return _fftPointCount; }
+            set { _fftPointCount = value; }
+        }
+
+        public FFTDisplayMode FFTDisplayMode
+        {
+            get { return _fftDisplayMode; }
+            set { _fftDisplayMode = value; }
+        }
+
+        /// <summary>
+        /// DisplayMode的值, 切换后重画
+        /// </summary>
+        public int CurrentDisplayMode
+        {
+            get { return currentDisplayMode; }
+            set { currentDisplayMode = value; RefreshDisplay(); }
+        }
+
+        public bool YAxesGroupByUnit
+        {
+            get { return yAxesGroupByUnit; }
+            set { yAxesGroupByUnit = value; YAxesGroupUpdate(); RefreshDisplay(); }
+        }
+
         public abstract void Init(string title, string subtitle);
 
         public abstract void InitWaveformCompareAxes();
@@ -121,5 +178,249 @@ namespace ScopeChartControl.Model
         protected abstract void UpdateFFTAxesAndSeries();
 
         protected abstract void YAxesGroupUpdate();
+
+        #region 子类共用
+
+        /// <summary>
+        /// 一秒等于多少个TimeUnit: 秒1, 毫秒1000, 微秒1000000
+        /// </summary>
+        protected double TimeUnitsPerSecond => Math.Pow(1000, (int)_timeUnit);
+
+        protected void InitPlotModel(string title, string subtitle)
+        {
+            ChartPlotModel = new PlotModel { Title = title, Subtitle = subtitle };
+        }
+
+        /// <summary>
+        /// 每个通道(名称, 颜色, 单位)一条空曲线, 加时间轴和Y轴
+        /// </summary>
+        protected void InitSeries(IList<(string Title, string Color, string Unit)> channels)
+        {
+            _series = channels.Select((channel, i) => new LineSeries
+            {
+                Title = channel.Title,
+                Color = string.IsNullOrEmpty(channel.Color) ? OxyColors.Automatic : OxyColor.Parse(channel.Color),
+                YAxisKey = "#" + i,
+                Tag = SeriesTag.LineSeriesTag
+            }).ToArray<Series>();
+            _axes = channels.Select((channel, i) => (Axis)new LinearAxis { Key = "#" + i, Unit = channel.Unit })
+                .Prepend(new LinearAxis { Position = AxisPosition.Bottom, Title = "Time", Unit = new[] { "s", "ms", "μs" }[(int)_timeUnit] })
+                .ToArray();
+            YAxesGroupUpdate();
+        }
+
+        /// <summary>
+        /// points依次是每条曲线的一个采样值, 接在曲线末尾, 相隔xSpan; 只保留最后keepSpan内的点
+        /// </summary>
+        protected void AppendPoints(double[] points, double xSpan, double keepSpan = double.PositiveInfinity)
+        {
+            var lines = _series.OfType<LineSeries>().ToArray();
+            lock (ChartPlotModel.SyncRoot)
+            {
+                double x = lines.Length > 0 && lines[0].Points.Count > 0 ? lines[0].Points[^1].X : -xSpan;
+                for (int i = 0; lines.Length > 0 && i + lines.Length <= points.Length; i += lines.Length)
+                {
+                    x += xSpan;
+                    for (int j = 0; j < lines.Length; j++)
+                    {
+                        lines[j].Points.Add(new DataPoint(x, points[i + j]));
+                    }
+                }
+                foreach (var line in lines)
+                {
+                    line.Points.RemoveAll(p => p.X < x - keepSpan);
+                }
+            }
+        }
+
+        protected void ClearPoints()
+        {
+            lock (ChartPlotModel.SyncRoot)
+            {
+                foreach (var line in _series.OfType<LineSeries>())
+                {
+                    line.Points.Clear();
+                }
+            }
+            ChartPlotModel.InvalidatePlot(true);
+        }
+
+        /// <summary>
+        /// FFT模式画频谱, 否则画时域曲线
+        /// </summary>
+        protected void RefreshDisplay()
+        {
+            if (currentDisplayMode == (int)DisplayMode.FFT)
+            {
+                UpdateFFTAxesAndSeries();
+            }
+            else
+            {
+                UpdateAxesAndSeries();
+            }
+        }
+
+        protected void ShowAxesAndSeries(Axis[] axes, Series[] series)
+        {
+            lock (ChartPlotModel.SyncRoot)
+            {
+                ChartPlotModel.Axes.Clear();
+                foreach (var axis in axes ?? _axes)
+                {
+                    ChartPlotModel.Axes.Add(axis);
+                }
+                ChartPlotModel.Series.Clear();
+                foreach (var item in series ?? _series)
+                {
+                    ChartPlotModel.Series.Add(item);
+                }
+            }
+            ChartPlotModel.InvalidatePlot(true);
+        }
+
+        /// <summary>
+        /// 每条曲线从FFT起点取FFT点数个采样, 画幅值谱(线性, 或对数dB)
+        /// </summary>
+        protected void ShowSpectra()
+        {
+            bool logarithm = _fftDisplayMode == FFTDisplayMode.Logarithm;
+            var spectra = new List<Series>();
+            foreach (var line in _series.OfType<LineSeries>())
+            {
+                var window = line.Points.Skip(_fftStartPoint).Take(_fftPointCount).ToArray();
+                int n = window.Length;
+                if (n < 2)
+                {
+                    continue;
+                }
+                double hzPerBin = TimeUnitsPerSecond * (n - 1) / ((window[^1].X - window[0].X) * n);
+                var bins = Complex.DFT(window.Select(p => p.Y).ToArray());
+                var spectrum = new LineSeries { Title = line.Title, Color = line.Color };
+                for (int k = 0; k <= n / 2; k++)
+                {
+                    double amplitude = bins[k].Magnitude * (k == 0 ? 1 : 2) / n;
+                    spectrum.Points.Add(new DataPoint(k * hzPerBin, logarithm ? 20 * Math.Log10(amplitude) : amplitude));
+                }
+                spectra.Add(spectrum);
+            }
+            UpdateAxesAndSeries(new Axis[]
+            {
+                new LinearAxis { Position = AxisPosition.Bottom, Title = "Frequency", Unit = "Hz" },
+                new LinearAxis { Position = AxisPosition.Left, Title = "Amplitude", Unit = logarithm ? "dB" : null }
+            }, spectra.ToArray());
+        }
+
+        /// <summary>
+        /// 按单位分组时每个单位一条Y轴, 否则每条曲线一条
+        /// </summary>
+        protected void GroupYAxes()
+        {
+            var lines = _series.OfType<LineSeries>().ToArray();
+            var units = lines.Select(UnitOf).ToArray();
+            var yAxes = new List<Axis>();
+            for (int i = 0; i < lines.Length; i++)
+            {
+                lines[i].YAxisKey = yAxesGroupByUnit ? "unit:" + units[i] : "#" + i;
+                if (yAxes.All(axis => axis.Key != lines[i].YAxisKey))
+                {
+                    yAxes.Add(new LinearAxis { Key = lines[i].YAxisKey, Title = yAxesGroupByUnit ? units[i] : lines[i].Title, Unit = units[i], PositionTier = yAxes.Count });
+                }
+            }
+            _axes = _axes.Where(axis => axis.IsHorizontal()).Concat(yAxes).ToArray();
+        }
+
+        private string UnitOf(LineSeries line)
+        {
+            return _axes.First(axis => axis.Key == line.YAxisKey).Unit;
+        }
+
+        protected static void PickFile(bool save, string filter, Action<string> fileAction)
+        {
+            Microsoft.Win32.FileDialog dialog = save ? new Microsoft.Win32.SaveFileDialog() : new Microsoft.Win32.OpenFileDialog();
+            dialog.Filter = filter;
+            if (dialog.ShowDialog() == true)
+            {
+                fileAction(dialog.FileName);
+            }
+        }
+
+        #endregion 子类共用
+
+        #region 文件
+
+        /// <summary>
+        /// 文本文件: 一行"TimeUnit\t时间单位"; 每条曲线一行"Series\t名称\t颜色\tY轴单位", 其后每点一行"x\ty"
+        /// </summary>
+        public void ExportFigureData(string path)
+        {
+            var lines = new List<string> { "TimeUnit\t" + _timeUnit };
+            foreach (var line in _series.OfType<LineSeries>())
+            {
+                lines.Add(string.Join("\t", "Series", line.Title, line.Color, UnitOf(line)));
+                lines.AddRange(line.Points.Select(p => FormattableString.Invariant($"{p.X}\t{p.Y}")));
+            }
+            File.WriteAllLines(path, lines);
+        }
+
+        public void ImportFigureData(string path)
+        {
+            var channels = new List<(string Title, string Color, string Unit)>();
+            var points = new List<List<DataPoint>>();
+            foreach (var cells in File.ReadLines(path).Select(line => line.Split('\t')))
+            {
+                if (cells[0] == "TimeUnit")
+                {
+                    _timeUnit = Enum.Parse<TimeUnit>(cells[1]);
+                }
+                else if (cells[0] == "Series")
+                {
+                    channels.Add((cells[1], cells[2], cells[3]));
+                    points.Add(new List<DataPoint>());
+                }
+                else
+                {
+                    points[^1].Add(new DataPoint(double.Parse(cells[0], CultureInfo.InvariantCulture), double.Parse(cells[1], CultureInfo.InvariantCulture)));
+                }
+            }
+            InitSeries(channels);
+            for (int i = 0; i < points.Count; i++)
+            {
+                ((LineSeries)_series[i]).Points.AddRange(points[i]);
+            }
+            RefreshDisplay();
+        }
+
+        /// <summary>
+        /// 文本文件: 配置的每个值字段一行"字段名=值"
+        /// </summary>
+        protected static void WriteConfig(object config, string path)
+        {
+            File.WriteAllLines(path, ConfigFields(config).Select(field => field.Name + "=" + Convert.ToString(field.GetValue(config), CultureInfo.InvariantCulture)));
+        }
+
+        protected static void ReadConfig(object config, string path)
+        {
+            var values = File.ReadLines(path).Select(line => line.Split('=', 2)).ToDictionary(cells => cells[0], cells => cells[1]);
+            foreach (var field in ConfigFields(config).Where(field => values.ContainsKey(field.Name)))
+            {
+                field.SetValue(config, Convert.ChangeType(values[field.Name], field.FieldType, CultureInfo.InvariantCulture));
+            }
+        }
+
+        private static IEnumerable<FieldInfo> ConfigFields(object config)
+        {
+            for (var type = config.GetType(); type != null; type = type.BaseType)
+            {
+                foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (field.FieldType == typeof(string) || field.FieldType.IsPrimitive)
+                    {
+                        yield return field;
+                    }
+                }
+            }
+        }
+
+        #endregion 文件
     }
 }

@@ -11,6 +11,8 @@ using System.Buffers;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
 using System.Reflection;
 using static ScopeChartControl.Model.PlotViewModel;
 
@@ -85,5 +87,121 @@ namespace ScopeChartControl.Model.DT18M
         private double[] gainArrayData = default;
         private double[] phaseAngleArrayData = default;
         #endregion
+
+        public DT18MPlotViewModel()
+        {
+            configFile = new DT18MFigureConfig { SampleRate = 1000 };
+            continuousConfigFile = new DT18MContinuousFigureConfig { SampleRate = 1000 };
+            selectedChannelSelectionParameters = new List<DT18MChannelSelection>();
+            maxTimeSpanOfData = TimeSpan.FromSeconds(10);
+            DataUpdateTimer = new System.Timers.Timer(100);
+            DataUpdateTimer.Elapsed += (sender, e) => ChartPlotModel.InvalidatePlot(true);
+        }
+
+        private void InitChannelSeries()
+        {
+            InitSeries(selectedChannelSelectionParameters.Select(channel => (channel.ChannelSelection.Name, channel.CurveColor, channel.ChannelSelection.Unit)).ToList());
+        }
+
+        public override void Init(string title, string subtitle)
+        {
+            InitPlotModel(title, subtitle);
+        }
+
+        public override void InitFigureData(double[] points)
+        {
+            InitChannelSeries();
+            AppendPoints(points, TimeUnitsPerSecond / configFile.SampleRate);
+            RefreshDisplay();
+        }
+
+        public override void ImportFigureData()
+        {
+            PickFile(false, FigureDataFilter, ImportFigureData);
+        }
+
+        public override void ExportFigureData()
+        {
+            PickFile(true, FigureDataFilter, ExportFigureData);
+        }
+
+        public override void ImportConfig()
+        {
+            PickFile(false, ConfigFilter, ImportConfig);
+        }
+
+        public override void ExportConfig()
+        {
+            PickFile(true, ConfigFilter, ExportConfig);
+        }
+
+        public void ImportConfig(string path)
+        {
+            ReadConfig(configFile, path);
+        }
+
+        public void ExportConfig(string path)
+        {
+            WriteConfig(configFile, path);
+        }
+
+        public override void PreInitialForContinuousSampling()
+        {
+            InitChannelSeries();
+            RefreshDisplay();
+        }
+
+        public override void InitFigureDataForCS()
+        {
+            ClearPoints();
+        }
+
+        public override void StartContinuousSampling()
+        {
+            DataUpdateTimer.Start();
+        }
+
+        public override void EndContinuousSampling()
+        {
+            DataUpdateTimer.Stop();
+            RefreshDisplay();
+        }
+
+        protected override void UpdateAxesAndSeries(Axis[] axes = null, Series[] series = null)
+        {
+            ShowAxesAndSeries(axes, series);
+        }
+
+        protected override void UpdateFFTAxesAndSeries()
+        {
+            ShowSpectra();
+        }
+
+        protected override void YAxesGroupUpdate()
+        {
+            GroupYAxes();
+        }
+
+        /// <summary>
+        /// 只保留最后maxTimeSpanOfData内的点
+        /// </summary>
+        public override void AddContinuousFigureData<T>(T points)
+        {
+            AppendPoints(((IEnumerable<double>)points).ToArray(), TimeUnitsPerSecond / continuousConfigFile.SampleRate, maxTimeSpanOfData.TotalSeconds * TimeUnitsPerSecond);
+        }
+
+        /// <summary>
+        /// 频率轴, 增益轴和相位轴; 增益轴名称为当前频率特性模式
+        /// </summary>
+        public override void InitWaveformCompareAxes()
+        {
+            var modeName = typeof(FrequencyCharaMode).GetField(configFrequencyCharaMode.ToString()).GetCustomAttribute<DescriptionAttribute>().Description;
+            UpdateAxesAndSeries(new Axis[]
+            {
+                new LogarithmicAxis { Position = AxisPosition.Bottom, Title = "Frequency", Unit = "Hz" },
+                new LinearAxis { Position = AxisPosition.Left, Key = "Gain", Title = modeName, Unit = "dB" },
+                new LinearAxis { Position = AxisPosition.Right, Key = "Phase", Title = "Phase", Unit = "°" }
+            }, new Series[0]);
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media;
 
@@ -8,5 +9,15 @@ namespace ScopeChartControl.ValueConverters
     {
         public static ImageSource GridLinesSettingCollaspedImg;
         public static ImageSource GridLinesSettingVisibleImg;
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return value is true ? GridLinesSettingVisibleImg : GridLinesSettingCollaspedImg;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

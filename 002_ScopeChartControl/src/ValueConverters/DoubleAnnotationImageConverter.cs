@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media;
 
@@ -7,5 +8,15 @@ namespace ScopeChartControl.ValueConverters
     {
         public static ImageSource DoubleAnnotationsCollaspedImg;
         public static ImageSource DoubleAnnotationVisibleImg;
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return value is true ? DoubleAnnotationVisibleImg : DoubleAnnotationsCollaspedImg;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media;
 
@@ -10,5 +11,15 @@ namespace ScopeChartControl.ValueConverters
     {
         public static ImageSource FFTSettingImg;
         public static ImageSource FFTSettingSelectedImg;
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return value is true ? FFTSettingSelectedImg : FFTSettingImg;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

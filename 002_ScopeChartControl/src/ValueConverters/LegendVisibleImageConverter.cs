@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media;
 
@@ -7,5 +8,15 @@ namespace ScopeChartControl.ValueConverters
     {
         public static ImageSource LegendCollaspedImg;
         public static ImageSource LegendVisibleImg;
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return value is true ? LegendVisibleImg : LegendCollaspedImg;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

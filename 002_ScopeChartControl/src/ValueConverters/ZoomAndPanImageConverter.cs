@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media;
 
@@ -7,5 +8,15 @@ namespace ScopeChartControl.ValueConverters
     {
         public static ImageSource ZoomAndPanImg;
         public static ImageSource ZoomAndPanSelectedImg;
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return value is true ? ZoomAndPanSelectedImg : ZoomAndPanImg;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

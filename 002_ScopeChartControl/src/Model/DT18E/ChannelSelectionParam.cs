@@ -13,5 +13,17 @@ namespace ScopeChartControl.Model.DT18E
         private string _bitLength;
         private string _logicalAddress;
         private string _fraction;
+
+        public string CurveColor
+        {
+            get { return _curveColor; }
+            set { _curveColor = value; }
+        }
+
+        public string LongLabel
+        {
+            get { return _longLabel; }
+            set { _longLabel = value; }
+        }
     }
 }

@@ -18,5 +18,14 @@ namespace ScopeChartControl.Model.DT18E
         private double levelL;
         private string trigger;
         private string channels = string.Empty;
+
+        /// <summary>
+        /// 每秒采样数
+        /// </summary>
+        public string SampleRate
+        {
+            get { return sampleRate; }
+            set { sampleRate = value; }
+        }
     }
 }

@@ -13,6 +13,18 @@ namespace ScopeChartControl.Model.DT18M
         private bool _isSelect;
 
         private string _curveColor;
+
+        public DT18MChannelSelectionParam ChannelSelection
+        {
+            get { return channelSelection; }
+            set { channelSelection = value; }
+        }
+
+        public string CurveColor
+        {
+            get { return _curveColor; }
+            set { _curveColor = value; }
+        }
     }
 
     public class DT18MChannelSelectionParam : ChannelSelectionBase
@@ -24,5 +36,17 @@ namespace ScopeChartControl.Model.DT18M
         private long? maxValue;
         private string unit;
         private int? friction;
+
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+
+        public string Unit
+        {
+            get { return unit; }
+            set { unit = value; }
+        }
     }
 }

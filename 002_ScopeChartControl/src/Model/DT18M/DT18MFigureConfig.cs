@@ -10,5 +10,19 @@ namespace ScopeChartControl.Model.DT18M
         private ushort _currentTriggerCondition;
         private string triggerA;
         private string triggerB;
+
+        /// <summary>
+        /// 每秒采样数
+        /// </summary>
+        public ushort SampleRate
+        {
+            get { return _sampleRate; }
+            set { _sampleRate = value; }
+        }
+
+        public object Clone()
+        {
+            return MemberwiseClone();
+        }
     }
 }

@@ -1,0 +1,6 @@
+namespace ScopeChartControl.Model
+{
+    public class ChannelSelectionBase : ViewModelBase
+    {
+    }
+}

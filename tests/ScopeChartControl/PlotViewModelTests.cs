@@ -1,0 +1,124 @@
+using OxyPlot;
+using OxyPlot.Axes;
+using OxyPlot.Series;
+using ScopeChartControl.Model;
+using ScopeChartControl.Model.DT18E;
+using ScopeChartControl.Model.DT18M;
+using Xunit;
+
+namespace Tests.ScopeChartControl
+{
+    public class PlotViewModelTests
+    {
+        private static DT18MPlotViewModel NewDT18M(params (string Name, string Unit)[] channels)
+        {
+            var model = new DT18MPlotViewModel();
+            model.Init("DT18M", "");
+            model.selectedChannelSelectionParameters = channels.Select((channel, i) => new DT18MChannelSelection
+            {
+                CurveColor = "#ff0000f" + i,
+                ChannelSelection = new DT18MChannelSelectionParam { Name = channel.Name, Unit = channel.Unit }
+            }).ToList();
+            return model;
+        }
+
+        private static LineSeries[] Lines(PlotViewModel model) => model.ChartPlotModel.Series.OfType<LineSeries>().ToArray();
+
+        private static Axis[] YAxes(PlotViewModel model) => model.ChartPlotModel.Axes.Where(axis => axis.IsVertical()).ToArray();
+
+        [Fact]
+        public void PointsAreSplitIntoTheSelectedChannelsSeries()
+        {
+            var model = new DT18EPlotViewModel { TimeUnit = TimeUnit.Milliseconds };
+            model.Init("DT18E", "");
+            model.SelectedChannelSelectionParameters = [new() { LongLabel = "Speed" }, new() { LongLabel = "Current" }];
+            model.InitFigureData([1, 10, 2, 20, 3, 30, 4]);
+
+            var lines = Lines(model);
+            Assert.Equal(["Speed", "Current"], lines.Select(line => line.Title));
+            Assert.Equal([new(0, 1), new(1, 2), new(2, 3)], lines[0].Points);
+            Assert.Equal([10, 20, 30], lines[1].Points.Select(p => p.Y));
+        }
+
+        [Theory]
+        [InlineData(FFTDisplayMode.Linear, 2)]
+        [InlineData(FFTDisplayMode.Logarithm, 6.0206)]
+        public void SpectrumOfASinePeaksAtItsFrequency(FFTDisplayMode mode, double peak)
+        {
+            var model = NewDT18M(("Speed", "rpm"));
+            model.InitFigureData(Enumerable.Range(0, 80).Select(i => 2 * Math.Sin(2 * Math.PI * 125 * i / 1000.0)).ToArray());
+            model.FFTStartPoint = 16;
+            model.FFTPointCount = 64;
+            model.FFTDisplayMode = mode;
+            model.CurrentDisplayMode = (int)DisplayMode.FFT;
+
+            var spectrum = Lines(model).Single().Points;
+            Assert.Equal(33, spectrum.Count);
+            var top = spectrum.MaxBy(p => p.Y);
+            Assert.Equal(125, top.X, 6);
+            Assert.Equal(peak, top.Y, 3);
+        }
+
+        [Fact]
+        public void YAxesAreGroupedByUnit()
+        {
+            var model = NewDT18M(("Speed", "rpm"), ("Current", "A"), ("Target", "rpm"));
+            model.InitFigureData(new double[6]);
+            Assert.Equal(3, YAxes(model).Length);
+
+            model.YAxesGroupByUnit = true;
+            Assert.Equal(["rpm", "A"], YAxes(model).Select(axis => axis.Unit));
+            var lines = Lines(model);
+            Assert.Equal(lines[0].YAxisKey, lines[2].YAxisKey);
+            Assert.NotEqual(lines[0].YAxisKey, lines[1].YAxisKey);
+            ((IPlotModel)model.ChartPlotModel).Update(true);
+
+            model.YAxesGroupByUnit = false;
+            Assert.Equal(["Speed", "Current", "Target"], YAxes(model).Select(axis => axis.Title));
+            ((IPlotModel)model.ChartPlotModel).Update(true);
+        }
+
+        [Fact]
+        public void ExportedFigureDataImportsAsTheSameSeries()
+        {
+            var model = NewDT18M(("Speed", "rpm"), ("Current", "A"));
+            model.TimeUnit = TimeUnit.Microseconds;
+            model.InitFigureData([1.5, -0.25, 2.125, 1e-7, 3.3, 0.1]);
+            var path = Path.GetTempFileName();
+            try
+            {
+                model.ExportFigureData(path);
+                var imported = NewDT18M();
+                imported.ImportFigureData(path);
+
+                Assert.Equal(TimeUnit.Microseconds, imported.TimeUnit);
+                Assert.Equal(["rpm", "A"], YAxes(imported).Select(axis => axis.Unit));
+                var (before, after) = (Lines(model), Lines(imported));
+                Assert.Equal(before.Select(line => (line.Title, line.Color)), after.Select(line => (line.Title, line.Color)));
+                Assert.Equal(before[0].Points, after[0].Points);
+                Assert.Equal(before[1].Points, after[1].Points);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void ContinuousPointsOlderThanTheKeptSpanAreDropped()
+        {
+            var model = NewDT18M(("Speed", "rpm"));
+            model.PreInitialForContinuousSampling();
+            model.InitFigureDataForCS();
+            model.StartContinuousSampling();
+            model.AddContinuousFigureData(new double[8000]);
+            model.AddContinuousFigureData(Enumerable.Repeat(1.0, 8000).ToArray());
+            model.EndContinuousSampling();
+
+            // 16000 samples at 1 kHz, 10 s kept
+            var points = Lines(model).Single().Points;
+            Assert.Equal(15.999, points[^1].X, 6);
+            Assert.InRange(points[0].X, points[^1].X - 10, points[^1].X - 9.998);
+        }
+    }
+}
