@@ -1,4 +1,6 @@
 using Microsoft.EntityFrameworkCore;
+using System.Linq;
+using System.Reflection;
 using Motion18E.Model._18E;
 using Motion18E.Repositories;
 using Motion18E.ViewModels;
@@ -17,5 +19,30 @@ namespace Motion18E.Model
         public DbSet<Revision> Revisions { get; set; }
         public DbSet<UpgradeVersionParameter> UpgradeVersionParameters { get; set; }
         public DbSet<WarningSignal> WarningSignals { get; set; }
+
+        private readonly string _databasePath;
+
+        /// <param name="databasePath">the database file; its tables are created when it is new</param>
+        public Parameter18EContext(string databasePath)
+        {
+            _databasePath = databasePath;
+            Database.EnsureCreated();
+        }
+
+        protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
+            => optionsBuilder.UseSqlite($"Data Source={_databasePath}");
+
+        /// <summary>
+        /// Every entity is read-only and keyless, each DbSet a table of its name, each private field a column of its name
+        /// </summary>
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+            foreach (var type in modelBuilder.Model.GetEntityTypes().Select(entity => entity.ClrType).ToList())
+            {
+                var entity = modelBuilder.Entity(type).HasNoKey();
+                foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                    entity.Property(field.FieldType, field.Name).IsRequired(false);
+            }
+        }
     }
 }

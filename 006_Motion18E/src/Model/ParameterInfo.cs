@@ -8,5 +8,17 @@ namespace Motion18E.Model
         private string title;
         private ObservableCollection<ParameterList> data;
         public event PropertyChangedEventHandler PropertyChanged;
+
+        public string Title
+        {
+            get => title;
+            set { title = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Title))); }
+        }
+
+        public ObservableCollection<ParameterList> Data
+        {
+            get => data;
+            set { data = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Data))); }
+        }
     }
 }

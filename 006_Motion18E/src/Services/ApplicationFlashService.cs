@@ -26,6 +26,29 @@ namespace Motion18E.Services
         };
         private bool disposedValue;
 
+        public ApplicationFlashService(ISerialPortOperator communication)
+        {
+            _communication = communication;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!disposedValue)
+            {
+                if (disposing)
+                {
+                    _communication.Dispose();
+                }
+                disposedValue = true;
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(disposing: true);
+            GC.SuppressFinalize(this);
+        }
+
         public struct VersionNumber
         {
             private uint _semvarPacked;

@@ -14,6 +14,29 @@ namespace Motion18E.Services
         private byte _deviceAddr;
         private ushort _timeout;
 
+        public DeviceOperationService(IModbusRTU modbusRTU)
+        {
+            _modbusRTU = modbusRTU;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!disposedValue)
+            {
+                if (disposing)
+                {
+                    _modbusRTU.Dispose();
+                }
+                disposedValue = true;
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(disposing: true);
+            GC.SuppressFinalize(this);
+        }
+
         private static class RegisterAddr
         {
             public static readonly ushort ProgramNumber = 0x603E;//状态的登录

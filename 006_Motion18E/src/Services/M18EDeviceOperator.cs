@@ -14,5 +14,11 @@ namespace Motion18E.Services
         private const string motorReference = "No Motor Selected";
         private const string serialPortName = "COM1";
         private const int modbusAddress = 248;
+
+        public M18EDeviceOperator(IRegionManager regionManager, IM18EParamDataRepository paramDataRep)
+        {
+            this.regionManager = regionManager;
+            this.paramDataRep = paramDataRep;
+        }
     }
 }

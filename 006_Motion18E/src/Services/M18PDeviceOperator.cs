@@ -14,5 +14,11 @@ namespace Motion18E.Services
         private const string motorReference = "No Motor Selected";
         private const string serialPortName = "COM1";
         private const int modbusAddress = 248;
+
+        public M18PDeviceOperator(IRegionManager regionManager, IM18PParamDataRepository paramDataRep)
+        {
+            this.regionManager = regionManager;
+            this.paramDataRep = paramDataRep;
+        }
     }
 }

@@ -14,5 +14,15 @@ namespace Motion18E.Services
     {
         private readonly string _message;
         private ModbusErrorCode modbusErrorCode;
+
+        public ModbusRTUException(ModbusErrorCode errorCode, string message)
+        {
+            modbusErrorCode = errorCode;
+            _message = message;
+        }
+
+        public ModbusErrorCode ModbusErrorCode => modbusErrorCode;
+
+        public override string Message => _message;
     }
 }

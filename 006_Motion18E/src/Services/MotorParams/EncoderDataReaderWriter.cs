@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 
 namespace Motion18E.Services.MotorParams
 {
@@ -12,6 +13,21 @@ namespace Motion18E.Services.MotorParams
         private const string LinesPerRevolution = "uiLinesPerRevolution";
         private static readonly Dictionary<string, Action<EncoderDataReaderWriter, ulong>> _fieldWriteMap = new()
         {
+            [EncoderRatio] = static (instance, lv) => instance.Structure.EncoderRatio = (ushort)lv,
+            [EncoderInitalAngle] = static (instance, lv) => instance.Structure.EncoderInitalAngle = (ushort)lv,
+            [Encodertype] = static (instance, lv) => instance.Structure.Encodertype = (ushort)lv,
+            [NumberTurns] = static (instance, lv) => instance.Structure.NumberTurns = (ushort)lv,
+            [LinesPerRevolution] = static (instance, lv) => instance.Structure.LinesPerRevolution = (ushort)lv,
         };
+
+        public override int MemoryOffset => Marshal.SizeOf<Identification>() + Marshal.SizeOf<WindingData>() + Marshal.SizeOf<MechanicalData>();
+
+        public override string StructureName => nameof(EncoderData);
+
+        protected override void OnWriteField(string fieldName, int? index, ulong value)
+        {
+            if (_fieldWriteMap.TryGetValue(fieldName, out var write))
+                write(this, value);
+        }
     }
 }

@@ -72,6 +72,16 @@ namespace Motion18E.Services.MotorParams
         /// Motor date of manufacturing
         /// </summary>
         public uint DOM;
+
+        /// <summary>
+        /// The structure with the motor name and serial number words
+        /// </summary>
+        public Identification(Identification structure, ushort[] motorNameData, ushort[] motorSeriealNumberData)
+        {
+            this = structure;
+            _motorNameData = motorNameData;
+            _motorSeriealNumberData = motorSeriealNumberData;
+        }
     }
 
 
@@ -87,10 +97,38 @@ namespace Motion18E.Services.MotorParams
 
         private static readonly Dictionary<string, Action<IdentificationReaderWriter, ulong>> _fieldWriteMap = new()
         {
+            [MotorFilename] = static (instance, lv) => instance.Structure.MotorFileName = (uint)lv,
+            [Motortype] = static (instance, lv) => instance.Structure.Motortype = (ushort)lv,
         };
 
         private static readonly Dictionary<string, Action<IdentificationReaderWriter, int, ulong>> _arrayWriteMap = new()
         {
+            [Motorname_ID] = static (instance, index, lv) => instance._motorNameTempArray[index] = (uint)lv,
+            [MotorSeriealNumber_ID] = static (instance, index, lv) => instance._motorSNTempArray[index] = (uint)lv,
         };
+
+        public IdentificationReaderWriter()
+        {
+            _motorNameTempArray = new uint[10];
+            _motorSNTempArray = new uint[10];
+        }
+
+        public override int MemoryOffset => 0;
+
+        public override string StructureName => nameof(Identification);
+
+        protected override void OnWriteField(string fieldName, int? index, ulong value)
+        {
+            if (index is int i && _arrayWriteMap.TryGetValue(fieldName, out var writeArray))
+                writeArray(this, i, value);
+            else if (_fieldWriteMap.TryGetValue(fieldName, out var write))
+                write(this, value);
+        }
+
+        public override void EndWrite()
+        {
+            Structure = new Identification(Structure, Array.ConvertAll(_motorNameTempArray, word => (ushort)word), Array.ConvertAll(_motorSNTempArray, word => (ushort)word));
+            base.EndWrite();
+        }
     }
 }

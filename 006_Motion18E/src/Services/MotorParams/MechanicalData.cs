@@ -62,6 +62,20 @@ namespace Motion18E.Services.MotorParams
         private const string BrakeDisconnectingTime = "uiBrakeDisconnectingTime";
         private static readonly Dictionary<string, Action<MechanicalDataReaderWriter, ulong>> _fieldWriteMap = new()
         {
+            [MaxSpeed] = static (instance, lv) => instance.Structure.MaxSpeed = (ushort)lv,
+            [MotorInertia] = static (instance, lv) => instance.Structure.MotorInertia = (uint)lv,
+            [BrakeCouplingTime] = static (instance, lv) => instance.Structure.BrakeCouplingTime = (ushort)lv,
+            [BrakeDisconnectingTime] = static (instance, lv) => instance.Structure.BrakeDisconnectingTime = (ushort)lv,
         };
+
+        public override int MemoryOffset => Marshal.SizeOf<Identification>() + Marshal.SizeOf<WindingData>();
+
+        public override string StructureName => nameof(MechanicalData);
+
+        protected override void OnWriteField(string fieldName, int? index, ulong value)
+        {
+            if (_fieldWriteMap.TryGetValue(fieldName, out var write))
+                write(this, value);
+        }
     }
 }

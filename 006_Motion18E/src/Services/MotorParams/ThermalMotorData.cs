@@ -42,6 +42,17 @@ namespace Motion18E.Services.MotorParams
         private const string ThermalConstant = "uiThermalConstant";
         private static readonly Dictionary<string, Action<ThermalMotorDataReaderWriter, ulong>> _fieldWriteMap = new()
         {
+            [ThermalConstant] = static (instance, lv) => instance.Structure.ThermalConstant = (ushort)lv,
         };
+
+        public override int MemoryOffset => Marshal.SizeOf<Identification>() + Marshal.SizeOf<WindingData>() + Marshal.SizeOf<MechanicalData>() + Marshal.SizeOf<EncoderData>();
+
+        public override string StructureName => nameof(ThermalMotorData);
+
+        protected override void OnWriteField(string fieldName, int? index, ulong value)
+        {
+            if (_fieldWriteMap.TryGetValue(fieldName, out var write))
+                write(this, value);
+        }
     }
 }

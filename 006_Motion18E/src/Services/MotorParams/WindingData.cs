@@ -119,6 +119,19 @@ namespace Motion18E.Services.MotorParams
 
         private static readonly Dictionary<string, Action<WindingDataReaderWriter, int, ulong>> _arrayFieldWriteMap = new()
         {
+            [SaturationTable] = static (instance, index, lv) => (instance.Structure.SaturationTable ??= new ushort[5])[index] = (ushort)lv,
         };
+
+        public override int MemoryOffset => Marshal.SizeOf<Identification>();
+
+        public override string StructureName => nameof(WindingData);
+
+        protected override void OnWriteField(string fieldName, int? index, ulong value)
+        {
+            if (index is int i && _arrayFieldWriteMap.TryGetValue(fieldName, out var writeArray))
+                writeArray(this, i, value);
+            else if (_fieldWriteMap.TryGetValue(fieldName, out var write))
+                write(this, value);
+        }
     }
 }
