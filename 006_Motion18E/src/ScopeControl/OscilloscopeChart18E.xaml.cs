@@ -3,6 +3,7 @@ using BaseScopeChart.Model;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using LogView.Logger;
 using OxyPlot;
 
