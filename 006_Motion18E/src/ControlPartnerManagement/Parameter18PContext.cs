@@ -1,6 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using System.Linq;
-using System.Reflection;
 
 namespace ControlPartnerManagement
 {
@@ -29,17 +27,7 @@ namespace ControlPartnerManagement
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
             => optionsBuilder.UseSqlite($"Data Source={_databasePath}");
 
-        /// <summary>
-        /// Every entity is read-only and keyless, each DbSet a table of its name, each private field a column of its name
-        /// </summary>
         protected override void OnModelCreating(ModelBuilder modelBuilder)
-        {
-            foreach (var type in modelBuilder.Model.GetEntityTypes().Select(entity => entity.ClrType).ToList())
-            {
-                var entity = modelBuilder.Entity(type).HasNoKey();
-                foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
-                    entity.Property(field.FieldType, field.Name).IsRequired(false);
-            }
-        }
+            => Motion18E.Repositories.BaseDataMethodLibrary.MapEntities(modelBuilder);
     }
 }

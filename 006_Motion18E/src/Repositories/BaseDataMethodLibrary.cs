@@ -1,4 +1,5 @@
 using LogView.Logger;
+using Microsoft.EntityFrameworkCore;
 using Motion18E.Model;
 using System;
 using System.Collections.Generic;
@@ -12,6 +13,19 @@ namespace Motion18E.Repositories
     {
         private static readonly ICommonLogger _logger;
         private const System.Reflection.BindingFlags PrivateFields = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+
+        /// <summary>
+        /// Every entity is read-only and keyless, each DbSet a table of its name, each private field a column of its name
+        /// </summary>
+        internal static void MapEntities(ModelBuilder modelBuilder)
+        {
+            foreach (var type in modelBuilder.Model.GetEntityTypes().Select(entity => entity.ClrType).ToList())
+            {
+                var entity = modelBuilder.Entity(type).HasNoKey();
+                foreach (var field in type.GetFields(PrivateFields))
+                    entity.Property(field.FieldType, field.Name).IsRequired(false);
+            }
+        }
 
         /// <summary>
         /// The entity's private field values as invariant-culture strings, in the order the fields are declared, null as empty

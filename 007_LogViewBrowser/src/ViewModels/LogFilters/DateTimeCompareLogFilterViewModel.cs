@@ -4,30 +4,13 @@ using System.Globalization;
 
 namespace LogView.Browser.ViewModels.LogFilters
 {
-    public class DateTimeCompareLogFilterViewModel : LogFilterBaseViewModel
+    /// <summary>
+    /// Less is earlier than the compare value, Greater later.
+    /// </summary>
+    public class DateTimeCompareLogFilterViewModel : CompareLogFilterViewModel<NumberRelationType, DateTime>
     {
-        private NumberRelationType _relation;
-        private DateTime _compareValue = DateTime.Today;
-
-        public DateTimeCompareLogFilterViewModel() : base(LogFieldType.Time)
+        public DateTimeCompareLogFilterViewModel() : base(LogFieldType.Time, DateTime.Today)
         {
-        }
-
-        public NumberRelationType[] Relations => Enum.GetValues<NumberRelationType>();
-
-        /// <summary>
-        /// Less is earlier than the compare value, Greater later.
-        /// </summary>
-        public NumberRelationType Relation
-        {
-            get => _relation;
-            set => SetProperty(ref _relation, value);
-        }
-
-        public DateTime CompareValue
-        {
-            get => _compareValue;
-            set => SetProperty(ref _compareValue, value);
         }
 
         public override bool Evalute(LogItem item)
@@ -35,11 +18,11 @@ namespace LogView.Browser.ViewModels.LogFilters
             if (!DateTime.TryParse(item.GetField(FieldIndex), CultureInfo.InvariantCulture, DateTimeStyles.None, out var time))
                 return false;
 
-            return _relation switch
+            return Relation switch
             {
-                NumberRelationType.Less => time < _compareValue,
-                NumberRelationType.Greater => time > _compareValue,
-                _ => time == _compareValue,
+                NumberRelationType.Less => time < CompareValue,
+                NumberRelationType.Greater => time > CompareValue,
+                _ => time == CompareValue,
             };
         }
     }

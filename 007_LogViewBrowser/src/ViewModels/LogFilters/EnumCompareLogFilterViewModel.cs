@@ -6,27 +6,10 @@ namespace LogView.Browser.ViewModels.LogFilters
     /// <summary>
     /// Compares a field holding a log-type code with the code at CompareValue in LogTypes.All.
     /// </summary>
-    public class EnumCompareLogFilterViewModel : LogFilterBaseViewModel
+    public class EnumCompareLogFilterViewModel : CompareLogFilterViewModel<EnumRelationType, int>
     {
-        private EnumRelationType _relation;
-        private int _compareValue;
-
-        public EnumCompareLogFilterViewModel() : base(LogFieldType.LogType)
+        public EnumCompareLogFilterViewModel() : base(LogFieldType.LogType, 0)
         {
-        }
-
-        public EnumRelationType[] Relations => Enum.GetValues<EnumRelationType>();
-
-        public EnumRelationType Relation
-        {
-            get => _relation;
-            set => SetProperty(ref _relation, value);
-        }
-
-        public int CompareValue
-        {
-            get => _compareValue;
-            set => SetProperty(ref _compareValue, value);
         }
 
         public override bool Evalute(LogItem item)
@@ -35,7 +18,7 @@ namespace LogView.Browser.ViewModels.LogFilters
             if (index < 0)
                 return false;
 
-            return (_relation == EnumRelationType.Equal) == (index == _compareValue);
+            return (Relation == EnumRelationType.Equal) == (index == CompareValue);
         }
     }
 }

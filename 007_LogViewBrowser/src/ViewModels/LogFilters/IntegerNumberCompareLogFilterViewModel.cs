@@ -4,27 +4,10 @@ using System.Globalization;
 
 namespace LogView.Browser.ViewModels.LogFilters
 {
-    public class IntegerNumberCompareLogFilterViewModel : LogFilterBaseViewModel
+    public class IntegerNumberCompareLogFilterViewModel : CompareLogFilterViewModel<NumberRelationType, int>
     {
-        private NumberRelationType _relation;
-        private int _compareValue;
-
-        public IntegerNumberCompareLogFilterViewModel() : base(LogFieldType.ThreadId)
+        public IntegerNumberCompareLogFilterViewModel() : base(LogFieldType.ThreadId, 0)
         {
-        }
-
-        public NumberRelationType[] Relations => Enum.GetValues<NumberRelationType>();
-
-        public NumberRelationType Relation
-        {
-            get => _relation;
-            set => SetProperty(ref _relation, value);
-        }
-
-        public int CompareValue
-        {
-            get => _compareValue;
-            set => SetProperty(ref _compareValue, value);
         }
 
         public override bool Evalute(LogItem item)
@@ -32,11 +15,11 @@ namespace LogView.Browser.ViewModels.LogFilters
             if (!int.TryParse(item.GetField(FieldIndex), NumberStyles.Integer, CultureInfo.InvariantCulture, out var number))
                 return false;
 
-            return _relation switch
+            return Relation switch
             {
-                NumberRelationType.Less => number < _compareValue,
-                NumberRelationType.Greater => number > _compareValue,
-                _ => number == _compareValue,
+                NumberRelationType.Less => number < CompareValue,
+                NumberRelationType.Greater => number > CompareValue,
+                _ => number == CompareValue,
             };
         }
     }

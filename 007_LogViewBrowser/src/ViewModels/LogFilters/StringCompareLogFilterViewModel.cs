@@ -3,27 +3,10 @@ using LogItemParser;
 
 namespace LogView.Browser.ViewModels.LogFilters
 {
-    public class StringCompareLogFilterViewModel : LogFilterBaseViewModel
+    public class StringCompareLogFilterViewModel : CompareLogFilterViewModel<StringRelationType, string>
     {
-        private StringRelationType _relation;
-        private string _compareValue = string.Empty;
-
-        public StringCompareLogFilterViewModel() : base(LogFieldType.Text)
+        public StringCompareLogFilterViewModel() : base(LogFieldType.Text, string.Empty)
         {
-        }
-
-        public StringRelationType[] Relations => Enum.GetValues<StringRelationType>();
-
-        public StringRelationType Relation
-        {
-            get => _relation;
-            set => SetProperty(ref _relation, value);
-        }
-
-        public string CompareValue
-        {
-            get => _compareValue;
-            set => SetProperty(ref _compareValue, value);
         }
 
         public override bool Evalute(LogItem item)
@@ -32,7 +15,7 @@ namespace LogView.Browser.ViewModels.LogFilters
             if (field == null)
                 return false;
 
-            return _relation == StringRelationType.Equal ? field == _compareValue : field.Contains(_compareValue);
+            return Relation == StringRelationType.Equal ? field == CompareValue : field.Contains(CompareValue);
         }
     }
 }
