@@ -24,6 +24,7 @@ namespace SerialPorts
         private readonly byte[] _buffer = null;
         private readonly Func<SerialPort> _spCtor = null;
         private readonly string _portName = null;
+        private bool _disposed = false;
 
         // 默认接收超时1秒
         private const int DEFAULT_READ_TIMEOUT = 1000;
@@ -51,6 +52,8 @@ namespace SerialPorts
         {
             if (IsConnected)
                 return true;
+            if (_disposed)
+                return false;
             try
             {
                 _serialPort = _spCtor();
@@ -72,7 +75,7 @@ namespace SerialPorts
 
         public bool Send(byte[] data, int timeout = DEFAULT_WRITE_TIMEOUT)
         {
-            if (!IsConnected)
+            if (!Connect())
                 return false;
             using (new TimeoutHelper(t => _serialPort.WriteTimeout = t, timeout, DEFAULT_WRITE_TIMEOUT))
             {
@@ -89,7 +92,7 @@ namespace SerialPorts
         }
 
         public bool Send(string text, int timeout = DEFAULT_WRITE_TIMEOUT)
-            => Send(_serialPort?.Encoding.GetBytes(text) ?? [], timeout);
+            => Connect() && Send(_serialPort.Encoding.GetBytes(text), timeout);
 
         public bool Send(ReadOnlySpan<byte> data, int timeout = DEFAULT_WRITE_TIMEOUT)
             => Send(data.ToArray(), timeout);
@@ -97,7 +100,7 @@ namespace SerialPorts
         public (bool, byte[]) TryReceive(int minRecvLen, int timeout = DEFAULT_READ_TIMEOUT)
         {
             var received = new List<byte>();
-            if (!IsConnected)
+            if (!Connect())
                 return (false, received.ToArray());
             var watch = Stopwatch.StartNew();
             using (new TimeoutHelper(t => _serialPort.ReadTimeout = t, timeout, DEFAULT_READ_TIMEOUT))
@@ -127,7 +130,11 @@ namespace SerialPorts
             _serialPort = null;
         }
 
-        public void Dispose() => Disconnect();
+        public void Dispose()
+        {
+            _disposed = true;
+            Disconnect();
+        }
 
         /// <summary>
         /// 超时设置器（在一个gallery中使用，目的是为了方便设置和自动恢复）

@@ -60,14 +60,29 @@ namespace Tests.SerialPorts
         }
 
         [Fact]
-        public void ConnectWorksAgainAfterDisconnect()
+        public void SendAndTryReceiveReopenThePortAfterDisconnect()
         {
             _other.Disconnect();
             Assert.False(_other.IsConnected);
-            Assert.False(_other.Send(new byte[] { 1 }));
-            Assert.True(_other.Connect());
+            Assert.True(_other.Send(new byte[] { 5 }));
+            Assert.Equal(new byte[] { 5 }, _one.TryReceive(1).Item2);
+
+            _other.Disconnect();
+            Assert.False(_other.TryReceive(1, 100).Item1);
+            Assert.True(_other.IsConnected);
             _one.Send(new byte[] { 4 });
             Assert.Equal(new byte[] { 4 }, _other.TryReceive(1).Item2);
+        }
+
+        [Fact]
+        public void NothingReopensThePortAfterDispose()
+        {
+            _other.Dispose();
+            Assert.False(_other.Connect());
+            Assert.False(_other.Send(new byte[] { 1 }));
+            Assert.False(_other.Send("a"));
+            Assert.False(_other.TryReceive(1, 100).Item1);
+            Assert.False(_other.IsConnected);
         }
 
         [Fact]
