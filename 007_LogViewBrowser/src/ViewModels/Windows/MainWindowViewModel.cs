@@ -73,6 +73,7 @@ namespace LogView.Browser.ViewModels.Windows
             _displayLogItems = new ObservableCollection<LogItem>();
             _logFilePath = string.Empty;
             SuperUserMachinNames = new HashSet<string>();
+            _displayLogItems.CollectionChanged += (s, e) => CanExportDisplayItems = _displayLogItems.Count > 0;
         }
 
         #endregion
@@ -90,6 +91,47 @@ namespace LogView.Browser.ViewModels.Windows
         {
             get => _isLoadingFile;
             set => SetProperty(ref _isLoadingFile, value);
+        }
+
+        /// <summary>
+        /// True once a file has been read, until the list is cleared; the language-string export
+        /// waits for it.
+        /// </summary>
+        public bool IsFileLoaded
+        {
+            get => _isFileLoaded;
+            private set => SetProperty(ref _isFileLoaded, value);
+        }
+
+        /// <summary>
+        /// True while the list shows entries; the displayed export waits for it.
+        /// </summary>
+        public bool CanExportDisplayItems
+        {
+            get => _canExportDisplayItems;
+            private set => SetProperty(ref _canExportDisplayItems, value);
+        }
+
+        /// <summary>
+        /// True while entries are selected; the selected export waits for it.
+        /// </summary>
+        public bool CanExportSelelctedItems
+        {
+            get => _canExportSelelctedItems;
+            private set => SetProperty(ref _canExportSelelctedItems, value);
+        }
+
+        /// <summary>
+        /// The entries selected in the view, which the view sets when its selection changes.
+        /// </summary>
+        public IList? SelectedLogItems
+        {
+            get => _selectedLogItems;
+            set
+            {
+                _selectedLogItems = value;
+                CanExportSelelctedItems = value is { Count: > 0 };
+            }
         }
 
         /// <summary>
@@ -123,7 +165,7 @@ namespace LogView.Browser.ViewModels.Windows
             _allLogItems.Clear();
             _nonUserInfoVisible = false;
             // Drops the old selection because it refers to items of the previous file.
-            _selectedLogItems = null!;
+            SelectedLogItems = null!;
 
             Task.Delay(TimeSpan.FromMilliseconds(20)).ContinueWith(
                t =>
@@ -163,6 +205,7 @@ namespace LogView.Browser.ViewModels.Windows
                    // Filtering happens inside the dispatcher call in FilterDisplayItems, not on
                    // this background thread.
                    _allLogItems.AddRange(items);
+                   IsFileLoaded = true;
                    this.FilterDisplayItems();
                }
              );
@@ -374,9 +417,9 @@ namespace LogView.Browser.ViewModels.Windows
             {
                 this.DisplayLogItems.Clear();
                 this._allLogItems.Clear();
-                _isFileLoaded = false;
+                IsFileLoaded = false;
                 _nonUserInfoVisible = false;
-                _selectedLogItems = null!;
+                SelectedLogItems = null!;
             });
 
         /// <summary>

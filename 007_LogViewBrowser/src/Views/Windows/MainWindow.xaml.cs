@@ -1,4 +1,6 @@
 using LogView.Browser.Controls;
+using LogView.Browser.ViewModels.Windows;
+using System.Windows.Controls;
 
 namespace LogView.Browser.Views.Windows
 {
@@ -14,5 +16,8 @@ namespace LogView.Browser.Views.Windows
             // zoom level.
             this.Zoombox.MouseDownResetZoom = false;
         }
+
+        private void OnLogItemsSelectionChanged(object sender, SelectionChangedEventArgs e)
+            => ((MainWindowViewModel)DataContext).SelectedLogItems = logItemsDataGrid.SelectedItems;
     }
 }

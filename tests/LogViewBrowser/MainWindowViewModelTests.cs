@@ -1,0 +1,30 @@
+using LogItemParser;
+using LogView.Browser.ViewModels.Windows;
+using Xunit;
+
+namespace Tests.LogViewBrowser
+{
+    public class MainWindowViewModelTests
+    {
+        [Fact]
+        public void ExportsWaitForALoadedFileShownEntriesAndASelection()
+        {
+            var viewModel = new MainWindowViewModel(null!);
+            Assert.False(viewModel.IsFileLoaded);
+            Assert.False(viewModel.CanExportDisplayItems);
+            Assert.False(viewModel.CanExportSelelctedItems);
+
+            viewModel.DisplayLogItems.Add(LogItem.ParseFromString("2024-05-06 07:08:09\tC91\tMotor started"));
+            Assert.True(viewModel.CanExportDisplayItems);
+            viewModel.SelectedLogItems = new List<object>();
+            Assert.False(viewModel.CanExportSelelctedItems);
+            viewModel.SelectedLogItems = new List<object> { new() };
+            Assert.True(viewModel.CanExportSelelctedItems);
+
+            viewModel.ClearDisplayItemsCommand.Execute(null);
+            Assert.False(viewModel.CanExportDisplayItems);
+            Assert.False(viewModel.CanExportSelelctedItems);
+            Assert.False(viewModel.IsFileLoaded);
+        }
+    }
+}
