@@ -1,3 +1,4 @@
+using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 
 namespace ControlPartnerManagement
@@ -25,7 +26,7 @@ namespace ControlPartnerManagement
         }
 
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
-            => optionsBuilder.UseSqlite($"Data Source={_databasePath}");
+            => optionsBuilder.UseSqlite(new SqliteConnectionStringBuilder { DataSource = _databasePath }.ToString());
 
         protected override void OnModelCreating(ModelBuilder modelBuilder)
             => Motion18E.Repositories.BaseDataMethodLibrary.MapEntities(modelBuilder);

@@ -1,3 +1,4 @@
+using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Motion18E.Model._18E;
 using Motion18E.Repositories;
@@ -28,7 +29,7 @@ namespace Motion18E.Model
         }
 
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
-            => optionsBuilder.UseSqlite($"Data Source={_databasePath}");
+            => optionsBuilder.UseSqlite(new SqliteConnectionStringBuilder { DataSource = _databasePath }.ToString());
 
         protected override void OnModelCreating(ModelBuilder modelBuilder)
             => Motion18E.Repositories.BaseDataMethodLibrary.MapEntities(modelBuilder);

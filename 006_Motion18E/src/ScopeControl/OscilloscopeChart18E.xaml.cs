@@ -16,14 +16,14 @@ namespace Motion18E.ScopeControl
         private List<ChannelSelectionParam> selectedChannels;
         private ObservableCollection<ScopeTriggerParam> scopeTriggers;
         private ScopeTriggerParam? selectScopeTrigger;
-        private FigureConfig configFile;
+        private FigureConfig configFile = new FigureConfig { SampleRate = "1s" };
         private FigureData figureData;
 
         protected override bool ExportConfig(string filePath)
         {
             try
             {
-                File.WriteAllLines(filePath, ConfigLines(configFile));
+                File.WriteAllLines(filePath, configFile.ToLines());
                 return true;
             }
             catch (Exception)
@@ -36,7 +36,7 @@ namespace Motion18E.ScopeControl
         {
             try
             {
-                configFile = ReadConfig(File.ReadAllLines(filePath).Select(SplitLine).ToDictionary());
+                configFile = FigureConfig.FromValues(File.ReadAllLines(filePath).Select(SplitLine).ToDictionary());
                 return true;
             }
             catch (Exception)
@@ -50,7 +50,7 @@ namespace Motion18E.ScopeControl
             try
             {
                 var lines = new List<string> { $"Name={figureData.Name}", $"TimeUnit={figureData.TimeUnit}" };
-                lines.AddRange(ConfigLines(figureData.Config));
+                lines.AddRange(figureData.Config.ToLines());
                 foreach (var series in figureData.SeriesList)
                 {
                     lines.Add($"Series={series.Id};{series.Color};{series.Name}");
@@ -88,7 +88,7 @@ namespace Motion18E.ScopeControl
                         values[key] = value;
                     }
                 }
-                figureData = new FigureData { Name = values["Name"], TimeUnit = Enum.Parse<TimeUnit>(values["TimeUnit"]), Config = ReadConfig(values), SeriesList = seriesList };
+                figureData = new FigureData { Name = values["Name"], TimeUnit = Enum.Parse<TimeUnit>(values["TimeUnit"]), Config = FigureConfig.FromValues(values), SeriesList = seriesList };
                 return true;
             }
             catch (Exception)
@@ -129,37 +129,6 @@ namespace Motion18E.ScopeControl
             }
             ChartPlotModel.InvalidatePlot(true);
         }
-
-        // 配置文件与曲线数据文件的文本格式: 每行 键=值, 数字按不变区域性书写
-        private static IEnumerable<string> ConfigLines(FigureConfig config) => new[]
-        {
-            $"SampleRate={config.SampleRate}",
-            $"Mode={config.Mode}",
-            $"Delay={config.Delay}",
-            $"TriggerDelay={config.TriggerDelay}",
-            $"Filter={config.Filter}",
-            $"TriggerType={config.TriggerType}",
-            $"TriggerAddress={config.TriggerAddress}",
-            FormattableString.Invariant($"LevelH={config.LevelH}"),
-            FormattableString.Invariant($"LevelL={config.LevelL}"),
-            $"Trigger={config.Trigger}",
-            $"Channels={config.Channels}"
-        };
-
-        private static FigureConfig ReadConfig(Dictionary<string, string> values) => new FigureConfig
-        {
-            SampleRate = values["SampleRate"],
-            Mode = int.Parse(values["Mode"], CultureInfo.InvariantCulture),
-            Delay = int.Parse(values["Delay"], CultureInfo.InvariantCulture),
-            TriggerDelay = values["TriggerDelay"],
-            Filter = values["Filter"],
-            TriggerType = int.Parse(values["TriggerType"], CultureInfo.InvariantCulture),
-            TriggerAddress = values["TriggerAddress"],
-            LevelH = ParseDouble(values["LevelH"]),
-            LevelL = ParseDouble(values["LevelL"]),
-            Trigger = values["Trigger"],
-            Channels = values["Channels"]
-        };
 
         private static (string Key, string Value) SplitLine(string line)
         {
