@@ -34,9 +34,21 @@ namespace Prism.Services.Dialogs
 
     public interface IDialogAware
     {
+        string Title { get; }
+
+        event Action<IDialogResult> RequestClose;
+
+        bool CanCloseDialog();
+
+        void OnDialogOpened(IDialogParameters parameters);
+
+        void OnDialogClosed();
     }
 
     public interface IDialogResult
     {
+        ButtonResult Result { get; }
+
+        IDialogParameters Parameters { get; }
     }
 }

@@ -1,6 +1,5 @@
-// Stand-in for Prism's application base with its container (Prism.Wpf), which no registry serves
-// here: the container builds a class through its public constructor with the most parameters,
-// resolving each parameter the same way; IContainerProvider resolves to the container itself.
+// Stand-in for Prism's application base (Prism.Wpf), which no registry serves here: it shows the
+// window CreateShell returns; Container is a StandInContainer.
 using Prism.Ioc;
 using System.Windows;
 using System.Windows.Markup;
@@ -11,7 +10,7 @@ namespace Prism
 {
     public abstract class PrismApplication : Application
     {
-        protected IContainerProvider Container { get; } = new ConstructorContainer();
+        protected IContainerProvider Container { get; } = new StandInContainer();
 
         protected abstract Window CreateShell();
 
@@ -20,19 +19,6 @@ namespace Prism
             base.OnStartup(e);
             MainWindow = CreateShell();
             MainWindow.Show();
-        }
-
-        private class ConstructorContainer : IContainerProvider
-        {
-            public T Resolve<T>() => (T)Resolve(typeof(T));
-
-            private object Resolve(Type type)
-            {
-                if (type == typeof(IContainerProvider))
-                    return this;
-                var constructor = type.GetConstructors().OrderByDescending(c => c.GetParameters().Length).First();
-                return constructor.Invoke(constructor.GetParameters().Select(p => Resolve(p.ParameterType)).ToArray());
-            }
         }
     }
 }

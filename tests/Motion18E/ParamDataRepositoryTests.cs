@@ -1,5 +1,7 @@
 using Microsoft.Data.Sqlite;
+using Motion18E.Dialog;
 using Motion18E.Repositories;
+using Prism.Services.Dialogs;
 using Xunit;
 
 namespace Tests.Motion18E
@@ -76,6 +78,34 @@ namespace Tests.Motion18E
             Assert.Equal(["P1", "", "", "", "", "", "", "", "", "2"], repository.GetControllerParameterStringArray(repository.GetControllerByRef("P1")));
             Assert.Equal([1, 1, 1, 1, 1], new[] { repository.GetScopeChannelAndTriggers().Count, repository.GetErrorSignals().Count,
                 repository.GetWarningSignals().Count, repository.GetLocalizationStrings().Count, repository.GetFaults().Count });
+        }
+
+        [Fact]
+        public void NewProjectDialogListsMotorsByFamilyAndSubmitsTheChosenReferences()
+        {
+            var dialog = new NewProjectDialogViewModelOf18E(new M18EParamDataRepository(_file));
+            foreach (var version in new[] { "02.21", "01.00" })
+                Fill("INSERT INTO UpgradeVersionParameters (version) VALUES ($p0)", version);
+            Fill("INSERT INTO Controllers (driveReference) VALUES ($p0)", "D1");
+            foreach (var motor in new[] { "BEH1", "BCH1", "BCH2" })
+                Fill("INSERT INTO Motors (motorRef) VALUES ($p0)", motor);
+            IDialogResult? result = null;
+            dialog.RequestClose += closed => result = closed;
+
+            dialog.OnDialogOpened(new DialogParameters());
+            Assert.Equal(["01.00", "02.21"], dialog.Versions);
+            Assert.Equal(["BEH", "BCH"], dialog.MotorFamilyList);
+            dialog.MotorFamilySeletedItem = "BCH";
+            Assert.Equal(["BCH1", "BCH2"], dialog.CurMotorList.Select(motor => motor.MotorRef));
+            dialog.MotorFamilySeletedItem = "BEH";
+            Assert.Equal(["BEH1"], dialog.CurMotorList.Select(motor => motor.MotorRef));
+
+            dialog.VersionSelectedItem = "02.21";
+            dialog.DriveParamSelectedItem = dialog.DriveParams.Single();
+            dialog.MotorParamSelectedItem = dialog.CurMotorList.Single();
+            dialog.SubmitCommand.Execute(null);
+            Assert.Equal(ButtonResult.OK, result!.Result);
+            Assert.Equal(["02.21", "D1", "BEH1"], new[] { "firmVer", "driveRef", "motorRef" }.Select(result.Parameters.GetValue<string>));
         }
     }
 }

@@ -1,3 +1,4 @@
+using Prism.Commands;
 using Prism.Mvvm;
 using Prism.Services;
 using Prism.Services.Dialogs;
@@ -10,5 +11,20 @@ namespace Motion18E.Dialog
     {
         private Action<IDialogResult> _requestClose;
         public ICommand SubmitCommand { get; private set; }
+
+        public ConnectModeSelectDialogViewModel()
+        {
+            SubmitCommand = new DelegateCommand(() => _requestClose?.Invoke(new DialogResult(ButtonResult.OK)));
+        }
+
+        public string Title => string.Empty;
+
+        public event Action<IDialogResult> RequestClose { add => _requestClose += value; remove => _requestClose -= value; }
+
+        public bool CanCloseDialog() => true;
+
+        public void OnDialogClosed() { }
+
+        public void OnDialogOpened(IDialogParameters parameters) { }
     }
 }

@@ -1,9 +1,11 @@
 using LogView.Logger;
 using Motion18E.Extensions;
 using Motion18E.Model;
+using Motion18E.Repositories;
 using Motion18E.Repositories.IRepository;
 using Motion18E.Services;
 using Motion18E.ViewModels;
+using Prism.Commands;
 using Prism.Events;
 using Prism.Mvvm;
 using Prism.Services;
@@ -47,5 +49,55 @@ namespace Motion18E.Dialog
         string firmVer;
         string driveRef;
         string motorRef;
+
+        public NewProjectDialogViewModelOf18P(IM18PParamDataRepository paramDataRep)
+        {
+            this.paramDataRep = paramDataRep;
+            SubmitCommand = new DelegateCommand(Submit);
+            CancelCommand = new DelegateCommand(() => _requestClose?.Invoke(new DialogResult(ButtonResult.Cancel)));
+        }
+
+        public string Title => dialogTitle;
+        public ObservableCollection<string> Versions { get => versions; private set => SetProperty(ref versions, value); }
+        public ObservableCollection<Controller> DriveParams { get => driveParams; private set => SetProperty(ref driveParams, value); }
+        public ObservableCollection<string> MotorFamilyList { get => motorFamilyList; private set => SetProperty(ref motorFamilyList, value); }
+        public ObservableCollection<Motor> CurMotorList { get => curMotorList; private set => SetProperty(ref curMotorList, value); }
+        public string VersionSelectedItem { get => versionSelectedItem; set => SetProperty(ref versionSelectedItem, value); }
+        public Controller DriveParamSelectedItem { get => driveParamSelectedItem; set => SetProperty(ref driveParamSelectedItem, value); }
+        public Motor MotorParamSelectedItem { get => motorParamSelectedItem; set => SetProperty(ref motorParamSelectedItem, value); }
+
+        public string MotorFamilySeletedItem
+        {
+            get => motorFamilySeletedItem;
+            set
+            {
+                if (SetProperty(ref motorFamilySeletedItem, value))
+                    CurMotorList = value switch { BEHKey => bEHMotorList, BCHKey => bCHMotorList, _ => null };
+            }
+        }
+
+        public event Action<IDialogResult> RequestClose { add => _requestClose += value; remove => _requestClose -= value; }
+
+        public bool CanCloseDialog() => true;
+
+        public void OnDialogClosed() { }
+
+        public void OnDialogOpened(IDialogParameters parameters)
+        {
+            Versions = new ObservableCollection<string>(paramDataRep.GetVersions());
+            DriveParams = new ObservableCollection<Controller>(paramDataRep.GetControllers());
+            motorParams = new ObservableCollection<Motor>(paramDataRep.GetMotors());
+            bEHMotorList = new ObservableCollection<Motor>(motorParams.Where(motor => motor.MotorRef.StartsWith(BEHKey)));
+            bCHMotorList = new ObservableCollection<Motor>(motorParams.Where(motor => motor.MotorRef.StartsWith(BCHKey)));
+            MotorFamilyList = new ObservableCollection<string> { BEHKey, BCHKey };
+        }
+
+        private void Submit()
+        {
+            firmVer = versionSelectedItem;
+            driveRef = driveParamSelectedItem == null ? null : BaseDataMethodLibrary.FieldString(driveParamSelectedItem, "driveRef");
+            motorRef = motorParamSelectedItem?.MotorRef;
+            _requestClose?.Invoke(new DialogResult(ButtonResult.OK, new DialogParameters { { nameof(firmVer), firmVer }, { nameof(driveRef), driveRef }, { nameof(motorRef), motorRef } }));
+        }
     }
 }

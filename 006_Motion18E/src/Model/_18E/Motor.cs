@@ -95,5 +95,7 @@ namespace Motion18E.Model._18E
         private int? gearNumerator;
 
         private int? gearDenominator;
+
+        public string MotorRef => motorRef;
     }
 }

@@ -69,5 +69,7 @@ namespace Motion18E.Model._18P
         private int? maxAcceleration;
 
         private int? maxDeceleration;
+
+        public string MotorRef => motorRef;
     }
 }
