@@ -1,5 +1,6 @@
 using LogItemParser;
 using LogView.Browser.ViewModels.Windows;
+using Prism.Ioc;
 using Xunit;
 
 namespace Tests.LogViewBrowser
@@ -9,7 +10,7 @@ namespace Tests.LogViewBrowser
         [Fact]
         public void ExportsWaitForALoadedFileShownEntriesAndASelection()
         {
-            var viewModel = new MainWindowViewModel(null!);
+            var viewModel = new StandInContainer().Resolve<MainWindowViewModel>();
             Assert.False(viewModel.IsFileLoaded);
             Assert.False(viewModel.CanExportDisplayItems);
             Assert.False(viewModel.CanExportSelelctedItems);

@@ -57,7 +57,7 @@ namespace Tests.Motion18E
                 Assert.Throws<ModbusRTUException>(() => _modbus.ReadHoldingRegister(7, 0, 1, 300)).ModbusErrorCode);
             Assert.Equal(ModbusErrorCode.UnknowError,
                 Assert.Throws<ModbusRTUException>(() => _modbus.ReadHoldingRegister(Address, 0xFFFF, 2, Timeout)).ModbusErrorCode);
-            _modbus.Disconnect();
+            _modbus.Dispose();
             Assert.Equal(ModbusErrorCode.WriteTimeout,
                 Assert.Throws<ModbusRTUException>(() => _modbus.ReadHoldingRegister(Address, 0, 1)).ModbusErrorCode);
         }
