@@ -14,6 +14,7 @@ using ScopeChartControl.Model;
 using ScopeChartControl.Model.DT18E;
 using ScopeChartControl.Model.DT18M;
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -103,7 +104,7 @@ namespace ScopeChartControl
             "ConfigFileData", typeof(byte[]), typeof(ScopeChart), new PropertyMetadata(default(byte[])));
 
         public static readonly DependencyProperty ChannelSelectionParamSourceProperty = DependencyProperty.Register(
-            "ChannelSelectionParamSource", typeof(object), typeof(ScopeChart),  new PropertyMetadata(default(dynamic)));
+            "ChannelSelectionParamSource", typeof(object), typeof(ScopeChart),  new PropertyMetadata(default(dynamic), Callback(chart => chart.ChannelsChanged())));
 
         public static readonly DependencyProperty ScopeTriggerSourceProperty = DependencyProperty.Register(
             "ScopeTriggerSource", typeof(ScopeRefTrigger), typeof(ScopeChart), new PropertyMetadata(default(ScopeRefTrigger)));
@@ -114,7 +115,7 @@ namespace ScopeChartControl
                 if (e.NewValue!=null)
                 {
                     var chart = (ScopeChart)d;
-                    chart.InitChartData();
+                    chart.Guard(chart.InitChartData);
                 }
                 
             })));
@@ -130,14 +131,14 @@ namespace ScopeChartControl
                 new PropertyMetadata(default(string)));
 
         public static readonly DependencyProperty IsContinuousScopeProperty = DependencyProperty.Register(
-            "IsContinuousScope", typeof(bool), typeof(ScopeChart), new PropertyMetadata(default(bool)));
+            "IsContinuousScope", typeof(bool), typeof(ScopeChart), new PropertyMetadata(default(bool), Callback(chart => chart.UpdateSamplingState())));
 
         //DT18M
         public static readonly DependencyProperty DT18MScopeDataListProperty = DependencyProperty.Register(
             "DT18MScopeDataList", typeof(List<KeyValuePair<decimal, ScopeData>>), typeof(ScopeChart),  default(PropertyMetadata));
 
         public static readonly DependencyProperty DT18MChannelSelectionsProperty = DependencyProperty.Register(
-            "DT18MChannelSelections",  typeof(List<ChannelSelectionReadModel>), typeof(ScopeChart),   new PropertyMetadata());
+            "DT18MChannelSelections",  typeof(List<ChannelSelectionReadModel>), typeof(ScopeChart),   new PropertyMetadata(Callback(chart => chart.ChannelsChanged())));
 
         public static readonly DependencyProperty DT18MScopeTriggerProperty = DependencyProperty.Register(
             "DT18MScopeTrigger", typeof(ScopeRefTrigger), typeof(ScopeChart), default(PropertyMetadata));
@@ -152,7 +153,7 @@ namespace ScopeChartControl
             "DT18MTriggerMode", typeof(TriggerModeType), typeof(ScopeChart), new PropertyMetadata(default(TriggerModeType)));
 
         public static readonly DependencyProperty IsContinuousSamplingInProgressProperty = DependencyProperty.Register(
-            "IsContinuousSamplingInProgress", typeof(bool), typeof(ScopeChart), default(PropertyMetadata));
+            "IsContinuousSamplingInProgress", typeof(bool), typeof(ScopeChart), new PropertyMetadata(Callback(chart => chart.UpdateSamplingState())));
 
         public static readonly DependencyProperty ChartTypeProperty = DependencyProperty.Register(
             "ChartType", typeof(ChartType), typeof(ScopeChart), default(PropertyMetadata));
@@ -181,7 +182,12 @@ namespace ScopeChartControl
 
         
         public static readonly DependencyProperty FigurePointSourceForCSProperty = DependencyProperty.Register(
-            "FigurePointSourceForCS", typeof(ScopeData), typeof(ScopeChart), new PropertyMetadata(default(ScopeData)));
+            "FigurePointSourceForCS", typeof(ScopeData), typeof(ScopeChart), new PropertyMetadata(default(ScopeData), Callback(chart => chart.AddContinuousFigureData())));
+
+        private static PropertyChangedCallback Callback(Action<ScopeChart> action)
+        {
+            return (d, e) => ((ScopeChart)d).Guard(() => action((ScopeChart)d));
+        }
 
         #endregion
 
@@ -212,28 +218,117 @@ namespace ScopeChartControl
         public ScopeChart()
         {
             InitializeComponent();
+            Loaded += (sender, e) => Guard(InitModel);
         }
 
         /// <summary>
-        /// 按设备类型创建一次PlotViewModel, 把FigurePointSource的采样值画到ChartPlotView
+        /// 属性回调和工具栏操作的异常不抛给窗口: 发ExceptionEvent, 并交给PlotViewModel的LogAction
+        /// </summary>
+        private void Guard(Action action)
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception ex)
+            {
+                _exceptionEventHandler?.Invoke(this, new ScopeChartControlExceptionEventArgs(ex.Message, ex));
+                _model?.LogAction?.Invoke(ex, ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// 按设备类型创建一次PlotViewModel
+        /// </summary>
+        private void InitModel()
+        {
+            if (_model != null)
+            {
+                return;
+            }
+            var deviceType = (DeviceType)GetValue(DeviceTypeProperty);
+            _model = deviceType switch
+            {
+                DeviceType.DT18E => new DT18EPlotViewModel(),
+                DeviceType.DT18M => new DT18MPlotViewModel(),
+                _ => throw new NotSupportedException(deviceType.ToString())
+            };
+            _model.Init(deviceType.ToString(), string.Empty);
+            ChartPlotView.Model = _model.ChartPlotModel;
+            UpdateSamplingState();
+        }
+
+        /// <summary>
+        /// 把通道交给PlotViewModel: DT18E用ChannelSelectionParamSource, DT18M用DT18MChannelSelections
+        /// </summary>
+        private void HandChannels()
+        {
+            switch (_model)
+            {
+                case DT18EPlotViewModel dt18E:
+                    dt18E.SetChannelSelectionParams((GetValue(ChannelSelectionParamSourceProperty) as IEnumerable)?.OfType<ChannelSelectionParam>() ?? []);
+                    break;
+                case DT18MPlotViewModel dt18M:
+                    dt18M.SetChannelSelections((List<ChannelSelectionReadModel>)GetValue(DT18MChannelSelectionsProperty) ?? []);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// 通道变了, 按新通道重新拆分显示的数据
+        /// </summary>
+        private void ChannelsChanged()
+        {
+            if (_model != null)
+            {
+                InitChartData();
+            }
+        }
+
+        /// <summary>
+        /// 把FigurePointSource的采样值按选中的通道画到ChartPlotView
         /// </summary>
         private void InitChartData()
         {
+            InitModel();
+            HandChannels();
+            var scopeData = (ScopeData)GetValue(FigurePointSourceProperty);
+            if (scopeData != null)
+            {
+                _model.InitFigureData(Array.ConvertAll(scopeData.Datas, value => (double)value));
+            }
+        }
+
+        /// <summary>
+        /// IsContinuousScope时连续采样开始则初始化并开始连续显示, 停止则结束
+        /// </summary>
+        private void UpdateSamplingState()
+        {
             if (_model == null)
             {
-                var deviceType = (DeviceType)GetValue(DeviceTypeProperty);
-                _model = deviceType switch
-                {
-                    DeviceType.DT18E => new DT18EPlotViewModel(),
-                    DeviceType.DT18M => new DT18MPlotViewModel(),
-                    _ => throw new NotSupportedException(deviceType.ToString())
-                };
-                _model.Init(deviceType.ToString(), string.Empty);
-                ChartPlotView.Model = _model.ChartPlotModel;
+                return;
             }
+            bool continuous = (bool)GetValue(IsContinuousScopeProperty) && (bool)GetValue(IsContinuousSamplingInProgressProperty);
+            if (continuous && !_model.CSInitializationCompleted)
+            {
+                HandChannels();
+                _model.PreInitialForContinuousSampling();
+                _model.InitFigureDataForCS();
+                _model.StartContinuousSampling();
+            }
+            else if (!continuous && _model.CSInitializationCompleted)
+            {
+                _model.EndContinuousSampling();
+            }
+        }
 
-            var scopeData = (ScopeData)GetValue(FigurePointSourceProperty);
-            _model.InitFigureData(Array.ConvertAll(scopeData.Datas, value => (double)value));
+        private void AddContinuousFigureData()
+        {
+            var scopeData = (ScopeData)GetValue(FigurePointSourceForCSProperty);
+            if (scopeData != null && _model?.CSInitializationCompleted == true)
+            {
+                _model.AddContinuousFigureData(Array.ConvertAll(scopeData.Datas, value => (double)value));
+            }
         }
     }
 }

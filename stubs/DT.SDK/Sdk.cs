@@ -1,5 +1,6 @@
 // Stand-in for the device SDK (DT.*), which we cannot have here: the types ScopeChart's
-// dependency properties name, and the SDK's logger lookup.
+// dependency properties name (of ChannelSelectionReadModel the members ScopeChart reads), and the
+// SDK's logger lookup.
 using LogView.Logger;
 
 namespace DT.SDK
@@ -23,8 +24,18 @@ namespace DT.SDK.Model
     {
     }
 
+    /// <summary>A channel the scope can sample, and whether it is selected.</summary>
     public class ChannelSelectionReadModel
     {
+        public bool IsSelect { get; set; }
+        public string? CurveColor { get; set; }
+        public string? Address { get; set; }
+        public string? Name { get; set; }
+        public string? DataType { get; set; }
+        public int? MinValue { get; set; }
+        public long? MaxValue { get; set; }
+        public string? Unit { get; set; }
+        public int? Friction { get; set; }
     }
 
     public class SampleChannelConfigReadModel

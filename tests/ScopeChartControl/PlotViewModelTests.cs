@@ -1,3 +1,4 @@
+using DT.SDK.Model;
 using OxyPlot;
 using OxyPlot.Axes;
 using OxyPlot.Series;
@@ -14,11 +15,13 @@ namespace Tests.ScopeChartControl
         {
             var model = new DT18MPlotViewModel();
             model.Init("DT18M", "");
-            model.selectedChannelSelectionParameters = channels.Select((channel, i) => new DT18MChannelSelection
+            model.SetChannelSelections(channels.Select((channel, i) => new ChannelSelectionReadModel
             {
+                IsSelect = true,
                 CurveColor = "#ff0000f" + i,
-                ChannelSelection = new DT18MChannelSelectionParam { Name = channel.Name, Unit = channel.Unit }
-            }).ToList();
+                Name = channel.Name,
+                Unit = channel.Unit
+            }));
             return model;
         }
 
@@ -27,17 +30,40 @@ namespace Tests.ScopeChartControl
         private static Axis[] YAxes(PlotViewModel model) => model.ChartPlotModel.Axes.Where(axis => axis.IsVertical()).ToArray();
 
         [Fact]
-        public void PointsAreSplitIntoTheSelectedChannelsSeries()
+        public void PointsAreSplitIntoTheSelectedChannelsSeriesOnly()
         {
             var model = new DT18EPlotViewModel { TimeUnit = TimeUnit.Milliseconds };
             model.Init("DT18E", "");
-            model.SelectedChannelSelectionParameters = [new() { LongLabel = "Speed" }, new() { LongLabel = "Current" }];
+            model.SetChannelSelectionParams([
+                new() { IsSelect = true, LongLabel = "Speed", CurveColor = "#ff00ff00" },
+                new() { LongLabel = "Torque" },
+                new() { IsSelect = true, LongLabel = "Current" }]);
             model.InitFigureData([1, 10, 2, 20, 3, 30, 4]);
 
             var lines = Lines(model);
             Assert.Equal(["Speed", "Current"], lines.Select(line => line.Title));
+            Assert.Equal(OxyColors.Lime, lines[0].Color);
             Assert.Equal([new(0, 1), new(1, 2), new(2, 3)], lines[0].Points);
             Assert.Equal([10, 20, 30], lines[1].Points.Select(p => p.Y));
+
+            var dt18M = NewDT18M();
+            dt18M.SetChannelSelections([new() { Name = "Current", Unit = "A" }, new() { IsSelect = true, Name = "Speed", Unit = "rpm", CurveColor = "#ff0000f1" }]);
+            dt18M.InitFigureData([1, 2]);
+            Assert.Equal(("Speed", OxyColor.Parse("#ff0000f1")), Lines(dt18M).Select(line => (line.Title, line.Color)).Single());
+            Assert.Equal("rpm", YAxes(dt18M).Single().Unit);
+        }
+
+        [Fact]
+        public void DerivativeOfARampIsItsSlope()
+        {
+            var model = NewDT18M(("Speed", "rpm"));
+            model.TimeUnit = TimeUnit.Milliseconds;
+            model.InitFigureData([0, 2, 4, 6]);
+
+            model.CurrentDisplayMode = (int)DisplayMode.Derivative;
+            Assert.Equal([new(0, 2), new(1, 2), new(2, 2)], Lines(model).Single().Points);
+            model.CurrentDisplayMode = (int)DisplayMode.Time;
+            Assert.Equal([0, 2, 4, 6], Lines(model).Single().Points.Select(p => p.Y));
         }
 
         [Theory]
@@ -105,15 +131,18 @@ namespace Tests.ScopeChartControl
         }
 
         [Fact]
-        public void ContinuousPointsOlderThanTheKeptSpanAreDropped()
+        public void ContinuousPointsArrivingAfterStartAreShownForTheKeptSpan()
         {
             var model = NewDT18M(("Speed", "rpm"));
+            model.InitFigureData([5, 5]);
             model.PreInitialForContinuousSampling();
             model.InitFigureDataForCS();
             model.StartContinuousSampling();
+            Assert.True(model.CSInitializationCompleted);
             model.AddContinuousFigureData(new double[8000]);
             model.AddContinuousFigureData(Enumerable.Repeat(1.0, 8000).ToArray());
             model.EndContinuousSampling();
+            Assert.False(model.CSInitializationCompleted);
 
             // 16000 samples at 1 kHz, 10 s kept
             var points = Lines(model).Single().Points;

@@ -134,6 +134,15 @@ namespace ScopeChartControl.Model
             set { currentDisplayMode = value; RefreshDisplay(); }
         }
 
+        /// <summary>
+        /// StartContinuousSampling后为true, EndContinuousSampling后为false
+        /// </summary>
+        public bool CSInitializationCompleted
+        {
+            get { return csInitializationCompleted; }
+            protected set { csInitializationCompleted = value; }
+        }
+
         public bool YAxesGroupByUnit
         {
             get { return yAxesGroupByUnit; }
@@ -246,7 +255,7 @@ namespace ScopeChartControl.Model
         }
 
         /// <summary>
-        /// FFT模式画频谱, 否则画时域曲线
+        /// FFT模式画频谱, 导数模式画每条曲线的导数, 否则画时域曲线
         /// </summary>
         protected void RefreshDisplay()
         {
@@ -254,10 +263,28 @@ namespace ScopeChartControl.Model
             {
                 UpdateFFTAxesAndSeries();
             }
+            else if (currentDisplayMode == (int)DisplayMode.Derivative)
+            {
+                UpdateAxesAndSeries(null, _series.OfType<LineSeries>().Select(Derivative).ToArray());
+            }
             else
             {
                 UpdateAxesAndSeries();
             }
+        }
+
+        /// <summary>
+        /// 相邻两点的差除以它们的x距离, 画在前一点的x上
+        /// </summary>
+        private static Series Derivative(LineSeries line)
+        {
+            var derivative = new LineSeries { Title = line.Title, Color = line.Color, YAxisKey = line.YAxisKey, Tag = line.Tag };
+            for (int i = 1; i < line.Points.Count; i++)
+            {
+                var (a, b) = (line.Points[i - 1], line.Points[i]);
+                derivative.Points.Add(new DataPoint(a.X, (b.Y - a.Y) / (b.X - a.X)));
+            }
+            return derivative;
         }
 
         protected void ShowAxesAndSeries(Axis[] axes, Series[] series)

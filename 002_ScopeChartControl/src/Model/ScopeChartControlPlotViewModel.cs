@@ -1,3 +1,4 @@
+using DT.SDK.Model;
 using LogView.Logger;
 using OxyPlot;
 using OxyPlot.Annotations;
@@ -103,6 +104,20 @@ namespace ScopeChartControl.Model.DT18M
             InitSeries(selectedChannelSelectionParameters.Select(channel => (channel.ChannelSelection.Name, channel.CurveColor, channel.ChannelSelection.Unit)).ToList());
         }
 
+        /// <summary>
+        /// SDK的通道列表; 选中的按顺序各画一条曲线
+        /// </summary>
+        public void SetChannelSelections(IEnumerable<ChannelSelectionReadModel> channels)
+        {
+            channelSelectionParams = new ObservableCollection<DT18MChannelSelection>(channels.Select(channel => new DT18MChannelSelection
+            {
+                IsSelect = channel.IsSelect,
+                CurveColor = channel.CurveColor,
+                ChannelSelection = new DT18MChannelSelectionParam(channel)
+            }));
+            selectedChannelSelectionParameters = channelSelectionParams.Where(channel => channel.IsSelect).ToList();
+        }
+
         public override void Init(string title, string subtitle)
         {
             InitPlotModel(title, subtitle);
@@ -158,11 +173,13 @@ namespace ScopeChartControl.Model.DT18M
 
         public override void StartContinuousSampling()
         {
+            CSInitializationCompleted = true;
             DataUpdateTimer.Start();
         }
 
         public override void EndContinuousSampling()
         {
+            CSInitializationCompleted = false;
             DataUpdateTimer.Stop();
             RefreshDisplay();
         }

@@ -14,6 +14,15 @@ namespace ScopeChartControl.Model.DT18E
         private string _logicalAddress;
         private string _fraction;
 
+        /// <summary>
+        /// 选中的通道才画曲线
+        /// </summary>
+        public bool IsSelect
+        {
+            get { return _isSelect; }
+            set { _isSelect = value; }
+        }
+
         public string CurveColor
         {
             get { return _curveColor; }

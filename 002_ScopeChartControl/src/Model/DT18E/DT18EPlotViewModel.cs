@@ -43,10 +43,13 @@ namespace ScopeChartControl.Model.DT18E
             InsertPointsToSeriesTimer.Elapsed += (sender, e) => ChartPlotModel.InvalidatePlot(true);
         }
 
-        public List<ChannelSelectionParam> SelectedChannelSelectionParameters
+        /// <summary>
+        /// 全部通道; 选中的按顺序各画一条曲线
+        /// </summary>
+        public void SetChannelSelectionParams(IEnumerable<ChannelSelectionParam> channels)
         {
-            get { return selectedChannelSelectionParameters; }
-            set { selectedChannelSelectionParameters = value; }
+            channelSelectionParams = new ObservableCollection<ChannelSelectionParam>(channels);
+            selectedChannelSelectionParameters = channelSelectionParams.Where(channel => channel.IsSelect).ToList();
         }
 
         /// <summary>
@@ -113,11 +116,13 @@ namespace ScopeChartControl.Model.DT18E
 
         public override void StartContinuousSampling()
         {
+            CSInitializationCompleted = true;
             InsertPointsToSeriesTimer.Start();
         }
 
         public override void EndContinuousSampling()
         {
+            CSInitializationCompleted = false;
             InsertPointsToSeriesTimer.Stop();
             RefreshDisplay();
         }

@@ -1,3 +1,4 @@
+using DT.SDK.Model;
 using LogView.Logger;
 using OxyPlot;
 using OxyPlot.Series;
@@ -13,6 +14,15 @@ namespace ScopeChartControl.Model.DT18M
         private bool _isSelect;
 
         private string _curveColor;
+
+        /// <summary>
+        /// 选中的通道才画曲线
+        /// </summary>
+        public bool IsSelect
+        {
+            get { return _isSelect; }
+            set { _isSelect = value; }
+        }
 
         public DT18MChannelSelectionParam ChannelSelection
         {
@@ -36,6 +46,17 @@ namespace ScopeChartControl.Model.DT18M
         private long? maxValue;
         private string unit;
         private int? friction;
+
+        public DT18MChannelSelectionParam(ChannelSelectionReadModel channel)
+        {
+            address = channel.Address;
+            name = channel.Name;
+            dataType = channel.DataType;
+            minValue = channel.MinValue;
+            maxValue = channel.MaxValue;
+            unit = channel.Unit;
+            friction = channel.Friction;
+        }
 
         public string Name
         {
