@@ -13,16 +13,19 @@ using ScopeChartControl.Extensions;
 using ScopeChartControl.Model;
 using ScopeChartControl.Model.DT18E;
 using ScopeChartControl.Model.DT18M;
+using ScopeChartControl.ValueConverters;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Runtime.CompilerServices;
 using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
+using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Application = System.Windows.Application;
 using Clipboard = System.Windows.Clipboard;
@@ -121,7 +124,7 @@ namespace ScopeChartControl
             })));
 
         public static readonly DependencyProperty IsSamplingInProgressProperty = DependencyProperty.Register(
-            "IsSamplingInProgress", typeof(bool), typeof(ScopeChart), new PropertyMetadata(default(bool)));
+            "IsSamplingInProgress", typeof(bool), typeof(ScopeChart), new PropertyMetadata(default(bool), Callback(chart => chart.UpdateSamplingState())));
 
         /// <summary>
         ///  語言
@@ -203,6 +206,36 @@ namespace ScopeChartControl
         private bool isHelpPopupOpen = false;
         private bool isSmoothPopupOpen= false;
 
+        public bool IsZoomAndPanPopupOpen
+        {
+            get { return isZoomAndPanPopupOpen; }
+            set { isZoomAndPanPopupOpen = value; NotifyPropertyChanged(nameof(IsZoomAndPanPopupOpen)); }
+        }
+
+        public bool IsFFTSettingPopupOpen
+        {
+            get { return isFFTSettingPopupOpen; }
+            set { isFFTSettingPopupOpen = value; NotifyPropertyChanged(nameof(IsFFTSettingPopupOpen)); }
+        }
+
+        public bool IsDisplayModeSwitchPopupOpen
+        {
+            get { return isDisplayModeSwitchPopupOpen; }
+            set { isDisplayModeSwitchPopupOpen = value; NotifyPropertyChanged(nameof(IsDisplayModeSwitchPopupOpen)); }
+        }
+
+        public bool IsGridLinesPopupOpen
+        {
+            get { return isGridLinesPopupOpen; }
+            set { isGridLinesPopupOpen = value; NotifyPropertyChanged(nameof(IsGridLinesPopupOpen)); }
+        }
+
+        public bool IsHelpPopupOpen
+        {
+            get { return isHelpPopupOpen; }
+            set { isHelpPopupOpen = value; NotifyPropertyChanged(nameof(IsHelpPopupOpen)); }
+        }
+
         #endregion
 
         #region ICommand
@@ -217,8 +250,75 @@ namespace ScopeChartControl
 
         public ScopeChart()
         {
+            ResourceDics.Load();
             InitializeComponent();
+            ChartPlotView.Controller = new ScopePlotController();
+            InitToolBar();
             Loaded += (sender, e) => Guard(InitModel);
+        }
+
+        /// <summary>
+        /// 工具栏按钮各做其名称所说的一件事
+        /// </summary>
+        private void InitToolBar()
+        {
+            SaveImgBtn.Command = ToolBarCommand(SaveImage);
+            CopyToClipBoardBtn.Command = ToolBarCommand(() => Clipboard.SetImage(ChartImage()));
+            SingleMovableBtn.Command = WCSingleMovableBtn.Command = ToolBarCommand(() => _model.SwitchAnnotationMode(AnnotationMode.Single));
+            DoubleMovableBtn.Command = ToolBarCommand(() => _model.SwitchAnnotationMode(AnnotationMode.Double));
+            LegendDisplayBtn.Command = WCLegendDisplayBtn.Command = ToolBarCommand(() => _model.ScopeLegendVisiable = !_model.ScopeLegendVisiable);
+            ImportFigureDataBtn.Command = WCImportFigureDataBtn.Command = ToolBarCommand(() => _model.ImportFigureData());
+            ExportFigureDataBtn.Command = WCExportFigureDataBtn.Command = ToolBarCommand(() => _model.ExportFigureData());
+            ImportConfigBtn.Command = ToolBarCommand(() => _model.ImportConfig());
+            ExportConfigBtn.Command = ToolBarCommand(() => _model.ExportConfig());
+            ReverseYAxesBtn.Command = ToolBarCommand(() => _model.IsReverse = !_model.IsReverse);
+            YaxiGroupedBtn.Command = ToolBarCommand(() => _model.YAxesGroupByUnit = !_model.YAxesGroupByUnit);
+            VerticalStackTraceBtn.Command = ToolBarCommand(() => _model.VerticalStackTraceEnable = !_model.VerticalStackTraceEnable);
+            RestorePlotBtn.Command = WCRestorePlotBtn.Command = ToolBarCommand(() => _model.RestorePlot());
+            ClearTraceDataBtn.Command = ToolBarCommand(() =>
+            {
+                _model.ClearPoints();
+                _resetClearDataTimeEventHandler?.Invoke(this, EventArgs.Empty);
+            });
+            WaveformCompareBtn.Command = ToolBarCommand(() => ((DT18MPlotViewModel)_model).SwitchChartType(ChartTypeMode.WaveformComparison));
+            CancelWaveformCompareBtn.Command = ToolBarCommand(() => ((DT18MPlotViewModel)_model).SwitchChartType(ChartTypeMode.None));
+        }
+
+        private ICommand ToolBarCommand(Action action)
+        {
+            return new DelegateCommand(parameter => Guard(action));
+        }
+
+        private void DragZoomRadio_Click(object sender, RoutedEventArgs e)
+        {
+            ((ScopePlotController)ChartPlotView.Controller).BindLeftDrag(true);
+        }
+
+        private void DragPanRadio_Click(object sender, RoutedEventArgs e)
+        {
+            ((ScopePlotController)ChartPlotView.Controller).BindLeftDrag(false);
+        }
+
+        /// <summary>
+        /// ChartPlotView画成的位图
+        /// </summary>
+        private BitmapSource ChartImage()
+        {
+            var bitmap = new RenderTargetBitmap((int)ChartPlotView.ActualWidth, (int)ChartPlotView.ActualHeight, 96, 96, System.Windows.Media.PixelFormats.Pbgra32);
+            bitmap.Render(ChartPlotView);
+            return bitmap;
+        }
+
+        private void SaveImage()
+        {
+            var dialog = new SaveFileDialog { Filter = "PNG image (*.png)|*.png" };
+            if (dialog.ShowDialog() == true)
+            {
+                var encoder = new PngBitmapEncoder();
+                encoder.Frames.Add(BitmapFrame.Create(ChartImage()));
+                using var stream = File.Create(dialog.FileName);
+                encoder.Save(stream);
+            }
         }
 
         /// <summary>
@@ -255,6 +355,8 @@ namespace ScopeChartControl
             };
             _model.Init(deviceType.ToString(), string.Empty);
             ChartPlotView.Model = _model.ChartPlotModel;
+            ((FrameworkElement)Content).DataContext = _model;
+            WaveformCompareToolBar.Visibility = _model is DT18MPlotViewModel ? Visibility.Visible : Visibility.Collapsed;
             UpdateSamplingState();
         }
 
@@ -300,7 +402,7 @@ namespace ScopeChartControl
         }
 
         /// <summary>
-        /// IsContinuousScope时连续采样开始则初始化并开始连续显示, 停止则结束
+        /// 采样时导入按钮不可用; IsContinuousScope时连续采样开始则初始化并开始连续显示, 停止则结束
         /// </summary>
         private void UpdateSamplingState()
         {
@@ -308,6 +410,7 @@ namespace ScopeChartControl
             {
                 return;
             }
+            _model.SetSamplingInProgress((bool)GetValue(IsSamplingInProgressProperty) || (bool)GetValue(IsContinuousSamplingInProgressProperty));
             bool continuous = (bool)GetValue(IsContinuousScopeProperty) && (bool)GetValue(IsContinuousSamplingInProgressProperty);
             if (continuous && !_model.CSInitializationCompleted)
             {

@@ -149,5 +149,86 @@ namespace Tests.ScopeChartControl
             Assert.Equal(15.999, points[^1].X, 6);
             Assert.InRange(points[0].X, points[^1].X - 10, points[^1].X - 9.998);
         }
+
+        [Fact]
+        public void LegendReverseAndStackChangeThePlotAndItsYAxes()
+        {
+            var model = NewDT18M(("Speed", "rpm"), ("Current", "A"));
+            model.InitFigureData(new double[4]);
+            Assert.False(model.ChartPlotModel.IsLegendVisible);
+            model.ScopeLegendVisiable = true;
+            Assert.True(model.ChartPlotModel.IsLegendVisible);
+
+            model.VerticalStackTraceEnable = true;
+            Assert.Equal([(0.0, 0.5), (0.5, 1.0)], YAxes(model).Select(axis => (axis.StartPosition, axis.EndPosition)));
+            model.IsReverse = true;
+            Assert.Equal([(0.5, 0.0), (1.0, 0.5)], YAxes(model).Select(axis => (axis.StartPosition, axis.EndPosition)));
+            model.VerticalStackTraceEnable = false;
+            Assert.All(YAxes(model), axis => Assert.Equal((1.0, 0.0), (axis.StartPosition, axis.EndPosition)));
+            model.IsReverse = false;
+            Assert.All(YAxes(model), axis => Assert.Equal((0.0, 1.0), (axis.StartPosition, axis.EndPosition)));
+        }
+
+        [Fact]
+        public void TwoCursorsShowTheirDistanceAndGoWhenPressedAgain()
+        {
+            var model = NewDT18M(("Speed", "rpm"));
+            model.TimeUnit = TimeUnit.Milliseconds;
+            model.InitFigureData(new double[10]);
+            MovableLineAnnotation[] Cursors() => model.ChartPlotModel.Annotations.OfType<MovableLineAnnotation>().ToArray();
+
+            model.SwitchAnnotationMode(AnnotationMode.Double);
+            Assert.Equal([3.0, 6.0], Cursors().Select(cursor => cursor.X));
+            Cursors()[1].MoveTo(8.5);
+            Assert.Equal(["3  Δ 5.5", "8.5  Δ 5.5"], Cursors().Select(cursor => cursor.Text));
+
+            model.SwitchAnnotationMode(AnnotationMode.Single);
+            Assert.Equal("4.5", Cursors().Single().Text);
+            model.SwitchAnnotationMode(AnnotationMode.Single);
+            Assert.Empty(Cursors());
+        }
+
+        [Fact]
+        public void EachAxisRowShowsOrHidesItsMajorGridLines()
+        {
+            var model = NewDT18M(("Speed", "rpm"), ("Current", "A"));
+            model.InitFigureData(new double[4]);
+            Assert.Equal(["Time", "Speed", "Current"], model.AxesToDisplay.Select(axis => axis.Title));
+
+            model.AxesToDisplay[2].ShowMajorGridLines = true;
+            model.IsReverse = true;
+            Assert.Equal([LineStyle.None, LineStyle.None, LineStyle.Solid], model.AxesToDisplay.Select(axis => axis.MajorGridlineStyle));
+        }
+
+        [Fact]
+        public void RestoreResetsTheAxesAndClearEmptiesTheSeries()
+        {
+            var model = NewDT18M(("Speed", "rpm"));
+            model.TimeUnit = TimeUnit.Milliseconds;
+            model.InitFigureData([1, 2, 3, 4, 5]);
+            var time = model.ChartPlotModel.Axes.Single(axis => axis.IsHorizontal());
+            time.Zoom(1, 2);
+            ((IPlotModel)model.ChartPlotModel).Update(true);
+            Assert.Equal((1.0, 2.0), (time.ActualMinimum, time.ActualMaximum));
+
+            model.RestorePlot();
+            ((IPlotModel)model.ChartPlotModel).Update(true);
+            Assert.True(time.ActualMinimum <= 0 && time.ActualMaximum >= 4);
+
+            model.ClearPoints();
+            Assert.Empty(Lines(model).Single().Points);
+        }
+
+        [Fact]
+        public void ShownCurvesAreTheMovingAverageOfSmoothValuePoints()
+        {
+            var model = NewDT18M(("Speed", "rpm"));
+            model.InitFigureData([3, 6, 9, 0]);
+
+            model.SmoothValue = 3;
+            Assert.Equal([3, 4.5, 6, 5], Lines(model).Single().Points.Select(p => p.Y));
+            model.SmoothValue = 1;
+            Assert.Equal([3, 6, 9, 0], Lines(model).Single().Points.Select(p => p.Y));
+        }
     }
 }

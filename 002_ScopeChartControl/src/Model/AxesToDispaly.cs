@@ -40,8 +40,21 @@ namespace ScopeChartControl.Model
     {
         private bool _showMajorGridLines;
 
-#pragma warning disable CS0067 // 从不使用事件“AxisToDisplay.PropertyChanged”
         public event PropertyChangedEventHandler PropertyChanged;
-#pragma warning restore CS0067 // 从不使用事件“AxisToDisplay.PropertyChanged”
+
+        /// <summary>
+        /// 显示或隐藏这条轴的主网格线
+        /// </summary>
+        public bool ShowMajorGridLines
+        {
+            get { return _showMajorGridLines; }
+            set
+            {
+                _showMajorGridLines = value;
+                MajorGridlineStyle = value ? LineStyle.Solid : LineStyle.None;
+                PlotModel?.InvalidatePlot(false);
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(ShowMajorGridLines)));
+            }
+        }
     }
 }

@@ -3,8 +3,10 @@ using OxyPlot;
 using OxyPlot.Annotations;
 using OxyPlot.Axes;
 using OxyPlot.Series;
+using OxyPlot.Legends;
 using OxyPlot.Wpf;
 using ScopeChartControl.Extensions;
+using ScopeChartControl.Model.DT18E;
 using ScopeChartControl.ValueConverters;
 using System;
 using System.Collections.Generic;
@@ -13,6 +15,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows;
 
 namespace ScopeChartControl.Model
@@ -93,6 +96,8 @@ namespace ScopeChartControl.Model
         {
             _axes = new Axis[0];
             _series = new Series[0];
+            _fftPointCountCol = new ObservableCollection<short> { 64, 128, 256, 512, 1024, 2048, 4096 };
+            _fftPointCount = 1024;
         }
 
         public PlotModel ChartPlotModel
@@ -110,19 +115,24 @@ namespace ScopeChartControl.Model
         public short FFTStartPoint
         {
             get { return _fftStartPoint; }
-            set { _fftStartPoint = value; }
+            set { if (SetProperty(ref _fftStartPoint, value)) RefreshDisplay(); }
+        }
+
+        public ObservableCollection<short> FFTPointCountCol
+        {
+            get { return _fftPointCountCol; }
         }
 
         public short FFTPointCount
         {
             get { return _fftPointCount; }
-            set { _fftPointCount = value; }
+            set { if (SetProperty(ref _fftPointCount, value)) RefreshDisplay(); }
         }
 
         public FFTDisplayMode FFTDisplayMode
         {
             get { return _fftDisplayMode; }
-            set { _fftDisplayMode = value; }
+            set { if (SetProperty(ref _fftDisplayMode, value)) RefreshDisplay(); }
         }
 
         /// <summary>
@@ -131,7 +141,68 @@ namespace ScopeChartControl.Model
         public int CurrentDisplayMode
         {
             get { return currentDisplayMode; }
-            set { currentDisplayMode = value; RefreshDisplay(); }
+            set { if (SetProperty(ref currentDisplayMode, value)) RefreshDisplay(); }
+        }
+
+        /// <summary>
+        /// 大于1时显示的曲线是该点数的滑动平均
+        /// </summary>
+        public int SmoothValue
+        {
+            get { return smoothValue; }
+            set { if (SetProperty(ref smoothValue, value)) RefreshDisplay(); }
+        }
+
+        public bool ScopeLegendVisiable
+        {
+            get { return scopeLegendVisiable; }
+            set
+            {
+                SetProperty(ref scopeLegendVisiable, value);
+                ChartPlotModel.IsLegendVisible = value;
+                ChartPlotModel.InvalidatePlot(false);
+            }
+        }
+
+        public bool SingleAnnotation
+        {
+            get { return _annotationMode == AnnotationMode.Single; }
+        }
+
+        public bool DoubleAnnotation
+        {
+            get { return _annotationMode == AnnotationMode.Double; }
+        }
+
+        public ObservableCollection<AxisToDisplay> AxesToDisplay
+        {
+            get { return _axesToDisplay; }
+        }
+
+        public string ImportWaveformInfo
+        {
+            get { return _importWaveformInfo; }
+        }
+
+        public string CompareWaveformInfo
+        {
+            get { return _compareWaveformInfo; }
+            protected set { SetProperty(ref _compareWaveformInfo, value); }
+        }
+
+        public bool ImpFigureDataBtnEnable
+        {
+            get { return impFigureDataBtnEnable; }
+        }
+
+        public bool ImpConfigBtnEnable
+        {
+            get { return impConfigBtnEnable; }
+        }
+
+        public bool YAxisGroupedBtnEnable
+        {
+            get { return yAxisGroupedBtnEnable; }
         }
 
         /// <summary>
@@ -146,7 +217,93 @@ namespace ScopeChartControl.Model
         public bool YAxesGroupByUnit
         {
             get { return yAxesGroupByUnit; }
-            set { yAxesGroupByUnit = value; YAxesGroupUpdate(); RefreshDisplay(); }
+            set { SetYAxesProperty(ref yAxesGroupByUnit, value); }
+        }
+
+        /// <summary>
+        /// 每条Y轴占高度的一段
+        /// </summary>
+        public bool VerticalStackTraceEnable
+        {
+            get { return verticalStackTraceEnable; }
+            set { SetYAxesProperty(ref verticalStackTraceEnable, value); }
+        }
+
+        /// <summary>
+        /// 每条Y轴上下颠倒
+        /// </summary>
+        public bool IsReverse
+        {
+            get { return isReverse; }
+            set { SetYAxesProperty(ref isReverse, value); }
+        }
+
+        private void SetYAxesProperty(ref bool field, bool value, [CallerMemberName] string propertyName = null)
+        {
+            if (SetProperty(ref field, value, propertyName))
+            {
+                YAxesGroupUpdate();
+                RefreshDisplay();
+            }
+        }
+
+        /// <summary>
+        /// 采样时不能导入数据和配置, 也不能切换Y轴分组
+        /// </summary>
+        public void SetSamplingInProgress(bool inProgress)
+        {
+            SetProperty(ref impFigureDataBtnEnable, !inProgress, nameof(ImpFigureDataBtnEnable));
+            SetProperty(ref impConfigBtnEnable, !inProgress, nameof(ImpConfigBtnEnable));
+            SetProperty(ref yAxisGroupedBtnEnable, !inProgress, nameof(YAxisGroupedBtnEnable));
+        }
+
+        /// <summary>
+        /// 再按同一模式时游标消失, 否则换成该模式的一条或两条游标, 放在数据x范围的等分点上
+        /// </summary>
+        public void SwitchAnnotationMode(AnnotationMode mode)
+        {
+            _annotationMode = _annotationMode == mode ? AnnotationMode.None : mode;
+            var xs = _series.OfType<LineSeries>().SelectMany(line => line.Points).Select(p => p.X).DefaultIfEmpty(0).ToArray();
+            double min = xs.Min(), span = xs.Max() - min;
+            lock (ChartPlotModel.SyncRoot)
+            {
+                foreach (var cursor in ChartPlotModel.Annotations.OfType<MovableLineAnnotation>().ToArray())
+                {
+                    ChartPlotModel.Annotations.Remove(cursor);
+                }
+                int count = (int)_annotationMode; // None 0, Single 1, Double 2
+                for (int i = 1; i <= count; i++)
+                {
+                    ChartPlotModel.Annotations.Add(NewCursor(_annotationMode, min + span * i / (count + 1)));
+                }
+            }
+            OnPropertyChanged(nameof(SingleAnnotation));
+            OnPropertyChanged(nameof(DoubleAnnotation));
+            UpdateCursorTexts();
+        }
+
+        protected virtual MovableLineAnnotation NewCursor(AnnotationMode mode, double x)
+        {
+            return new MovableLineAnnotation(this, mode) { X = x };
+        }
+
+        /// <summary>
+        /// 游标显示其x值, 两条时再显示两者的距离
+        /// </summary>
+        public void UpdateCursorTexts()
+        {
+            var cursors = ChartPlotModel.Annotations.OfType<MovableLineAnnotation>().ToArray();
+            foreach (var cursor in cursors)
+            {
+                cursor.Text = cursors.Length == 2 ? $"{cursor.X:G6}  Δ {Math.Abs(cursors[1].X - cursors[0].X):G6}" : $"{cursor.X:G6}";
+            }
+            ChartPlotModel.InvalidatePlot(false);
+        }
+
+        public void RestorePlot()
+        {
+            ChartPlotModel.ResetAllAxes();
+            ChartPlotModel.InvalidatePlot(false);
         }
 
         public abstract void Init(string title, string subtitle);
@@ -197,7 +354,8 @@ namespace ScopeChartControl.Model
 
         protected void InitPlotModel(string title, string subtitle)
         {
-            ChartPlotModel = new PlotModel { Title = title, Subtitle = subtitle };
+            ChartPlotModel = new PlotModel { Title = title, Subtitle = subtitle, IsLegendVisible = scopeLegendVisiable };
+            ChartPlotModel.Legends.Add(new Legend());
         }
 
         /// <summary>
@@ -212,8 +370,8 @@ namespace ScopeChartControl.Model
                 YAxisKey = "#" + i,
                 Tag = SeriesTag.LineSeriesTag
             }).ToArray<Series>();
-            _axes = channels.Select((channel, i) => (Axis)new LinearAxis { Key = "#" + i, Unit = channel.Unit })
-                .Prepend(new LinearAxis { Position = AxisPosition.Bottom, Title = "Time", Unit = new[] { "s", "ms", "μs" }[(int)_timeUnit] })
+            _axes = channels.Select((channel, i) => (Axis)new AxisToDisplay { Key = "#" + i, Unit = channel.Unit })
+                .Prepend(new AxisToDisplay { Position = AxisPosition.Bottom, Title = "Time", Unit = new[] { "s", "ms", "μs" }[(int)_timeUnit] })
                 .ToArray();
             YAxesGroupUpdate();
         }
@@ -242,7 +400,7 @@ namespace ScopeChartControl.Model
             }
         }
 
-        protected void ClearPoints()
+        public void ClearPoints()
         {
             lock (ChartPlotModel.SyncRoot)
             {
@@ -251,11 +409,11 @@ namespace ScopeChartControl.Model
                     line.Points.Clear();
                 }
             }
-            ChartPlotModel.InvalidatePlot(true);
+            RefreshDisplay();
         }
 
         /// <summary>
-        /// FFT模式画频谱, 导数模式画每条曲线的导数, 否则画时域曲线
+        /// FFT模式画频谱, 否则画时域曲线(导数模式画其导数), 平滑值大于1时再取滑动平均
         /// </summary>
         protected void RefreshDisplay()
         {
@@ -263,9 +421,9 @@ namespace ScopeChartControl.Model
             {
                 UpdateFFTAxesAndSeries();
             }
-            else if (currentDisplayMode == (int)DisplayMode.Derivative)
+            else if (currentDisplayMode == (int)DisplayMode.Derivative || smoothValue > 1)
             {
-                UpdateAxesAndSeries(null, _series.OfType<LineSeries>().Select(Derivative).ToArray());
+                UpdateAxesAndSeries(null, _series.OfType<LineSeries>().Select(ShownCurve).ToArray());
             }
             else
             {
@@ -273,18 +431,28 @@ namespace ScopeChartControl.Model
             }
         }
 
-        /// <summary>
-        /// 相邻两点的差除以它们的x距离, 画在前一点的x上
-        /// </summary>
-        private static Series Derivative(LineSeries line)
+        private Series ShownCurve(LineSeries line)
         {
-            var derivative = new LineSeries { Title = line.Title, Color = line.Color, YAxisKey = line.YAxisKey, Tag = line.Tag };
-            for (int i = 1; i < line.Points.Count; i++)
+            var points = line.Points;
+            if (currentDisplayMode == (int)DisplayMode.Derivative)
             {
-                var (a, b) = (line.Points[i - 1], line.Points[i]);
-                derivative.Points.Add(new DataPoint(a.X, (b.Y - a.Y) / (b.X - a.X)));
+                // 相邻两点的差除以它们的x距离, 画在前一点的x上
+                points = points.Skip(1).Select((b, i) => new DataPoint(points[i].X, (b.Y - points[i].Y) / (b.X - points[i].X))).ToList();
             }
-            return derivative;
+            if (smoothValue > 1)
+            {
+                // 每点取它和它之前共smoothValue个点的平均, 开头不足时取已有的点
+                var raw = points;
+                double sum = 0;
+                points = raw.Select((p, i) =>
+                {
+                    sum += p.Y - (i >= smoothValue ? raw[i - smoothValue].Y : 0);
+                    return new DataPoint(p.X, sum / Math.Min(i + 1, smoothValue));
+                }).ToList();
+            }
+            var shown = new LineSeries { Title = line.Title, Color = line.Color, YAxisKey = line.YAxisKey, Tag = line.Tag };
+            shown.Points.AddRange(points);
+            return shown;
         }
 
         protected void ShowAxesAndSeries(Axis[] axes, Series[] series)
@@ -302,6 +470,7 @@ namespace ScopeChartControl.Model
                     ChartPlotModel.Series.Add(item);
                 }
             }
+            SetProperty(ref _axesToDisplay, new ObservableCollection<AxisToDisplay>(ChartPlotModel.Axes.OfType<AxisToDisplay>()), nameof(AxesToDisplay));
             ChartPlotModel.InvalidatePlot(true);
         }
 
@@ -332,13 +501,13 @@ namespace ScopeChartControl.Model
             }
             UpdateAxesAndSeries(new Axis[]
             {
-                new LinearAxis { Position = AxisPosition.Bottom, Title = "Frequency", Unit = "Hz" },
-                new LinearAxis { Position = AxisPosition.Left, Title = "Amplitude", Unit = logarithm ? "dB" : null }
+                new AxisToDisplay { Position = AxisPosition.Bottom, Title = "Frequency", Unit = "Hz" },
+                new AxisToDisplay { Position = AxisPosition.Left, Title = "Amplitude", Unit = logarithm ? "dB" : null }
             }, spectra.ToArray());
         }
 
         /// <summary>
-        /// 按单位分组时每个单位一条Y轴, 否则每条曲线一条
+        /// 按单位分组时每个单位一条Y轴, 否则每条曲线一条; 垂直堆叠时各占高度的一段, 反转时上下颠倒
         /// </summary>
         protected void GroupYAxes()
         {
@@ -350,8 +519,20 @@ namespace ScopeChartControl.Model
                 lines[i].YAxisKey = yAxesGroupByUnit ? "unit:" + units[i] : "#" + i;
                 if (yAxes.All(axis => axis.Key != lines[i].YAxisKey))
                 {
-                    yAxes.Add(new LinearAxis { Key = lines[i].YAxisKey, Title = yAxesGroupByUnit ? units[i] : lines[i].Title, Unit = units[i], PositionTier = yAxes.Count });
+                    // 已有的轴保留其网格线设置
+                    var yAxis = _axes.FirstOrDefault(axis => axis.Key == lines[i].YAxisKey) ?? new AxisToDisplay { Key = lines[i].YAxisKey };
+                    yAxis.Title = yAxesGroupByUnit ? units[i] : lines[i].Title;
+                    yAxis.Unit = units[i];
+                    yAxes.Add(yAxis);
                 }
+            }
+            for (int i = 0; i < yAxes.Count; i++)
+            {
+                double start = verticalStackTraceEnable ? (double)i / yAxes.Count : 0;
+                double end = verticalStackTraceEnable ? (double)(i + 1) / yAxes.Count : 1;
+                yAxes[i].StartPosition = isReverse ? end : start;
+                yAxes[i].EndPosition = isReverse ? start : end;
+                yAxes[i].PositionTier = verticalStackTraceEnable ? 0 : i;
             }
             _axes = _axes.Where(axis => axis.IsHorizontal()).Concat(yAxes).ToArray();
         }
@@ -415,6 +596,7 @@ namespace ScopeChartControl.Model
                 ((LineSeries)_series[i]).Points.AddRange(points[i]);
             }
             RefreshDisplay();
+            SetProperty(ref _importWaveformInfo, Path.GetFileName(path), nameof(ImportWaveformInfo));
         }
 
         /// <summary>

@@ -199,6 +199,28 @@ namespace ScopeChartControl.Model.DT18M
             GroupYAxes();
         }
 
+        protected override MovableLineAnnotation NewCursor(AnnotationMode mode, double x)
+        {
+            return new MovableLineAnnotationOf18M(this, mode) { X = x };
+        }
+
+        /// <summary>
+        /// 切换到波形比较的坐标轴, 或回到示波器的坐标轴
+        /// </summary>
+        public void SwitchChartType(ChartTypeMode chartType)
+        {
+            ChartType = chartType;
+            CompareWaveformInfo = string.Empty;
+            if (chartType == ChartTypeMode.WaveformComparison)
+            {
+                InitWaveformCompareAxes();
+            }
+            else
+            {
+                RefreshDisplay();
+            }
+        }
+
         /// <summary>
         /// 只保留最后maxTimeSpanOfData内的点
         /// </summary>
@@ -213,6 +235,7 @@ namespace ScopeChartControl.Model.DT18M
         public override void InitWaveformCompareAxes()
         {
             var modeName = typeof(FrequencyCharaMode).GetField(configFrequencyCharaMode.ToString()).GetCustomAttribute<DescriptionAttribute>().Description;
+            CompareWaveformInfo = modeName;
             UpdateAxesAndSeries(new Axis[]
             {
                 new LogarithmicAxis { Position = AxisPosition.Bottom, Title = "Frequency", Unit = "Hz" },
