@@ -1,10 +1,14 @@
 namespace LogView.Logger
 {
     /// <summary>
-    /// The suite's common logger. Nothing in the suite logs yet, so it declares no methods.
+    /// The suite's common logger.
     /// </summary>
     public interface ICommonLogger
     {
+        /// <summary>
+        /// Writes an error message to the trace listeners.
+        /// </summary>
+        void Error(string message) => System.Diagnostics.Trace.TraceError(message);
     }
 
     /// <summary>

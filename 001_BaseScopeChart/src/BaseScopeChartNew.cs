@@ -16,6 +16,12 @@ using OxyPlot.Legends;
 using System.IO.Packaging;
 using System.Diagnostics.CodeAnalysis;
 using BaseScopeChart.Model;
+using BaseScopeChart.ValueConverters;
+using System.Collections.Specialized;
+using System.IO;
+using System.Reflection;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
 
 namespace BaseScopeChart
 {
@@ -258,6 +264,19 @@ namespace BaseScopeChart
         #endregion
 
 
+        /// <summary>
+        /// 转换器的静态图片取自空白占位图资源字典中同名的图片
+        /// </summary>
+        static BaseScopeChartNew()
+        {
+            var images = new ResourceDictionary { Source = new Uri("/BaseScopeChart;component/src/ValueConverters/PlaceholderImages.xaml", UriKind.Relative) };
+            foreach (var field in typeof(HelpImageConverter).Assembly.GetTypes()
+                         .Where(type => type.Namespace == typeof(HelpImageConverter).Namespace)
+                         .SelectMany(type => type.GetFields(BindingFlags.Public | BindingFlags.Static)))
+                field.SetValue(null, images[field.Name]);
+        }
+
+
         public BaseScopeChartNew()
             : base()
         {
@@ -266,7 +285,7 @@ namespace BaseScopeChart
 
             Loaded += (s, e) =>
             {
-                Initialize();
+                if (chartPlotModel == null) Initialize();
                 return;
             };
         }
@@ -311,13 +330,13 @@ namespace BaseScopeChart
         public ObservableCollection<Model.AxisDto> AxesDtos
         {
             get => axesDtos;
-            set { axesDtos = value; OnPropertyChanged(); }
+            set { observeDtos(axesDtos, value); axesDtos = value; OnPropertyChanged(); Initialize(); }
         }
 
         public ObservableCollection<Model.SeriesDto> SeriesDtos
         {
             get => seriesDtos;
-            set { seriesDtos = value; OnPropertyChanged(); }
+            set { observeDtos(seriesDtos, value); seriesDtos = value; OnPropertyChanged(); Initialize(); }
         }
 
         /// <summary>
@@ -339,42 +358,204 @@ namespace BaseScopeChart
         /// 派生示波器使用的Plot模型
         /// </summary>
         protected PlotModel ChartPlotModel => chartPlotModel;
+
+        public bool IsZoomAndPanPopupOpen { get => isZoomAndPanPopupOpen; set => SetProperty(ref isZoomAndPanPopupOpen, value); }
+        public bool ZoomAndPanPopupIsEnable => zoomAndPanPopupIsEnable;
+        public Visibility ZoomAndPanVisibility => zoomAndPanVisibility;
+        public bool SaveImgBtnIsEnable => saveImgBtnIsEnable;
+        public Visibility SaveImgBtnVisibility => saveImgBtnVisibility;
+        public bool CopyToClipBoardBtnIsEnable => copyToClipBoardBtnIsEnable;
+        public Visibility CopyToClipBoardBtnVisibility => copyToClipBoardBtnVisibility;
+        public bool SingleMovableBtnEnable => singleMovableBtnEnable;
+        public Visibility SingleMovableBtnVisiblity => singleMovableBtnVisiblity;
+        public AnnotationMode AnnotationMode { get => annotationMode; private set => SetProperty(ref annotationMode, value); }
+        public bool DoubleMovableBtnEnable => doubleMovableBtnEnable;
+        public Visibility DoubleMovableBtnVisiblity => doubleMovableBtnVisiblity;
+        public bool ImportConfigBtnEnable { get => importConfigBtnEnable; private set => SetProperty(ref importConfigBtnEnable, value); }
+        public Visibility ImportConfigBtnVisibility { get => importConfigBtnVisibility; private set => SetProperty(ref importConfigBtnVisibility, value); }
+        public bool ExportConfigBtnEnable { get => exportConfigBtnEnable; private set => SetProperty(ref exportConfigBtnEnable, value); }
+        public Visibility ExportConfigBtnVisibility { get => exportConfigBtnVisibility; private set => SetProperty(ref exportConfigBtnVisibility, value); }
+        public bool ImportFigureDataBtnEnable { get => importFigureDataBtnEnable; private set => SetProperty(ref importFigureDataBtnEnable, value); }
+        public Visibility ImportFigureDataBtnVisibility { get => importFigureDataBtnVisibility; private set => SetProperty(ref importFigureDataBtnVisibility, value); }
+        public bool ExportFigureDataBtnEnable { get => exportFigureDataBtnEnable; private set => SetProperty(ref exportFigureDataBtnEnable, value); }
+        public Visibility ExportFigureDataBtnVisibility { get => exportFigureDataBtnVisibility; private set => SetProperty(ref exportFigureDataBtnVisibility, value); }
+        public bool ReverseYAxesBtnIsEnable => reverseYAxesBtnIsEnable;
+        public Visibility ReverseYAxesBtnVisibility => reverseYAxesBtnVisibility;
+        public bool IsGridLinesPopupOpen { get => isGridLinesPopupOpen; set => SetProperty(ref isGridLinesPopupOpen, value); }
+        public bool GridLineDisplayIsEnable => gridLineDisplayIsEnable;
+        public Visibility GridLineDisplayVisibility => gridLineDisplayVisibility;
+        public bool VerticalStackTraceEnable => verticalStackTraceEnable;
+        public bool VerticalStackTraceBtnIsEnable => verticalStackTraceBtnIsEnable;
+        public Visibility VerticalStackTraceBtnVisibility => verticalStackTraceBtnVisibility;
+        public bool RestorePlotBtnIsEnable => restorePlotBtnIsEnable;
+        public Visibility RestorePlotBtnVisibility => restorePlotBtnVisibility;
+        public bool ClearTraceDataBtnEnable => clearTraceDataBtnEnable;
+        public Visibility ClearTraceDataBtnVisibility => clearTraceDataBtnVisibility;
+
+        /// <summary>
+        /// 图形导出为PNG文件
+        /// </summary>
+        public DelegateCommand<object> ExportImageCommand => exportImageCommand ??= new DelegateCommand<object>(_ =>
+            pickFile(new SaveFileDialog { Filter = "PNG|*.png" }, filePath =>
+            {
+                var encoder = new PngBitmapEncoder();
+                encoder.Frames.Add(BitmapFrame.Create(plotImage()));
+                using var stream = File.Create(filePath);
+                encoder.Save(stream);
+                return true;
+            }));
+
+        /// <summary>
+        /// 图形复制到剪贴板
+        /// </summary>
+        public DelegateCommand<object> CopyImageCommand => copyImageCommand ??= new DelegateCommand<object>(_ => Clipboard.SetImage(plotImage()));
+
+        /// <summary>
+        /// 按轴数据的勾选显示或隐藏该轴的大网格线, 参数为轴数据
+        /// </summary>
+        public DelegateCommand<object> GridLinesDisplayCommand => gridLinesDisplayCommand ??= new DelegateCommand<object>(parameter =>
+        {
+            var axisDto = (Model.AxisDto)parameter;
+            showMajorGridLines(chartPlotModel.Axes.First(axis => axis.Tag == axisDto), axisDto.ShowMajorGridLines);
+            chartPlotModel.InvalidatePlot(false);
+        });
+
+        /// <summary>
+        /// 常用操作, 参数为控件在BaseFeatureNameContacts中的名称
+        /// </summary>
+        public ICommand CommonOperationCommand => commonOperationCommand ??= new DelegateCommand<string>(commonOperation);
         #endregion
 
         /// <summary>
-        /// 按轴数据和系列数据重建Plot模型，并按额外按键设置导入导出按键
+        /// 首次调用时建立Plot模型; 按轴数据和系列数据更新由它们建立的轴和曲线(派生示波器加的保留), 并按额外按键设置导入导出按键
         /// </summary>
         public void Initialize()
         {
-            chartPlotModel = new PlotModel { Subtitle = ScopeInfo, IsLegendVisible = scopeLegendVisiable };
-            chartPlotModel.Legends.Add(new Legend());
-            foreach (var axisDto in AxesDtos ?? [])
+            if (chartPlotModel == null)
             {
-                chartPlotModel.Axes.Add(new LinearAxis
+                chartPlotModel = new PlotModel { Subtitle = ScopeInfo, IsLegendVisible = scopeLegendVisiable };
+                chartPlotModel.Legends.Add(new Legend());
+                ChartPlotView.Model = chartPlotModel;
+            }
+            lock (scopePlotModelAxeslock)
+            {
+                foreach (var axis in chartPlotModel.Axes.Where(axis => axis.Tag is Model.AxisDto).ToList())
+                    chartPlotModel.Axes.Remove(axis);
+                foreach (var series in chartPlotModel.Series.Where(series => series.Tag is Model.SeriesDto).ToList())
+                    chartPlotModel.Series.Remove(series);
+                foreach (var axisDto in AxesDtos ?? [])
                 {
-                    Key = axisDto.Key,
-                    Title = axisDto.Title,
-                    TextColor = axisDto.TextColor,
-                    IsPanEnabled = axisDto.IsPanEnable,
-                    IsZoomEnabled = axisDto.IsZoomEnabled,
-                    MajorGridlineStyle = axisDto.ShowMajorGridLines ? defaultGridlineStyle : LineStyle.None,
-                    MajorGridlineThickness = axisDto.MajorGridlineThickness
-                });
+                    var axis = new LinearAxis
+                    {
+                        Tag = axisDto,
+                        Key = axisDto.Key,
+                        Title = axisDto.Title,
+                        TextColor = axisDto.TextColor,
+                        IsPanEnabled = axisDto.IsPanEnable,
+                        IsZoomEnabled = axisDto.IsZoomEnabled
+                    };
+                    showMajorGridLines(axis, axisDto.ShowMajorGridLines);
+                    chartPlotModel.Axes.Add(axis);
+                }
+                foreach (var seriesDto in SeriesDtos ?? [])
+                {
+                    chartPlotModel.Series.Add(new LineSeries { Tag = seriesDto, Title = seriesDto.Title, Color = seriesDto.SeriesColor, IsVisible = seriesDto.IsVisible });
+                }
             }
-            foreach (var seriesDto in SeriesDtos ?? [])
-            {
-                chartPlotModel.Series.Add(new LineSeries { Title = seriesDto.Title, Color = seriesDto.SeriesColor, IsVisible = seriesDto.IsVisible });
-            }
-            ChartPlotView.Model = chartPlotModel;
+            chartPlotModel.InvalidatePlot(true);
 
-            (importConfigBtnEnable, importConfigBtnVisibility) = extendButton(BaseExtendButtonVisibility.ImportConfig);
-            (exportConfigBtnEnable, exportConfigBtnVisibility) = extendButton(BaseExtendButtonVisibility.ExportConfig);
-            (importFigureDataBtnEnable, importFigureDataBtnVisibility) = extendButton(BaseExtendButtonVisibility.ImportFigureData);
-            (exportFigureDataBtnEnable, exportFigureDataBtnVisibility) = extendButton(BaseExtendButtonVisibility.ExportFigureData);
+            (ImportConfigBtnEnable, ImportConfigBtnVisibility) = extendButton(BaseExtendButtonVisibility.ImportConfig);
+            (ExportConfigBtnEnable, ExportConfigBtnVisibility) = extendButton(BaseExtendButtonVisibility.ExportConfig);
+            (ImportFigureDataBtnEnable, ImportFigureDataBtnVisibility) = extendButton(BaseExtendButtonVisibility.ImportFigureData);
+            (ExportFigureDataBtnEnable, ExportFigureDataBtnVisibility) = extendButton(BaseExtendButtonVisibility.ExportFigureData);
 
             (bool, Visibility) extendButton(BaseExtendButtonVisibility button)
                 => BaseExtendButtons.HasFlag(button) ? (true, Visibility.Visible) : (false, Visibility.Collapsed);
         }
+
+        /// <summary>
+        /// 按默认网格线样式显示或隐藏轴的大网格线; X轴先用设了的X方向大网格默认值
+        /// </summary>
+        private void showMajorGridLines(Axis axis, bool show)
+        {
+            bool isX = axis.IsHorizontal();
+            axis.MajorGridlineStyle = !show ? LineStyle.None : isX && DefaultMajorXGridlinesLineStyle is LineStyle style ? style : defaultGridlineStyle;
+            axis.MajorGridlineThickness = isX && DefaultMajorXGridlinesThickness is double thickness ? thickness : defaultGridlineThickness;
+            if (isX && DefaultMajorXGridlinesColor is OxyColor color)
+                axis.MajorGridlineColor = color;
+        }
+
+        private void commonOperation(string featureName)
+        {
+            switch (featureName)
+            {
+                case BaseFeatureNameContacts.LegendDisplayBtn:
+                    ScopeLegendVisiable = !ScopeLegendVisiable;
+                    break;
+                case BaseFeatureNameContacts.ImportConfigBtn:
+                    pickFile(new OpenFileDialog(), ImportConfig);
+                    break;
+                case BaseFeatureNameContacts.ExportConfigBtn:
+                    pickFile(new SaveFileDialog(), ExportConfig);
+                    break;
+                case BaseFeatureNameContacts.ImportFigureDataBtn:
+                    pickFile(new OpenFileDialog(), ImportFigureData);
+                    break;
+                case BaseFeatureNameContacts.ExportFigureDataBtn:
+                    pickFile(new SaveFileDialog(), ExportFigureData);
+                    break;
+                case BaseFeatureNameContacts.ReverseYAxesBtn:
+                    foreach (var axis in chartPlotModel.Axes.Where(axis => axis.IsVertical()))
+                        (axis.StartPosition, axis.EndPosition) = (axis.EndPosition, axis.StartPosition);
+                    isReverse = !isReverse;
+                    chartPlotModel.InvalidatePlot(false);
+                    break;
+                case BaseFeatureNameContacts.RestorePlotBtn:
+                    chartPlotModel.ResetAllAxes();
+                    chartPlotModel.InvalidatePlot(false);
+                    break;
+                case BaseFeatureNameContacts.SingleMovableBtn:
+                    AnnotationMode = annotationMode == AnnotationMode.Single ? AnnotationMode.None : AnnotationMode.Single;
+                    foreach (var cursor in chartPlotModel.Annotations.OfType<MovableLineAnnotationBase>().ToList())
+                        chartPlotModel.Annotations.Remove(cursor);
+                    if (annotationMode == AnnotationMode.Single)
+                        chartPlotModel.Annotations.Add(new MovableLineAnnotationBase(AnnotationMode.Single));
+                    chartPlotModel.InvalidatePlot(false);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// 在文件对话框中选文件并处理, 处理失败时记入日志
+        /// </summary>
+        private static void pickFile(FileDialog dialog, Func<string, bool> fileAction)
+        {
+            if (dialog.ShowDialog() == true && !fileAction(dialog.FileName))
+                _logger.Error($"{fileAction.Method.Name} failed: {dialog.FileName}");
+        }
+
+        /// <summary>
+        /// 图形的位图
+        /// </summary>
+        private BitmapSource plotImage()
+        {
+            var bitmap = new RenderTargetBitmap((int)ChartPlotView.ActualWidth, (int)ChartPlotView.ActualHeight, 96, 96, PixelFormats.Pbgra32);
+            bitmap.Render(ChartPlotView);
+            return bitmap;
+        }
+
+        /// <summary>
+        /// 轴数据或系列数据的集合增删时更新Plot模型
+        /// </summary>
+        private void observeDtos(INotifyCollectionChanged oldDtos, INotifyCollectionChanged newDtos)
+        {
+            if (oldDtos != null)
+                oldDtos.CollectionChanged -= dtosChanged;
+            if (newDtos != null)
+                newDtos.CollectionChanged += dtosChanged;
+        }
+
+        private void dtosChanged(object? sender, NotifyCollectionChangedEventArgs e) => Initialize();
 
         private static void initializeControlCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
             => ((BaseScopeChartNew)d).Initialize();
@@ -389,8 +570,14 @@ namespace BaseScopeChart
         private static void changeCultureCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
             => ((BaseScopeChartNew)d).Language = XmlLanguage.GetLanguage((string)e.NewValue ?? string.Empty);
 
-        private void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
             => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+
+        protected void SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            field = value;
+            OnPropertyChanged(propertyName);
+        }
 
         protected abstract bool ExportConfig(string filePath);
         protected abstract bool ImportConfig(string filePath);

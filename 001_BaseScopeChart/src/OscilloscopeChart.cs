@@ -1,5 +1,6 @@
 using BaseScopeChart.Extensions;
 using BaseScopeChart.Model;
+using BaseScopeChart.ValueConverters;
 using LogView.Logger;
 using OxyPlot;
 using OxyPlot.Axes;
@@ -14,7 +15,11 @@ using System.Reflection.Emit;
 using System.Runtime.Intrinsics.Arm;
 using System.Timers;
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Data;
 using System.Windows.Input;
+using System.Windows.Media;
 using Timer = System.Timers.Timer;
 
 namespace BaseScopeChart
@@ -269,6 +274,93 @@ namespace BaseScopeChart
         /// 每一个点对应的trace数据
         /// </summary>
         private ObservableCollection<List<double>> escape_xIsSample_AllYVals;
+
+
+        /// <summary>
+        /// 按单位分组时移到同单位第一条Y轴上的曲线及其原Y轴的键
+        /// </summary>
+        private readonly Dictionary<XYAxisSeries, string> groupedSeriesYAxisKeys = new();
+
+
+        /// <summary>
+        /// 在工具栏上加Y轴分组按钮和辅助面板
+        /// </summary>
+        protected OscilloscopeChart()
+        {
+            var yAxesGroupBtn = toolBarToggle(nameof(YAxesGroupByUnit), new YAxesGroupImageConverter(), "Group Y axes by unit");
+            yAxesGroupBtn.SetBinding(IsEnabledProperty, nameof(YAxisGroupedBtnEnable));
+            yAxesGroupBtn.SetBinding(VisibilityProperty, nameof(YAxisGroupedBtnVisibility));
+            var helpBtn = toolBarToggle(nameof(IsHelpPopupOpen), new HelpImageConverter(), "Help");
+            helpBtn.SetBinding(VisibilityProperty, nameof(HelpBtnVisibility));
+            var helpPopup = new Popup
+            {
+                PlacementTarget = helpBtn,
+                StaysOpen = false,
+                Child = new TextBlock
+                {
+                    Background = Brushes.White,
+                    Padding = new Thickness(6),
+                    Text = "Left drag: zoom a rectangle or pan, as chosen under Drag zoom\n"
+                         + "Wheel: zoom all axes at the pointer; Ctrl+wheel: zoom finely\n"
+                         + "Hover: the nearest point of a curve; Shift while entering: data points only\n"
+                         + "Drag the cursor line to move it"
+                }
+            };
+            helpPopup.SetBinding(Popup.IsOpenProperty, nameof(IsHelpPopupOpen));
+            ChartToolBar.Children.Add(helpPopup);
+        }
+
+        public bool YAxesGroupByUnit { get => yAxesGroupByUnit; set { SetProperty(ref yAxesGroupByUnit, value); groupYAxesByUnit(); } }
+        public bool YAxisGroupedBtnEnable => yAxisGroupedBtnEnable;
+        public Visibility YAxisGroupedBtnVisibility => yAxisGroupedBtnVisibility;
+        public bool IsHelpPopupOpen { get => isHelpPopupOpen; set => SetProperty(ref isHelpPopupOpen, value); }
+        public Visibility HelpBtnVisibility => helpBtnVisibility;
+
+        /// <summary>
+        /// 工具栏上的开关按钮: 选中状态绑定到属性, 图片经转换器取自该属性
+        /// </summary>
+        private ToggleButton toolBarToggle(string propertyName, IValueConverter imageConverter, string text)
+        {
+            var image = new Image();
+            image.SetBinding(Image.SourceProperty, new Binding(propertyName) { Converter = imageConverter });
+            var toggle = new ToggleButton { Content = new StackPanel { Orientation = Orientation.Horizontal, Children = { image, new TextBlock { Text = text } } } };
+            toggle.SetBinding(ToggleButton.IsCheckedProperty, propertyName);
+            ChartToolBar.Children.Add(toggle);
+            return toggle;
+        }
+
+        /// <summary>
+        /// 分组时单位相同的Y轴上的曲线画到该单位的第一条Y轴上, 其余同单位的轴隐藏; 取消分组时复原
+        /// </summary>
+        private void groupYAxesByUnit()
+        {
+            lock (scopePlotModelAxeslock)
+            {
+                if (yAxesGroupByUnit)
+                {
+                    var firstAxisOfUnit = new Dictionary<string, OxyPlot.Axes.Axis>();
+                    foreach (var series in ChartPlotModel.Series.OfType<XYAxisSeries>())
+                    {
+                        var axis = ChartPlotModel.Axes.FirstOrDefault(a => a.Key == series.YAxisKey);
+                        if (axis == null || string.IsNullOrEmpty(axis.Unit) || firstAxisOfUnit.TryAdd(axis.Unit, axis) || firstAxisOfUnit[axis.Unit] == axis)
+                            continue;
+                        groupedSeriesYAxisKeys[series] = series.YAxisKey;
+                        series.YAxisKey = firstAxisOfUnit[axis.Unit].Key;
+                        axis.IsAxisVisible = false;
+                    }
+                }
+                else
+                {
+                    foreach (var (series, key) in groupedSeriesYAxisKeys)
+                    {
+                        series.YAxisKey = key;
+                        ChartPlotModel.Axes.FirstOrDefault(a => a.Key == key)?.IsAxisVisible = true;
+                    }
+                    groupedSeriesYAxisKeys.Clear();
+                }
+            }
+            ChartPlotModel.InvalidatePlot(true);
+        }
 
 
         /// <summary>

@@ -1,5 +1,6 @@
 // Stand-in for OxyPlot.Wpf's PlotView, which no registry serves here: a control that holds the
-// OxyPlot.Core PlotModel it shows. It draws nothing; the renderer is not rebuilt.
+// OxyPlot.Core PlotModel it shows and the controller of its mouse input. It draws nothing and
+// handles no input; the renderer is not rebuilt.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
@@ -17,6 +18,15 @@ namespace OxyPlot.Wpf
         {
             get => (PlotModel)GetValue(ModelProperty);
             set => SetValue(ModelProperty, value);
+        }
+
+        public static readonly DependencyProperty ControllerProperty =
+            DependencyProperty.Register(nameof(Controller), typeof(IPlotController), typeof(PlotView));
+
+        public IPlotController Controller
+        {
+            get => (IPlotController)GetValue(ControllerProperty);
+            set => SetValue(ControllerProperty, value);
         }
     }
 }

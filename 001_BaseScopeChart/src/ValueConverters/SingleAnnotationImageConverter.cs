@@ -1,3 +1,4 @@
+using BaseScopeChart.Model;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
@@ -11,7 +12,7 @@ namespace BaseScopeChart.ValueConverters
         public static ImageSource SingelAnnotationVisibleImg;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-            => value is true ? SingelAnnotationVisibleImg : SingelAnnotationCollaspedImg;
+            => value is AnnotationMode.Single ? SingelAnnotationVisibleImg : SingelAnnotationCollaspedImg;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
             => throw new NotSupportedException();
