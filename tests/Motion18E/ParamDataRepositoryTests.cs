@@ -92,7 +92,8 @@ namespace Tests.Motion18E
             IDialogResult? result = null;
             dialog.RequestClose += closed => result = closed;
 
-            dialog.OnDialogOpened(new DialogParameters());
+            dialog.OnDialogOpened(new DialogParameters { { "dialogTitle", "New project" }, { "confirmBtnContent", "Create" } });
+            Assert.Equal(["New project", "Create"], new[] { dialog.Title, dialog.ConfirmBtnContent });
             Assert.Equal(["01.00", "02.21"], dialog.Versions);
             Assert.Equal(["BEH", "BCH"], dialog.MotorFamilyList);
             dialog.MotorFamilySeletedItem = "BCH";

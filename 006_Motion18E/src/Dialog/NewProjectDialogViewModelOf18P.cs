@@ -1,7 +1,6 @@
 using LogView.Logger;
 using Motion18E.Extensions;
 using Motion18E.Model;
-using Motion18E.Repositories;
 using Motion18E.Repositories.IRepository;
 using Motion18E.Services;
 using Motion18E.ViewModels;
@@ -58,6 +57,7 @@ namespace Motion18E.Dialog
         }
 
         public string Title => dialogTitle;
+        public string ConfirmBtnContent { get => confirmBtnContent; private set => SetProperty(ref confirmBtnContent, value); }
         public ObservableCollection<string> Versions { get => versions; private set => SetProperty(ref versions, value); }
         public ObservableCollection<Controller> DriveParams { get => driveParams; private set => SetProperty(ref driveParams, value); }
         public ObservableCollection<string> MotorFamilyList { get => motorFamilyList; private set => SetProperty(ref motorFamilyList, value); }
@@ -84,6 +84,9 @@ namespace Motion18E.Dialog
 
         public void OnDialogOpened(IDialogParameters parameters)
         {
+            dialogTitle = parameters.GetValue<string>(nameof(dialogTitle));
+            RaisePropertyChanged(nameof(Title));
+            ConfirmBtnContent = parameters.GetValue<string>(nameof(confirmBtnContent));
             Versions = new ObservableCollection<string>(paramDataRep.GetVersions());
             DriveParams = new ObservableCollection<Controller>(paramDataRep.GetControllers());
             motorParams = new ObservableCollection<Motor>(paramDataRep.GetMotors());
@@ -95,7 +98,7 @@ namespace Motion18E.Dialog
         private void Submit()
         {
             firmVer = versionSelectedItem;
-            driveRef = driveParamSelectedItem == null ? null : BaseDataMethodLibrary.FieldString(driveParamSelectedItem, "driveRef");
+            driveRef = driveParamSelectedItem?.DriveRef;
             motorRef = motorParamSelectedItem?.MotorRef;
             _requestClose?.Invoke(new DialogResult(ButtonResult.OK, new DialogParameters { { nameof(firmVer), firmVer }, { nameof(driveRef), driveRef }, { nameof(motorRef), motorRef } }));
         }

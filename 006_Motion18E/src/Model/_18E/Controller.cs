@@ -11,5 +11,7 @@ namespace Motion18E.Model._18E
         private int? supply60;
         private int? npISource;
         private string killType;
+
+        public string DriveReference => driveReference;
     }
 }

@@ -21,5 +21,7 @@ namespace Motion18E.Model._18P
         private double? pwmFrequency;
 
         private int? axisCount;
+
+        public string DriveRef => driveRef;
     }
 }
