@@ -304,8 +304,14 @@ namespace ScopeChartControl
         /// </summary>
         private BitmapSource ChartImage()
         {
-            var bitmap = new RenderTargetBitmap((int)ChartPlotView.ActualWidth, (int)ChartPlotView.ActualHeight, 96, 96, System.Windows.Media.PixelFormats.Pbgra32);
-            bitmap.Render(ChartPlotView);
+            double width = ChartPlotView.ActualWidth, height = ChartPlotView.ActualHeight;
+            var visual = new System.Windows.Media.DrawingVisual();
+            using (var context = visual.RenderOpen())
+            {
+                context.DrawRectangle(new System.Windows.Media.VisualBrush(ChartPlotView), null, new Rect(0, 0, width, height));
+            }
+            var bitmap = new RenderTargetBitmap((int)width, (int)height, 96, 96, System.Windows.Media.PixelFormats.Pbgra32);
+            bitmap.Render(visual);
             return bitmap;
         }
 
@@ -353,6 +359,7 @@ namespace ScopeChartControl
                 DeviceType.DT18M => new DT18MPlotViewModel(),
                 _ => throw new NotSupportedException(deviceType.ToString())
             };
+            _model.LogAction = (ex, message) => _logger.Error(message);
             _model.Init(deviceType.ToString(), string.Empty);
             ChartPlotView.Model = _model.ChartPlotModel;
             ((FrameworkElement)Content).DataContext = _model;

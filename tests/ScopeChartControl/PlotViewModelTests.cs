@@ -151,6 +151,40 @@ namespace Tests.ScopeChartControl
         }
 
         [Fact]
+        public void EachTimerTickShowsTheNewContinuousPointsInTheChosenMode()
+        {
+            var model = NewDT18M(("Speed", "rpm"));
+            model.PreInitialForContinuousSampling();
+            model.InitFigureDataForCS();
+            model.StartContinuousSampling();
+            model.AddContinuousFigureData(new double[] { 0, 1, 2 });
+            model.CurrentDisplayMode = (int)DisplayMode.Derivative;
+            model.AddContinuousFigureData(new double[] { 3, 4, 5 });
+
+            // the update timer ticks every 100 ms; the derivative of 6 samples has 5 points
+            Assert.True(SpinWait.SpinUntil(() => { lock (model.ChartPlotModel.SyncRoot) return Lines(model).Single().Points.Count == 5; }, 3000));
+            model.EndContinuousSampling();
+        }
+
+        [Fact]
+        public void FigureDataWithABadNumberLeavesTheTimeUnit()
+        {
+            var model = NewDT18M(("Speed", "rpm"));
+            model.TimeUnit = TimeUnit.Milliseconds;
+            var path = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllLines(path, ["TimeUnit\tMicroseconds", "Series\tSpeed\t#ffff0000\trpm", "0\t1", "1\tone"]);
+                Assert.Throws<FormatException>(() => model.ImportFigureData(path));
+                Assert.Equal(TimeUnit.Milliseconds, model.TimeUnit);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void LegendReverseAndStackChangeThePlotAndItsYAxes()
         {
             var model = NewDT18M(("Speed", "rpm"), ("Current", "A"));
@@ -198,6 +232,21 @@ namespace Tests.ScopeChartControl
             model.AxesToDisplay[2].ShowMajorGridLines = true;
             model.IsReverse = true;
             Assert.Equal([LineStyle.None, LineStyle.None, LineStyle.Solid], model.AxesToDisplay.Select(axis => axis.MajorGridlineStyle));
+        }
+
+        [Fact]
+        public void MajorGridLinesStayForNewDataAndAfterUngrouping()
+        {
+            var model = NewDT18M(("Speed", "rpm"), ("Current", "A"));
+            model.InitFigureData(new double[4]);
+            model.AxesToDisplay[0].ShowMajorGridLines = true;
+            model.AxesToDisplay[2].ShowMajorGridLines = true;
+
+            model.InitFigureData(new double[4]);
+            Assert.Equal([true, false, true], model.AxesToDisplay.Select(axis => axis.ShowMajorGridLines));
+            model.YAxesGroupByUnit = true;
+            model.YAxesGroupByUnit = false;
+            Assert.Equal([LineStyle.Solid, LineStyle.None, LineStyle.Solid], model.AxesToDisplay.Select(axis => axis.MajorGridlineStyle));
         }
 
         [Fact]

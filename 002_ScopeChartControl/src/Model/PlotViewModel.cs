@@ -70,6 +70,11 @@ namespace ScopeChartControl.Model
 
         private ObservableCollection<AxisToDisplay> _axesToDisplay;
 
+        /// <summary>
+        /// 每个键最后一条显示过的轴
+        /// </summary>
+        private readonly Dictionary<string, AxisToDisplay> shownAxes = new Dictionary<string, AxisToDisplay>();
+
         private ObservableCollection<Series> _currentSeries;
 
         /// <summary>
@@ -370,10 +375,20 @@ namespace ScopeChartControl.Model
                 YAxisKey = "#" + i,
                 Tag = SeriesTag.LineSeriesTag
             }).ToArray<Series>();
-            _axes = channels.Select((channel, i) => (Axis)new AxisToDisplay { Key = "#" + i, Unit = channel.Unit })
-                .Prepend(new AxisToDisplay { Position = AxisPosition.Bottom, Title = "Time", Unit = new[] { "s", "ms", "μs" }[(int)_timeUnit] })
+            _axes = channels.Select((channel, i) => (Axis)KeepGridLines(new AxisToDisplay { Key = "#" + i, Unit = channel.Unit }))
+                .Prepend(KeepGridLines(new AxisToDisplay { Key = "Time", Position = AxisPosition.Bottom, Title = "Time", Unit = new[] { "s", "ms", "μs" }[(int)_timeUnit] }))
                 .ToArray();
             YAxesGroupUpdate();
+        }
+
+        /// <summary>
+        /// 新轴的键显示过时保留其网格线设置
+        /// </summary>
+        private AxisToDisplay KeepGridLines(AxisToDisplay axis)
+        {
+            axis.ShowMajorGridLines = shownAxes.TryGetValue(axis.Key, out var shown) && shown.ShowMajorGridLines;
+            shownAxes[axis.Key] = axis;
+            return axis;
         }
 
         /// <summary>
@@ -428,6 +443,22 @@ namespace ScopeChartControl.Model
             else
             {
                 UpdateAxesAndSeries();
+            }
+        }
+
+        /// <summary>
+        /// 连续采样时定时显示新点: 时域原样时只重画, 其他模式或平滑时重建显示的曲线
+        /// </summary>
+        protected void ShowNewPoints()
+        {
+            if (currentDisplayMode == (int)DisplayMode.Time && smoothValue <= 1)
+            {
+                ChartPlotModel.InvalidatePlot(true);
+                return;
+            }
+            lock (ChartPlotModel.SyncRoot)
+            {
+                RefreshDisplay();
             }
         }
 
@@ -501,8 +532,8 @@ namespace ScopeChartControl.Model
             }
             UpdateAxesAndSeries(new Axis[]
             {
-                new AxisToDisplay { Position = AxisPosition.Bottom, Title = "Frequency", Unit = "Hz" },
-                new AxisToDisplay { Position = AxisPosition.Left, Title = "Amplitude", Unit = logarithm ? "dB" : null }
+                KeepGridLines(new AxisToDisplay { Key = "Frequency", Position = AxisPosition.Bottom, Title = "Frequency", Unit = "Hz" }),
+                KeepGridLines(new AxisToDisplay { Key = "Amplitude", Position = AxisPosition.Left, Title = "Amplitude", Unit = logarithm ? "dB" : null })
             }, spectra.ToArray());
         }
 
@@ -520,7 +551,7 @@ namespace ScopeChartControl.Model
                 if (yAxes.All(axis => axis.Key != lines[i].YAxisKey))
                 {
                     // 已有的轴保留其网格线设置
-                    var yAxis = _axes.FirstOrDefault(axis => axis.Key == lines[i].YAxisKey) ?? new AxisToDisplay { Key = lines[i].YAxisKey };
+                    var yAxis = _axes.FirstOrDefault(axis => axis.Key == lines[i].YAxisKey) ?? KeepGridLines(new AxisToDisplay { Key = lines[i].YAxisKey });
                     yAxis.Title = yAxesGroupByUnit ? units[i] : lines[i].Title;
                     yAxis.Unit = units[i];
                     yAxes.Add(yAxis);
@@ -572,13 +603,14 @@ namespace ScopeChartControl.Model
 
         public void ImportFigureData(string path)
         {
+            var timeUnit = _timeUnit;
             var channels = new List<(string Title, string Color, string Unit)>();
             var points = new List<List<DataPoint>>();
             foreach (var cells in File.ReadLines(path).Select(line => line.Split('\t')))
             {
                 if (cells[0] == "TimeUnit")
                 {
-                    _timeUnit = Enum.Parse<TimeUnit>(cells[1]);
+                    timeUnit = Enum.Parse<TimeUnit>(cells[1]);
                 }
                 else if (cells[0] == "Series")
                 {
@@ -590,6 +622,7 @@ namespace ScopeChartControl.Model
                     points[^1].Add(new DataPoint(double.Parse(cells[0], CultureInfo.InvariantCulture), double.Parse(cells[1], CultureInfo.InvariantCulture)));
                 }
             }
+            _timeUnit = timeUnit;
             InitSeries(channels);
             for (int i = 0; i < points.Count; i++)
             {

@@ -96,7 +96,7 @@ namespace ScopeChartControl.Model.DT18M
             selectedChannelSelectionParameters = new List<DT18MChannelSelection>();
             maxTimeSpanOfData = TimeSpan.FromSeconds(10);
             DataUpdateTimer = new System.Timers.Timer(100);
-            DataUpdateTimer.Elapsed += (sender, e) => ChartPlotModel.InvalidatePlot(true);
+            DataUpdateTimer.Elapsed += (sender, e) => ShowNewPoints();
         }
 
         private void InitChannelSeries()

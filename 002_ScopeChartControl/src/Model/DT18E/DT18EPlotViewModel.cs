@@ -40,7 +40,7 @@ namespace ScopeChartControl.Model.DT18E
             configFile = new FigureConfig { SampleRate = "1000" };
             selectedChannelSelectionParameters = new List<ChannelSelectionParam>();
             InsertPointsToSeriesTimer = new System.Timers.Timer(100);
-            InsertPointsToSeriesTimer.Elapsed += (sender, e) => ChartPlotModel.InvalidatePlot(true);
+            InsertPointsToSeriesTimer.Elapsed += (sender, e) => ShowNewPoints();
         }
 
         /// <summary>
