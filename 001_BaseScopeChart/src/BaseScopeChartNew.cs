@@ -474,13 +474,14 @@ namespace BaseScopeChart
         }
 
         /// <summary>
-        /// 按默认网格线样式显示或隐藏轴的大网格线; X轴先用设了的X方向大网格默认值
+        /// 按默认网格线样式显示或隐藏轴的大网格线; X轴先用设了的X方向大网格默认值, 轴数据设了粗细(大于0)的用它
         /// </summary>
         private void showMajorGridLines(Axis axis, bool show)
         {
             bool isX = axis.IsHorizontal();
             axis.MajorGridlineStyle = !show ? LineStyle.None : isX && DefaultMajorXGridlinesLineStyle is LineStyle style ? style : defaultGridlineStyle;
-            axis.MajorGridlineThickness = isX && DefaultMajorXGridlinesThickness is double thickness ? thickness : defaultGridlineThickness;
+            axis.MajorGridlineThickness = isX && DefaultMajorXGridlinesThickness is double thickness ? thickness
+                : axis.Tag is Model.AxisDto { MajorGridlineThickness: > 0 } axisDto ? axisDto.MajorGridlineThickness : defaultGridlineThickness;
             if (isX && DefaultMajorXGridlinesColor is OxyColor color)
                 axis.MajorGridlineColor = color;
         }
@@ -539,8 +540,12 @@ namespace BaseScopeChart
         /// </summary>
         private BitmapSource plotImage()
         {
-            var bitmap = new RenderTargetBitmap((int)ChartPlotView.ActualWidth, (int)ChartPlotView.ActualHeight, 96, 96, PixelFormats.Pbgra32);
-            bitmap.Render(ChartPlotView);
+            double width = ChartPlotView.ActualWidth, height = ChartPlotView.ActualHeight;
+            var visual = new DrawingVisual();
+            using (var context = visual.RenderOpen())
+                context.DrawRectangle(new VisualBrush(ChartPlotView), null, new Rect(0, 0, width, height));
+            var bitmap = new RenderTargetBitmap((int)width, (int)height, 96, 96, PixelFormats.Pbgra32);
+            bitmap.Render(visual);
             return bitmap;
         }
 
