@@ -45,6 +45,8 @@ namespace LogView.Browser.ViewModels.Windows
         private LanguageType _languageType = LanguageType.En;
         private string _logFilePath;
         private bool _nonUserInfoVisible = false;
+        private int _loadVersion;
+        private int _mergeVersion;
 
         private ICommand? _loadFileCommand;
         private ICommand? _exportSelectedCommand;
@@ -156,7 +158,7 @@ namespace LogView.Browser.ViewModels.Windows
         /// <summary>
         /// Resets all loaded state, then parses on a continuation after a 20 ms delay, so the file
         /// is read off the UI thread. IsLoadingFile stays true until LoadDisplayItems finishes
-        /// merging.
+        /// merging, or until a file that cannot be read is reported.
         /// </summary>
         private void LoadFile(string path)
         {
@@ -166,6 +168,9 @@ namespace LogView.Browser.ViewModels.Windows
             _nonUserInfoVisible = false;
             // Drops the old selection because it refers to items of the previous file.
             SelectedLogItems = null!;
+            // Ends a read or merge of the previous file, so its items do not come back.
+            var loadVersion = ++_loadVersion;
+            _mergeVersion++;
 
             Task.Delay(TimeSpan.FromMilliseconds(20)).ContinueWith(
                t =>
@@ -202,13 +207,24 @@ namespace LogView.Browser.ViewModels.Windows
                        items.Reverse();
                    }
 
-                   // Filtering happens inside the dispatcher call in FilterDisplayItems, not on
-                   // this background thread.
-                   _allLogItems.AddRange(items);
-                   IsFileLoaded = true;
-                   this.FilterDisplayItems();
+                   // The items join the list and are filtered on the UI thread, not on this
+                   // background thread, unless another file was opened meanwhile.
+                   App.Current.Dispatcher.Invoke(() =>
+                   {
+                       if (loadVersion != _loadVersion)
+                           return;
+                       _allLogItems.AddRange(items);
+                       IsFileLoaded = true;
+                       this.FilterDisplayItems();
+                   });
                }
-             );
+             ).ContinueWith(
+               t => App.Current.Dispatcher.Invoke(() =>
+               {
+                   IsLoadingFile = false;
+                   MessageBox.Show(t.Exception!.GetBaseException().Message, Resources.Dialog_Load_Log_File_Title);
+               }),
+               TaskContinuationOptions.OnlyOnFaulted);
         }
 
         #endregion
@@ -255,6 +271,7 @@ namespace LogView.Browser.ViewModels.Windows
         /// Merges into DisplayLogItems instead of replacing it. Missing items are added, then items
         /// no longer in the list are removed, so existing instances and their UI state stay. Both
         /// passes use Contains, so each one costs about current count times new count comparisons.
+        /// A newer merge or a newly opened file ends it at its next step.
         /// </summary>
         private void LoadDisplayItems(IList<LogItem> items)
         {
@@ -262,12 +279,15 @@ namespace LogView.Browser.ViewModels.Windows
             // thread in short steps, so the list stays responsive while it fills.
             App.Current.Dispatcher.Invoke(new Action(async () =>
             {
+                var version = ++_mergeVersion;
                 // The pause per step is 20/delta ms. For example, 1000 items into an empty list
                 // gives 0.02 ms per add. Math.Max keeps delta at 1 or more when the counts are
                 // equal, so there is no division by zero.
                 var delta = Math.Max(1, Math.Abs(items.Count() - this.DisplayLogItems.Count));
                 foreach (var item in items)
                 {
+                    if (version != _mergeVersion)
+                        return;
                     if (!this.DisplayLogItems.Contains(item))
                     {
                         this.DisplayLogItems.Add(item);
@@ -279,6 +299,8 @@ namespace LogView.Browser.ViewModels.Windows
                 // ToArray takes a snapshot so items can be removed while iterating.
                 foreach (var item in this.DisplayLogItems.ToArray())
                 {
+                    if (version != _mergeVersion)
+                        return;
                     if (!items.Contains(item))
                     {
                         this.DisplayLogItems.Remove(item);
@@ -286,9 +308,10 @@ namespace LogView.Browser.ViewModels.Windows
                     }
                 }
 
-                // Cleared only here, after both passes, so the loading state covers the whole
-                // merge.
-                IsLoadingFile = false;
+                // Cleared only here, after both passes of the newest merge, so the loading state
+                // covers the whole merge.
+                if (version == _mergeVersion)
+                    IsLoadingFile = false;
             }));
         }
 
