@@ -137,7 +137,7 @@ namespace SerialPorts
         }
 
         /// <summary>
-        /// 超时设置器（在一个gallery中使用，目的是为了方便设置和自动恢复）
+        /// 超时设置器（在一个using语句中使用，目的是为了方便设置和自动恢复）
         /// </summary>
         private partial class TimeoutHelper : IDisposable
         {
