@@ -16,7 +16,7 @@ namespace Drive310L.ViewModels
     public class ViewAViewModel : BindableBase
     {
         //串口通讯同步锁 
-        public static Mutex serialMutext = new Mutex();
+        public static Mutex serialMutex = new Mutex();
         //需要查询状态锁
         private readonly object IsNeedMonitorLocker = new object();
         //监控状态线程
@@ -45,7 +45,7 @@ namespace Drive310L.ViewModels
         //Modbus通讯超时设置
         private int serialTimeout = 200;
         //控制器Modbus地址
-        private int filedbusAddress = 100;
+        private int fieldbusAddress = 100;
 
         //串口名称列表
         private ObservableCollection<string> portNameList;
