@@ -421,7 +421,7 @@ namespace BaseScopeChart
         });
 
         /// <summary>
-        /// 常用操作, 参数为控件在BaseFeatureNameContacts中的名称
+        /// 常用操作, 参数为控件在BaseFeatureNameConstants中的名称
         /// </summary>
         public ICommand CommonOperationCommand => commonOperationCommand ??= new DelegateCommand<string>(commonOperation);
         #endregion
@@ -490,32 +490,32 @@ namespace BaseScopeChart
         {
             switch (featureName)
             {
-                case BaseFeatureNameContacts.LegendDisplayBtn:
+                case BaseFeatureNameConstants.LegendDisplayBtn:
                     ScopeLegendVisiable = !ScopeLegendVisiable;
                     break;
-                case BaseFeatureNameContacts.ImportConfigBtn:
+                case BaseFeatureNameConstants.ImportConfigBtn:
                     pickFile(new OpenFileDialog(), ImportConfig);
                     break;
-                case BaseFeatureNameContacts.ExportConfigBtn:
+                case BaseFeatureNameConstants.ExportConfigBtn:
                     pickFile(new SaveFileDialog(), ExportConfig);
                     break;
-                case BaseFeatureNameContacts.ImportFigureDataBtn:
+                case BaseFeatureNameConstants.ImportFigureDataBtn:
                     pickFile(new OpenFileDialog(), ImportFigureData);
                     break;
-                case BaseFeatureNameContacts.ExportFigureDataBtn:
+                case BaseFeatureNameConstants.ExportFigureDataBtn:
                     pickFile(new SaveFileDialog(), ExportFigureData);
                     break;
-                case BaseFeatureNameContacts.ReverseYAxesBtn:
+                case BaseFeatureNameConstants.ReverseYAxesBtn:
                     foreach (var axis in chartPlotModel.Axes.Where(axis => axis.IsVertical()))
                         (axis.StartPosition, axis.EndPosition) = (axis.EndPosition, axis.StartPosition);
                     isReverse = !isReverse;
                     chartPlotModel.InvalidatePlot(false);
                     break;
-                case BaseFeatureNameContacts.RestorePlotBtn:
+                case BaseFeatureNameConstants.RestorePlotBtn:
                     chartPlotModel.ResetAllAxes();
                     chartPlotModel.InvalidatePlot(false);
                     break;
-                case BaseFeatureNameContacts.SingleMovableBtn:
+                case BaseFeatureNameConstants.SingleMovableBtn:
                     AnnotationMode = annotationMode == AnnotationMode.Single ? AnnotationMode.None : AnnotationMode.Single;
                     foreach (var cursor in chartPlotModel.Annotations.OfType<MovableLineAnnotationBase>().ToList())
                         chartPlotModel.Annotations.Remove(cursor);

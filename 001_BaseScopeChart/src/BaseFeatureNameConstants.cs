@@ -1,6 +1,6 @@
 namespace BaseScopeChart
 {
-    public static class BaseFeatureNameContacts
+    public static class BaseFeatureNameConstants
     {
         public const string DragZoomPop = nameof(DragZoomPop);
         public const string SaveImgBtn = nameof(SaveImgBtn);
