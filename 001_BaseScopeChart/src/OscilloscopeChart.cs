@@ -273,7 +273,7 @@ namespace BaseScopeChart
         /// <summary>
         /// 每一个点对应的trace数据
         /// </summary>
-        private ObservableCollection<List<double>> escape_xIsSample_AllYVals;
+        private ObservableCollection<List<double>> allYValsPerSample;
 
 
         /// <summary>
