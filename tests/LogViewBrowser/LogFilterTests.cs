@@ -14,51 +14,51 @@ namespace Tests.LogViewBrowser
         public void TextFilterMatchesByItsRelationWhetherIncludeOrExclude()
         {
             var filter = new StringCompareLogFilterViewModel { CompareValue = "started" };
-            Assert.True(filter.Evalute(Item));
+            Assert.True(filter.Evaluate(Item));
             filter.IsInclude = false;
-            Assert.True(filter.Evalute(Item));
+            Assert.True(filter.Evaluate(Item));
             filter.Relation = StringRelationType.Equal;
-            Assert.False(filter.Evalute(Item));
+            Assert.False(filter.Evaluate(Item));
             filter.CompareValue = "Motor started";
-            Assert.True(filter.Evalute(Item));
-            Assert.False(filter.Evalute(ShortItem));
+            Assert.True(filter.Evaluate(Item));
+            Assert.False(filter.Evaluate(ShortItem));
         }
 
         [Fact]
         public void IntegerFilterComparesTheFieldAndSkipsNonIntegers()
         {
             var filter = new IntegerNumberCompareLogFilterViewModel { CompareValue = 12 };
-            Assert.True(filter.Evalute(Item));
+            Assert.True(filter.Evaluate(Item));
             filter.Relation = NumberRelationType.Less;
-            Assert.False(filter.Evalute(Item));
+            Assert.False(filter.Evaluate(Item));
             filter.Relation = NumberRelationType.Greater;
             filter.CompareValue = 11;
-            Assert.True(filter.Evalute(Item));
+            Assert.True(filter.Evaluate(Item));
             filter.FieldIndex = (int)LogFieldType.Text;
-            Assert.False(filter.Evalute(Item));
+            Assert.False(filter.Evaluate(Item));
         }
 
         [Fact]
         public void DateTimeFilterComparesTheTimeAndSkipsNonDates()
         {
             var filter = new DateTimeCompareLogFilterViewModel { CompareValue = new DateTime(2024, 5, 6, 7, 8, 9) };
-            Assert.True(filter.Evalute(Item));
+            Assert.True(filter.Evaluate(Item));
             filter.Relation = NumberRelationType.Less;
-            Assert.False(filter.Evalute(Item));
+            Assert.False(filter.Evaluate(Item));
             filter.CompareValue = new DateTime(2024, 5, 7);
-            Assert.True(filter.Evalute(Item));
-            Assert.False(filter.Evalute(ShortItem));
+            Assert.True(filter.Evaluate(Item));
+            Assert.False(filter.Evaluate(ShortItem));
         }
 
         [Fact]
         public void LogTypeFilterPicksTheCodeByIndexAndSkipsUnknownCodes()
         {
             var filter = new EnumCompareLogFilterViewModel { CompareValue = Array.IndexOf(LogTypes.All, LogTypes.C91) };
-            Assert.True(filter.Evalute(Item));
+            Assert.True(filter.Evaluate(Item));
             filter.Relation = EnumRelationType.NotEqual;
-            Assert.False(filter.Evalute(Item));
+            Assert.False(filter.Evaluate(Item));
             filter.FieldIndex = (int)LogFieldType.Text;
-            Assert.False(filter.Evalute(Item));
+            Assert.False(filter.Evaluate(Item));
         }
     }
 }

@@ -13,7 +13,7 @@ namespace LogView.Browser.ViewModels.LogFilters
         {
         }
 
-        public override bool Evalute(LogItem item)
+        public override bool Evaluate(LogItem item)
         {
             if (!DateTime.TryParse(item.GetField(FieldIndex), CultureInfo.InvariantCulture, DateTimeStyles.None, out var time))
                 return false;

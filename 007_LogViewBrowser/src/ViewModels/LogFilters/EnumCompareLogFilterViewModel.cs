@@ -12,7 +12,7 @@ namespace LogView.Browser.ViewModels.LogFilters
         {
         }
 
-        public override bool Evalute(LogItem item)
+        public override bool Evaluate(LogItem item)
         {
             var index = Array.IndexOf(LogTypes.All, item.GetField(FieldIndex));
             if (index < 0)

@@ -10,7 +10,7 @@ namespace LogView.Browser.ViewModels.LogFilters
         {
         }
 
-        public override bool Evalute(LogItem item)
+        public override bool Evaluate(LogItem item)
         {
             if (!int.TryParse(item.GetField(FieldIndex), NumberStyles.Integer, CultureInfo.InvariantCulture, out var number))
                 return false;

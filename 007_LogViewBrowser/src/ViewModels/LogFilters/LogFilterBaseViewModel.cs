@@ -33,6 +33,6 @@ namespace LogView.Browser.ViewModels.LogFilters
         /// True when the field reads as the filter's kind and stands in the relation to the compare
         /// value. IsInclude does not change the result: the caller applies it.
         /// </summary>
-        public abstract bool Evalute(LogItem item);
+        public abstract bool Evaluate(LogItem item);
     }
 }

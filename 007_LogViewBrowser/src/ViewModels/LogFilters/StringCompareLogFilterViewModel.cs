@@ -9,7 +9,7 @@ namespace LogView.Browser.ViewModels.LogFilters
         {
         }
 
-        public override bool Evalute(LogItem item)
+        public override bool Evaluate(LogItem item)
         {
             var field = item.GetField(FieldIndex);
             if (field == null)

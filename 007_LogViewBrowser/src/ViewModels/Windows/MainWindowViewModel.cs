@@ -258,8 +258,8 @@ namespace LogView.Browser.ViewModels.Windows
                     result = _allLogItems;
                 else result = this._allLogItems.Where(a => _userLogTypes.Contains(a.LogType));
 
-                result = result.Where(a => _logFilters.Where(a => a.IsInclude).All(f => f.Evalute(a)));
-                result = result.Where(a => !_logFilters.Where(a => !a.IsInclude).Any(f => f.Evalute(a)));
+                result = result.Where(a => _logFilters.Where(a => a.IsInclude).All(f => f.Evaluate(a)));
+                result = result.Where(a => !_logFilters.Where(a => !a.IsInclude).Any(f => f.Evaluate(a)));
 
                 this.LoadDisplayItems(result.ToList());
             }));
