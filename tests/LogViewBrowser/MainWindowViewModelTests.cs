@@ -13,18 +13,18 @@ namespace Tests.LogViewBrowser
             var viewModel = new StandInContainer().Resolve<MainWindowViewModel>();
             Assert.False(viewModel.IsFileLoaded);
             Assert.False(viewModel.CanExportDisplayItems);
-            Assert.False(viewModel.CanExportSelelctedItems);
+            Assert.False(viewModel.CanExportSelectedItems);
 
             viewModel.DisplayLogItems.Add(LogItem.ParseFromString("2024-05-06 07:08:09\tC91\tMotor started"));
             Assert.True(viewModel.CanExportDisplayItems);
             viewModel.SelectedLogItems = new List<object>();
-            Assert.False(viewModel.CanExportSelelctedItems);
+            Assert.False(viewModel.CanExportSelectedItems);
             viewModel.SelectedLogItems = new List<object> { new() };
-            Assert.True(viewModel.CanExportSelelctedItems);
+            Assert.True(viewModel.CanExportSelectedItems);
 
             viewModel.ClearDisplayItemsCommand.Execute(null);
             Assert.False(viewModel.CanExportDisplayItems);
-            Assert.False(viewModel.CanExportSelelctedItems);
+            Assert.False(viewModel.CanExportSelectedItems);
             Assert.False(viewModel.IsFileLoaded);
         }
     }

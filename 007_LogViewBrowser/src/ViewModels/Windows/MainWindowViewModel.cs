@@ -38,7 +38,7 @@ namespace LogView.Browser.ViewModels.Windows
         private readonly List<LogItem> _allLogItems;
         private ObservableCollection<LogItem> _displayLogItems;
         private bool _canExportDisplayItems;
-        private bool _canExportSelelctedItems;
+        private bool _canExportSelectedItems;
         private IList? _selectedLogItems;
         private bool _isFileLoaded;
         private bool _isLoadingFile;
@@ -117,10 +117,10 @@ namespace LogView.Browser.ViewModels.Windows
         /// <summary>
         /// True while entries are selected; the selected export waits for it.
         /// </summary>
-        public bool CanExportSelelctedItems
+        public bool CanExportSelectedItems
         {
-            get => _canExportSelelctedItems;
-            private set => SetProperty(ref _canExportSelelctedItems, value);
+            get => _canExportSelectedItems;
+            private set => SetProperty(ref _canExportSelectedItems, value);
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace LogView.Browser.ViewModels.Windows
             set
             {
                 _selectedLogItems = value;
-                CanExportSelelctedItems = value is { Count: > 0 };
+                CanExportSelectedItems = value is { Count: > 0 };
             }
         }
 
