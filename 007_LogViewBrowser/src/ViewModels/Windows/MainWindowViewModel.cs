@@ -55,7 +55,7 @@ namespace LogView.Browser.ViewModels.Windows
         private ICommand? _addIntegerNumberCompareFilter;
         private ICommand? _addDateTimeCompareFilter;
         private ICommand? _addEnumCompareFilter;
-        private ICommand? _removedSelectedFilterCommand;
+        private ICommand? _removeSelectedFilterCommand;
         private ICommand? _clearDisplayItemsCommand;
         private ICommand? _exportCurrentLanguageStringInfoCommand;
         private ICommand? _showLogDetailsCommand;
@@ -425,7 +425,7 @@ namespace LogView.Browser.ViewModels.Windows
         /// <summary>
         /// Reapplies the filters after removal, so excluded items can come back into the list.
         /// </summary>
-        public ICommand RemoveSelectedFilterCommand => _removedSelectedFilterCommand ??= new DelegateCommand<LogFilterBaseViewModel>(
+        public ICommand RemoveSelectedFilterCommand => _removeSelectedFilterCommand ??= new DelegateCommand<LogFilterBaseViewModel>(
             viewModel =>
             {
                 _logFilters.Remove(viewModel!);
