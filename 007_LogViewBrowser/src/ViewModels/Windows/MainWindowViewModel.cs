@@ -74,7 +74,7 @@ namespace LogView.Browser.ViewModels.Windows
             _allLogItems = new List<LogItem>();
             _displayLogItems = new ObservableCollection<LogItem>();
             _logFilePath = string.Empty;
-            SuperUserMachinNames = new HashSet<string>();
+            SuperUserMachineNames = new HashSet<string>();
             _displayLogItems.CollectionChanged += (s, e) => CanExportDisplayItems = _displayLogItems.Count > 0;
         }
 
@@ -519,6 +519,6 @@ namespace LogView.Browser.ViewModels.Windows
             LogTypes.UT1,
         });
 
-        private readonly HashSet<string> SuperUserMachinNames;
+        private readonly HashSet<string> SuperUserMachineNames;
     }
 }
