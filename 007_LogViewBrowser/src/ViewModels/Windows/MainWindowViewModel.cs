@@ -511,13 +511,13 @@ namespace LogView.Browser.ViewModels.Windows
         /// <summary>
         /// Log types shown by default. Other types are shown only when _nonUserInfoVisible is true.
         /// </summary>
-        private readonly IEnumerable<string> _userLogTypes = ((IEnumerable<string>)new [] {
+        private readonly IEnumerable<string> _userLogTypes = new [] {
             LogTypes.C01,
             LogTypes.C91,
             LogTypes.C90,
             LogTypes.UT,
             LogTypes.UT1,
-        });
+        };
 
         private readonly HashSet<string> SuperUserMachineNames;
     }
