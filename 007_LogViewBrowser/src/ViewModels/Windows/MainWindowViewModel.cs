@@ -167,7 +167,7 @@ namespace LogView.Browser.ViewModels.Windows
             _allLogItems.Clear();
             _nonUserInfoVisible = false;
             // Drops the old selection because it refers to items of the previous file.
-            SelectedLogItems = null!;
+            SelectedLogItems = null;
             // Ends a read or merge of the previous file, so its items do not come back.
             var loadVersion = ++_loadVersion;
             _mergeVersion++;
@@ -187,7 +187,7 @@ namespace LogView.Browser.ViewModels.Windows
                            if ((line == null) || (line.Trim().Length <= 0))
                                continue;
 
-                           items.Add(LogItem.ParseFromString(line)!);
+                           items.Add(LogItem.ParseFromString(line));
                        }
                    }
                    else
@@ -199,7 +199,7 @@ namespace LogView.Browser.ViewModels.Windows
                            if ((line == null) || (line.Trim().Length <= 0))
                                continue;
 
-                           items.Add(parser.ParseText(line)!);
+                           items.Add(parser.ParseText(line));
                        }
 
                        // Parsed raw log lines are reversed, so the last line of the file comes
@@ -442,7 +442,7 @@ namespace LogView.Browser.ViewModels.Windows
                 this._allLogItems.Clear();
                 IsFileLoaded = false;
                 _nonUserInfoVisible = false;
-                SelectedLogItems = null!;
+                SelectedLogItems = null;
             });
 
         /// <summary>
