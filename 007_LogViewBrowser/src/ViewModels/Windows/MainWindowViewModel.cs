@@ -38,7 +38,7 @@ namespace LogView.Browser.ViewModels.Windows
         private readonly List<LogItem> _allLogItems;
         private ObservableCollection<LogItem> _displayLogItems;
         private bool _canExportDisplayItems;
-        private bool _canExportSelelctedItems;
+        private bool _canExportSelectedItems;
         private IList? _selectedLogItems;
         private bool _isFileLoaded;
         private bool _isLoadingFile;
@@ -55,7 +55,7 @@ namespace LogView.Browser.ViewModels.Windows
         private ICommand? _addIntegerNumberCompareFilter;
         private ICommand? _addDateTimeCompareFilter;
         private ICommand? _addEnumCompareFilter;
-        private ICommand? _removedSelectedFilterCommand;
+        private ICommand? _removeSelectedFilterCommand;
         private ICommand? _clearDisplayItemsCommand;
         private ICommand? _exportCurrentLanguageStringInfoCommand;
         private ICommand? _showLogDetailsCommand;
@@ -74,7 +74,7 @@ namespace LogView.Browser.ViewModels.Windows
             _allLogItems = new List<LogItem>();
             _displayLogItems = new ObservableCollection<LogItem>();
             _logFilePath = string.Empty;
-            SuperUserMachinNames = new HashSet<string>();
+            SuperUserMachineNames = new HashSet<string>();
             _displayLogItems.CollectionChanged += (s, e) => CanExportDisplayItems = _displayLogItems.Count > 0;
         }
 
@@ -117,10 +117,10 @@ namespace LogView.Browser.ViewModels.Windows
         /// <summary>
         /// True while entries are selected; the selected export waits for it.
         /// </summary>
-        public bool CanExportSelelctedItems
+        public bool CanExportSelectedItems
         {
-            get => _canExportSelelctedItems;
-            private set => SetProperty(ref _canExportSelelctedItems, value);
+            get => _canExportSelectedItems;
+            private set => SetProperty(ref _canExportSelectedItems, value);
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace LogView.Browser.ViewModels.Windows
             set
             {
                 _selectedLogItems = value;
-                CanExportSelelctedItems = value is { Count: > 0 };
+                CanExportSelectedItems = value is { Count: > 0 };
             }
         }
 
@@ -167,7 +167,7 @@ namespace LogView.Browser.ViewModels.Windows
             _allLogItems.Clear();
             _nonUserInfoVisible = false;
             // Drops the old selection because it refers to items of the previous file.
-            SelectedLogItems = null!;
+            SelectedLogItems = null;
             // Ends a read or merge of the previous file, so its items do not come back.
             var loadVersion = ++_loadVersion;
             _mergeVersion++;
@@ -187,7 +187,7 @@ namespace LogView.Browser.ViewModels.Windows
                            if ((line == null) || (line.Trim().Length <= 0))
                                continue;
 
-                           items.Add(LogItem.ParseFromString(line)!);
+                           items.Add(LogItem.ParseFromString(line));
                        }
                    }
                    else
@@ -199,7 +199,7 @@ namespace LogView.Browser.ViewModels.Windows
                            if ((line == null) || (line.Trim().Length <= 0))
                                continue;
 
-                           items.Add(parser.ParseText(line)!);
+                           items.Add(parser.ParseText(line));
                        }
 
                        // Parsed raw log lines are reversed, so the last line of the file comes
@@ -258,8 +258,8 @@ namespace LogView.Browser.ViewModels.Windows
                     result = _allLogItems;
                 else result = this._allLogItems.Where(a => _userLogTypes.Contains(a.LogType));
 
-                result = result.Where(a => _logFilters.Where(a => a.IsInclude).All(f => f.Evalute(a)));
-                result = result.Where(a => !_logFilters.Where(a => !a.IsInclude).Any(f => f.Evalute(a)));
+                result = result.Where(a => _logFilters.Where(a => a.IsInclude).All(f => f.Evaluate(a)));
+                result = result.Where(a => !_logFilters.Where(a => !a.IsInclude).Any(f => f.Evaluate(a)));
 
                 this.LoadDisplayItems(result.ToList());
             }));
@@ -425,7 +425,7 @@ namespace LogView.Browser.ViewModels.Windows
         /// <summary>
         /// Reapplies the filters after removal, so excluded items can come back into the list.
         /// </summary>
-        public ICommand RemoveSelectedFilterCommand => _removedSelectedFilterCommand ??= new DelegateCommand<LogFilterBaseViewModel>(
+        public ICommand RemoveSelectedFilterCommand => _removeSelectedFilterCommand ??= new DelegateCommand<LogFilterBaseViewModel>(
             viewModel =>
             {
                 _logFilters.Remove(viewModel!);
@@ -442,7 +442,7 @@ namespace LogView.Browser.ViewModels.Windows
                 this._allLogItems.Clear();
                 IsFileLoaded = false;
                 _nonUserInfoVisible = false;
-                SelectedLogItems = null!;
+                SelectedLogItems = null;
             });
 
         /// <summary>
@@ -511,14 +511,14 @@ namespace LogView.Browser.ViewModels.Windows
         /// <summary>
         /// Log types shown by default. Other types are shown only when _nonUserInfoVisible is true.
         /// </summary>
-        private readonly IEnumerable<string> _userLogTypes = ((IEnumerable<string>)new [] {
+        private readonly IEnumerable<string> _userLogTypes = new [] {
             LogTypes.C01,
             LogTypes.C91,
             LogTypes.C90,
             LogTypes.UT,
             LogTypes.UT1,
-        });
+        };
 
-        private readonly HashSet<string> SuperUserMachinNames;
+        private readonly HashSet<string> SuperUserMachineNames;
     }
 }
