@@ -8,7 +8,7 @@ namespace ScopeChartControl.Model.DT18E
     {
         private string initDateTimeString;
         private List<FigureSeries> series;
-        private TimeUnit tiemUnit;
+        private TimeUnit timeUnit;
         private FigureConfig figureConfig;
 
         private static readonly ICommonLogger _logger = LogManager.GetLogger(MethodInfo.GetCurrentMethod().DeclaringType.FullName);
