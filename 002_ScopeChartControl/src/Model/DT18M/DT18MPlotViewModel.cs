@@ -42,7 +42,7 @@ namespace ScopeChartControl.Model.DT18M
 {
     public class DT18MPlotViewModel : PlotViewModel
     {
-        private DT18MTriggerMode isContinueTrigger;
+        private DT18MTriggerMode triggerMode;
         private ObservableCollection<DT18MChannelSelection> channelSelectionParams;
         private DT18MFigureConfig configFile;
         private DT18MContinuousFigureConfig continuousConfigFile;
