@@ -53,7 +53,7 @@ namespace ScopeChartControl.Model.DT18M
         //这部分数据暂时不记录，重新打开后重新选择
         public List<DT18MChannelSelection> selectedChannelSelectionParameters;
 
-        private List<DT18MChannelSelection> addChannelSelectionList2 = new List<DT18MChannelSelection>();
+        private List<DT18MChannelSelection> addChannelSelectionList = new List<DT18MChannelSelection>();
 
         private bool isInitAxes = false;
         private bool isInitSeries = false;
