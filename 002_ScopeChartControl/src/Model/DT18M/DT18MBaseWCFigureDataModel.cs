@@ -7,7 +7,7 @@ namespace ScopeChartControl.Model.DT18M
         private FrequencyCharaMode frequencyChara;
 
         private int currentExcitationParam;
-        private string currentExcitationUint = null;
+        private string currentExcitationUnit = null;
         private string currentExcitationName = null;
     }
 }
