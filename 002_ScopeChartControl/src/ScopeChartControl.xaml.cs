@@ -272,7 +272,7 @@ namespace ScopeChartControl
             ImportConfigBtn.Command = ToolBarCommand(() => _model.ImportConfig());
             ExportConfigBtn.Command = ToolBarCommand(() => _model.ExportConfig());
             ReverseYAxesBtn.Command = ToolBarCommand(() => _model.IsReverse = !_model.IsReverse);
-            YaxiGroupedBtn.Command = ToolBarCommand(() => _model.YAxesGroupByUnit = !_model.YAxesGroupByUnit);
+            YAxisGroupedBtn.Command = ToolBarCommand(() => _model.YAxesGroupByUnit = !_model.YAxesGroupByUnit);
             VerticalStackTraceBtn.Command = ToolBarCommand(() => _model.VerticalStackTraceEnable = !_model.VerticalStackTraceEnable);
             RestorePlotBtn.Command = WCRestorePlotBtn.Command = ToolBarCommand(() => _model.RestorePlot());
             ClearTraceDataBtn.Command = ToolBarCommand(() =>
