@@ -5,7 +5,7 @@ using Motion18E.Model._18E;
 
 namespace Motion18E.Services
 {
-    public class DeviceParamSerivce
+    public class DeviceParamService
     {
         private readonly IM18EParamDataRepository paramDataRep;
     }
