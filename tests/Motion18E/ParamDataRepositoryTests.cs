@@ -96,9 +96,9 @@ namespace Tests.Motion18E
             Assert.Equal(["New project", "Create"], new[] { dialog.Title, dialog.ConfirmBtnContent });
             Assert.Equal(["01.00", "02.21"], dialog.Versions);
             Assert.Equal(["BEH", "BCH"], dialog.MotorFamilyList);
-            dialog.MotorFamilySeletedItem = "BCH";
+            dialog.MotorFamilySelectedItem = "BCH";
             Assert.Equal(["BCH1", "BCH2"], dialog.CurMotorList.Select(motor => motor.MotorRef));
-            dialog.MotorFamilySeletedItem = "BEH";
+            dialog.MotorFamilySelectedItem = "BEH";
             Assert.Equal(["BEH1"], dialog.CurMotorList.Select(motor => motor.MotorRef));
 
             dialog.VersionSelectedItem = "02.21";

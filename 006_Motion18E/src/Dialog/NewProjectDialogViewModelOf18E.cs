@@ -33,7 +33,7 @@ namespace Motion18E.Dialog
         private Controller driveParamSelectedItem;
         private Motor motorParamSelectedItem;
 
-        private string motorFamilySeletedItem;
+        private string motorFamilySelectedItem;
         private ObservableCollection<string> motorFamilyList;
         private ObservableCollection<Motor> bEHMotorList;
         private ObservableCollection<Motor> bCHMotorList;
@@ -66,12 +66,12 @@ namespace Motion18E.Dialog
         public Controller DriveParamSelectedItem { get => driveParamSelectedItem; set => SetProperty(ref driveParamSelectedItem, value); }
         public Motor MotorParamSelectedItem { get => motorParamSelectedItem; set => SetProperty(ref motorParamSelectedItem, value); }
 
-        public string MotorFamilySeletedItem
+        public string MotorFamilySelectedItem
         {
-            get => motorFamilySeletedItem;
+            get => motorFamilySelectedItem;
             set
             {
-                if (SetProperty(ref motorFamilySeletedItem, value))
+                if (SetProperty(ref motorFamilySelectedItem, value))
                     CurMotorList = value switch { BEHKey => bEHMotorList, BCHKey => bCHMotorList, _ => null };
             }
         }
