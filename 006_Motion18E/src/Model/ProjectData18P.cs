@@ -8,8 +8,8 @@ namespace Motion18E.Model
     public class ProjectData18P : BindableBase
     {
 
-        private string firmwaveVersion;
-        private string firmwaraVersionSuffix;
+        private string firmwareVersion;
+        private string firmwareVersionSuffix;
 
         private string driveReference;
         private string motorReference;

@@ -9,7 +9,7 @@ namespace Motion18E.Services
     {
         private readonly IRegionManager regionManager;
         private readonly IM18EParamDataRepository paramDataRep;
-        private const string defFrimwareVersion = "V02.21";
+        private const string defFirmwareVersion = "V02.21";
         private const string driveReference = "LXM18ENU01M2X";
         private const string motorReference = "No Motor Selected";
         private const string serialPortName = "COM1";

@@ -9,7 +9,7 @@ namespace Motion18E.Services
     {
         private readonly IRegionManager regionManager;
         private readonly IM18PParamDataRepository paramDataRep;
-        private const string defFrimwareVersion = "V02.03";
+        private const string defFirmwareVersion = "V02.03";
         private const string driveReference = "LXM18PCU01M2X";
         private const string motorReference = "No Motor Selected";
         private const string serialPortName = "COM1";

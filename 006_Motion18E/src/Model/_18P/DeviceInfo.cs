@@ -7,7 +7,7 @@ namespace Motion18E.Model._18P
     {
         private string suffixFirmwareVersion;
 
-        private KeyValuePair<string, List<UpgradeVersionParameter>> deviceFrimVersionSelectedItem;
+        private KeyValuePair<string, List<UpgradeVersionParameter>> deviceFirmwareVersionSelectedItem;
 
         private Dictionary<string, List<UpgradeVersionParameter>> deviceFirmwareVersionList;
     }
