@@ -24,7 +24,7 @@ namespace Motion18E.Views
     {
         #region InitParam
 
-        private readonly int ParameterDataGridColunmCount;
+        private readonly int ParameterDataGridColumnCount;
 
         /// <summary>
         /// 事件聚合器 用于事件发布与订阅
@@ -232,7 +232,7 @@ namespace Motion18E.Views
         //超时时间
         private int serialTimeout;
         //池化总线地址
-        private int filedbusAddress;
+        private int fieldbusAddress;
         //是否需要将参数下载到驱动器
         private bool isStoreParameterToDevice;
         //串口号列表
@@ -251,17 +251,17 @@ namespace Motion18E.Views
         //额定转矩
         private string nominalTorque;
         //最大转速
-        private string maxmunVelocity;
+        private string maximumVelocity;
         //最大电流
-        private string maxmunCurrent;
+        private string maximumCurrent;
         //最大转矩
-        private string maxmunTorque;
+        private string maximumTorque;
         //惯量比
         private string motorInertia;
         //转动惯量
-        private string momentIneria;
+        private string momentInertia;
         //转动惯量描述
-        private string momentIneriaLocalizedStr;
+        private string momentInertiaLocalizedStr;
         //抱闸
         private string holdingBrake;
         //抱闸描述
@@ -580,8 +580,8 @@ namespace Motion18E.Views
         /// </summary>
         private DelegateCommand velocityDeleteControlPointsCommand;
 
-        private double torqueSlopSetting;
-        private int torqueDccelerationVelocity;
+        private double torqueSlopeSetting;
+        private int torqueDecelerationVelocity;
         private int torqueMaxVelocity;
         private double targetTorque;
         private int selectTorqueProfile;
@@ -689,7 +689,7 @@ namespace Motion18E.Views
         //电流滤波器1
         private double tuningCurrentFilter1;
         //阻尼比1
-        private double tuningFricitionGain1;
+        private double tuningFrictionGain1;
         //位置增益 3
         private double tuningPositionGain3;
         // 速度增益3
@@ -701,7 +701,7 @@ namespace Motion18E.Views
         //电流滤波器3
         private double tuningCurrentFilter3;
         //负载惯量
-        private double tuningmomentOfInertia;
+        private double tuningMomentOfInertia;
         //2种增益切换时满足的条件
         private double tuningKundendienst1;
         //2种增益切换时满足的条件
@@ -863,7 +863,7 @@ namespace Motion18E.Views
 
         #region ScopePopup视图属性及字段
         //Scope 波形面板图例是否显示
-        private bool scopeLegendVisiable;
+        private bool scopeLegendVisible;
 
         // 缩放 & 平移弹窗是否可见
         private bool isZoomAndPanPopupOpen;
@@ -893,7 +893,7 @@ namespace Motion18E.Views
         //Scope 采样模式
         private int samplingMode;
         //采样频率
-        private int sampleRateSeletctedIndex;
+        private int sampleRateSelectedIndex;
         //触发延时
         private int triggerDelaySelectedIndex;
         //滤波器长度
@@ -946,13 +946,13 @@ namespace Motion18E.Views
         //Visualization界面 移除被选变量列表中的一个变量 不更新列表 需要刷新
         private DelegateCommand removeVisualParameterCommand;
         //锁Visual参数刷新 防止上升沿 下降沿 同时进入
-        object readVisaulLocker;
+        object readVisualLocker;
         #endregion
 
 
         #region DigitalIO
         //DI监控 DI是否被选中 用于写和读 写和读均不更新界面数据
-        public bool[] IsDiSelectedLastWrited;
+        public bool[] IsDiSelectedLastWritten;
         ObservableCollection<bool> _isDiSelected;
         ObservableCollection<bool> _isDiForceSelected;
         ObservableCollection<string> _forceDiContent;
