@@ -51,7 +51,7 @@ namespace Motion18E.Services
 
         public struct VersionNumber
         {
-            private uint _semvarPacked;
+            private uint _semverPacked;
             private uint _timestampPacked;
         }
         public struct DeviceFirmwareInfo
@@ -70,7 +70,7 @@ namespace Motion18E.Services
             public class Block
             {
                 public List<byte> Data;
-                public int AddrsssOfWord;
+                public int AddressOfWord;
             }
             private const string LINE_BLOCK_HEADER = "S2";
             private const string LINE_PROGRAM_HEADER = "#PROG=";
@@ -80,7 +80,7 @@ namespace Motion18E.Services
 
         public readonly struct ProductIdentification
         {
-            public readonly byte ComformityLevel;
+            public readonly byte ConformityLevel;
             public readonly byte MoreFollows;
             public readonly byte NextObjectId;
             public readonly byte NumberOfObjects;

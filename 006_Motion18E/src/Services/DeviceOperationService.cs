@@ -51,7 +51,7 @@ namespace Motion18E.Services
         private static class RegisterWriteData
         {
             public static readonly ReadOnlyCollection<byte> Login = new ReadOnlyCollection<byte>([0x00, 0x1E]);
-            public static readonly ReadOnlyCollection<byte> CpuResetUpdaeFlag = new ReadOnlyCollection<byte>([0x55, 0xAA]);
+            public static readonly ReadOnlyCollection<byte> CpuResetUpdateFlag = new ReadOnlyCollection<byte>([0x55, 0xAA]);
             public static readonly ReadOnlyCollection<byte> CpuReset = new ReadOnlyCollection<byte>([0x00, 0x01]);
             public static readonly ReadOnlyCollection<byte> BeginMotorProgramingDataTransmission = new ReadOnlyCollection<byte>([0x00, 0x05]);
             public static readonly ReadOnlyCollection<byte> MotorProgramingPackEnd = new ReadOnlyCollection<byte>([0x00, 0x02]);

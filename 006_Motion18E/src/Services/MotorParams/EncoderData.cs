@@ -42,7 +42,7 @@ namespace Motion18E.Services.MotorParams
         /// <summary>
         /// motenc Initial angle
         /// </summary>
-        public ushort EncoderInitalAngle;
+        public ushort EncoderInitialAngle;
         /// <summary>
         /// motenc Gear ratio
         /// </summary>
@@ -70,9 +70,9 @@ namespace Motion18E.Services.MotorParams
         public ushort UpperPosLimit;
         public ushort LowerPosLimit;
         /// <summary>
-        /// PeriodeLenth
+        /// PeriodLength
         /// </summary>
-        public ushort PeriodeLenth;
+        public ushort PeriodLength;
         /// <summary>
         /// Absolute from 0 to max motenc steps for 1 turn,  
         /// 65536 motenc has no absolute turn

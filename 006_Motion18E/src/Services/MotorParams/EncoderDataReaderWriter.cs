@@ -7,14 +7,14 @@ namespace Motion18E.Services.MotorParams
     internal class EncoderDataReaderWriter : StructureReaderWriterBase<EncoderData>
     {
         private const string EncoderRatio = "uiEncoderRatio";
-        private const string EncoderInitalAngle = "uiEncoderInitalAngle";
+        private const string EncoderInitialAngle = "uiEncoderInitalAngle";
         private const string Encodertype = "uiEncodertype";
         private const string NumberTurns = "uiNumberTurns";
         private const string LinesPerRevolution = "uiLinesPerRevolution";
         private static readonly Dictionary<string, Action<EncoderDataReaderWriter, ulong>> _fieldWriteMap = new()
         {
             [EncoderRatio] = static (instance, lv) => instance.Structure.EncoderRatio = (ushort)lv,
-            [EncoderInitalAngle] = static (instance, lv) => instance.Structure.EncoderInitalAngle = (ushort)lv,
+            [EncoderInitialAngle] = static (instance, lv) => instance.Structure.EncoderInitialAngle = (ushort)lv,
             [Encodertype] = static (instance, lv) => instance.Structure.Encodertype = (ushort)lv,
             [NumberTurns] = static (instance, lv) => instance.Structure.NumberTurns = (ushort)lv,
             [LinesPerRevolution] = static (instance, lv) => instance.Structure.LinesPerRevolution = (ushort)lv,

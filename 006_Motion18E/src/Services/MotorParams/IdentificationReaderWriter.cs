@@ -27,7 +27,7 @@ namespace Motion18E.Services.MotorParams
         /// Motor serial number ascii string
         /// </summary>
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
-        private readonly ushort[] _motorSeriealNumberData;
+        private readonly ushort[] _motorSerialNumberData;
         /// <summary>
         /// this parameter value indicates each motor manufacture corresponding reference number index
         /// </summary>
@@ -76,11 +76,11 @@ namespace Motion18E.Services.MotorParams
         /// <summary>
         /// The structure with the motor name and serial number words
         /// </summary>
-        public Identification(Identification structure, ushort[] motorNameData, ushort[] motorSeriealNumberData)
+        public Identification(Identification structure, ushort[] motorNameData, ushort[] motorSerialNumberData)
         {
             this = structure;
             _motorNameData = motorNameData;
-            _motorSeriealNumberData = motorSeriealNumberData;
+            _motorSerialNumberData = motorSerialNumberData;
         }
     }
 
@@ -93,7 +93,7 @@ namespace Motion18E.Services.MotorParams
         private const string MotorFilename = "dwMotorfileName";
         private const string Motortype = "uiMotortype";
         private const string Motorname_ID = "tMotorname_ID";
-        private const string MotorSeriealNumber_ID = "tMotorSeriealNumber_ID";
+        private const string MotorSerialNumber_ID = "tMotorSeriealNumber_ID";
 
         private static readonly Dictionary<string, Action<IdentificationReaderWriter, ulong>> _fieldWriteMap = new()
         {
@@ -104,7 +104,7 @@ namespace Motion18E.Services.MotorParams
         private static readonly Dictionary<string, Action<IdentificationReaderWriter, int, ulong>> _arrayWriteMap = new()
         {
             [Motorname_ID] = static (instance, index, lv) => instance._motorNameTempArray[index] = (uint)lv,
-            [MotorSeriealNumber_ID] = static (instance, index, lv) => instance._motorSNTempArray[index] = (uint)lv,
+            [MotorSerialNumber_ID] = static (instance, index, lv) => instance._motorSNTempArray[index] = (uint)lv,
         };
 
         public IdentificationReaderWriter()
