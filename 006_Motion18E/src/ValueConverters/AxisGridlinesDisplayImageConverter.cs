@@ -9,11 +9,11 @@ namespace Motion18E.ValueConverters
 {
     public class AxisGridlinesDisplayImageConverter : IValueConverter
     {
-        public static ImageSource GridLinesSettingCollaspedImg;
+        public static ImageSource GridLinesSettingCollapsedImg;
         public static ImageSource GridLinesSettingVisibleImg;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-            => value is true ? GridLinesSettingVisibleImg : GridLinesSettingCollaspedImg;
+            => value is true ? GridLinesSettingVisibleImg : GridLinesSettingCollapsedImg;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
             => throw new NotSupportedException();

@@ -9,11 +9,11 @@ namespace Motion18E.ValueConverters
 {
     public class DoubleAnnotationImageConverter : IValueConverter
     {
-        public static ImageSource DoubleAnnotationsCollaspedImg;
+        public static ImageSource DoubleAnnotationsCollapsedImg;
         public static ImageSource DoubleAnnotationVisibleImg;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-            => value is true ? DoubleAnnotationVisibleImg : DoubleAnnotationsCollaspedImg;
+            => value is true ? DoubleAnnotationVisibleImg : DoubleAnnotationsCollapsedImg;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
             => throw new NotSupportedException();

@@ -9,11 +9,11 @@ namespace Motion18E.ValueConverters
 {
     public class SingleAnnotationImageConverter : IValueConverter
     {
-        public static ImageSource SingelAnnotationCollaspedImg;
-        public static ImageSource SingelAnnotationVisibleImg;
+        public static ImageSource SingleAnnotationCollapsedImg;
+        public static ImageSource SingleAnnotationVisibleImg;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-            => value is true ? SingelAnnotationVisibleImg : SingelAnnotationCollaspedImg;
+            => value is true ? SingleAnnotationVisibleImg : SingleAnnotationCollapsedImg;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
             => throw new NotSupportedException();
