@@ -84,7 +84,7 @@ namespace Motion18E.ViewModels
         private int currentCopyDataSetNo;
 
         private StartTypeEnum startType;
-        private bool motionsequenceStartTypeVisible;
+        private bool motionSequenceStartTypeVisible;
 
         #endregion
         #region actions
@@ -95,7 +95,7 @@ namespace Motion18E.ViewModels
         private DelegateCommand copyDataSetCommand;
         private DelegateCommand pasteDataSetCommand;
         private DelegateCommand eraseDataSetCommand;
-        private DelegateCommand enableovercurrentprotectionCommand;
+        private DelegateCommand enableOvercurrentProtectionCommand;
         #endregion
         #region db validator states group
         private bool _isValidatingSuperAdmin;
