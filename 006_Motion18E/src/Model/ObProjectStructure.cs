@@ -5,7 +5,7 @@ namespace Motion18E.Model
     public class ObProjectStructure : BindableBase
     {
         private ObProjectInfo projectInfo;
-        private string ObProjectData18EJson;
+        private string obProjectData18EJson;
         private string faultParamJson;
         private string requestParamCacheJson;
     }
