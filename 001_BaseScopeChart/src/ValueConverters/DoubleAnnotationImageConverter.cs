@@ -8,11 +8,11 @@ namespace BaseScopeChart.ValueConverters
 {
     public partial class DoubleAnnotationImageConverter : IValueConverter
     {
-        public static ImageSource DoubleAnnotationsCollaspedImg;
+        public static ImageSource DoubleAnnotationsCollapsedImg;
         public static ImageSource DoubleAnnotationVisibleImg;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-            => value is AnnotationMode.Double ? DoubleAnnotationVisibleImg : DoubleAnnotationsCollaspedImg;
+            => value is AnnotationMode.Double ? DoubleAnnotationVisibleImg : DoubleAnnotationsCollapsedImg;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
             => throw new NotSupportedException();

@@ -7,11 +7,11 @@ namespace BaseScopeChart.ValueConverters
 {
     public partial class LegendVisibleImageConverter : IValueConverter
     {
-        public static ImageSource LegendCollaspedImg;
+        public static ImageSource LegendCollapsedImg;
         public static ImageSource LegendVisibleImg;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-            => value is true ? LegendVisibleImg : LegendCollaspedImg;
+            => value is true ? LegendVisibleImg : LegendCollapsedImg;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
             => throw new NotSupportedException();

@@ -8,11 +8,11 @@ namespace BaseScopeChart.ValueConverters
 {
     public partial class SingleAnnotationImageConverter : IValueConverter
     {
-        public static ImageSource SingelAnnotationCollaspedImg;
-        public static ImageSource SingelAnnotationVisibleImg;
+        public static ImageSource SingleAnnotationCollapsedImg;
+        public static ImageSource SingleAnnotationVisibleImg;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-            => value is AnnotationMode.Single ? SingelAnnotationVisibleImg : SingelAnnotationCollaspedImg;
+            => value is AnnotationMode.Single ? SingleAnnotationVisibleImg : SingleAnnotationCollapsedImg;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
             => throw new NotSupportedException();
