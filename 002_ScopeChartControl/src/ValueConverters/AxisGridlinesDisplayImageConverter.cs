@@ -7,12 +7,12 @@ namespace ScopeChartControl.ValueConverters
 {
     public class AxisGridlinesDisplayImageConverter : IValueConverter
     {
-        public static ImageSource GridLinesSettingCollaspedImg;
+        public static ImageSource GridLinesSettingCollapsedImg;
         public static ImageSource GridLinesSettingVisibleImg;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return value is true ? GridLinesSettingVisibleImg : GridLinesSettingCollaspedImg;
+            return value is true ? GridLinesSettingVisibleImg : GridLinesSettingCollapsedImg;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

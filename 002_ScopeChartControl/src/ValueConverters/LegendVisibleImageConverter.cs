@@ -6,12 +6,12 @@ namespace ScopeChartControl.ValueConverters
 {
     public class LegendVisibleImageConverter : IValueConverter
     {
-        public static ImageSource LegendCollaspedImg;
+        public static ImageSource LegendCollapsedImg;
         public static ImageSource LegendVisibleImg;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return value is true ? LegendVisibleImg : LegendCollaspedImg;
+            return value is true ? LegendVisibleImg : LegendCollapsedImg;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -6,12 +6,12 @@ namespace ScopeChartControl.ValueConverters
 {
     public class SingleAnnotationImageConverter : IValueConverter
     {
-        public static ImageSource SingelAnnotationCollaspedImg;
-        public static ImageSource SingelAnnotationVisibleImg;
+        public static ImageSource SingleAnnotationCollapsedImg;
+        public static ImageSource SingleAnnotationVisibleImg;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return value is true ? SingelAnnotationVisibleImg : SingelAnnotationCollaspedImg;
+            return value is true ? SingleAnnotationVisibleImg : SingleAnnotationCollapsedImg;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
